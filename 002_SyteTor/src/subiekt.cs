@@ -1,0 +1,141 @@
+using ADODB;
+using System;
+using System.Collections.Generic;
+using System.ServiceProcess;
+using System.Windows.Forms;
+using SyteTor.szablony;
+using System.Data;
+using System.Data.OleDb;
+
+namespace SyteTor
+{
+    public class testy
+    {
+        /// <summary>
+        /// Builds three test documents dated 2024-04-02: a transfer of items 1–44 from store 1 to
+        /// store 2, a receipt of item 45 into store 2, and an issue of item 45's kit components
+        /// from store 2.
+        /// </summary>
+        public void TestDokumentowMMiMontaz(subiekt su)
+        {
+            threadServer.Err exp = new threadServer.Err();
+            string data = "2024-04-02";
+
+            #region Dok MM
+
+            orders.Dokument pw = new orders.Dokument
+            {
+                data = data,
+                id_magazynu = 1,
+                id_magazynu_do = 2,
+                id_typ = (int)subiektEnums.Dokumenty.PrzesuniecieMiedzymagazynowe,
+                pozycje = new List<orders.DocumentLine>()
+            };
+
+            // 44 lines of 1000 units at price 10 each.
+            for (int i = 1; i <= 44; i++)
+            {
+                pw.pozycje.Add(new orders.DocumentLine
+                {
+                    id_towaru = i,
+                    id_vat = 1,
+                    ilosc = 1000,
+                    cena = 10,
+                    jm = "szt."
+                });
+            }
+
+            new suDokument().ZrobDokument(pw, su, exp);
+            #endregion
+
+            #region Dok PZ
+
+            orders.Dokument pz = new orders.Dokument
+            {
+                data = data,
+                id_magazynu = 2,
+                id_typ = (int)subiektEnums.Dokumenty.PrzyjecieZewnetrzne,
+                pozycje = new List<orders.DocumentLine>()
+            };
+
+            pz.pozycje.Add(new orders.DocumentLine
+            {
+                id_towaru = 45,
+                id_vat = 1,
+                ilosc = 1000,
+                cena = 10,
+                jm = "szt."
+            });
+
+            new suDokument().ZrobDokument(pz, su, exp);
+            #endregion
+
+            #region PZ rozchod
+            // Reads the component rows of kit 45. Each component quantity is multiplied by the
+            // 1000 units received, so a component with kpl_Liczba 2 is issued at 2000.
+            string sql = "SELECT tw_rodzaj, kpl_IdKomplet AS pid_kompletu, kpl_IdSkladnik AS pid_skladnika, kpl_Id AS pid, kpl_Liczba AS ilosc " +
+                "FROM tw__Towar INNER JOIN tw_Komplet ON kpl_IdKomplet = tw_Id " +
+                $"WHERE kpl_IdKomplet=45 ";
+
+            ADODB.Recordset rs = new Recordset();
+            rs.Open(sql, su.insert.Polaczenie, CursorTypeEnum.adOpenStatic, LockTypeEnum.adLockOptimistic, 1);
+
+            OleDbDataAdapter da = new OleDbDataAdapter();
+            DataTable dt = new DataTable();
+            // The ADODB recordset is copied into a DataTable, so rows can be read by column alias.
+            da.Fill(dt, rs);
+            
+            orders.Dokument pwmm = new orders.Dokument
+            {
+                data = data,
+                id_magazynu = 2,
+                id_typ = (int)subiektEnums.Dokumenty.Rozchod,
+                pozycje = new List<orders.DocumentLine>()
+            };
+            // A kit with no components gives a document with no lines.
+            foreach (DataRow item in dt.Rows)
+            {
+                pwmm.pozycje.Add(new orders.DocumentLine()
+                {
+                    id_towaru = (int)item["pid_skladnika"],
+                    id_vat = 1,
+                    ilosc = 1000 * Convert.ToDouble(item["ilosc"]),
+                    cena = 10,
+                    jm = "szt."
+                });
+            }
+            new suDokument().ZrobDokument(pwmm, su, exp);
+            #endregion
+        }
+    }
+
+    class SubiektConnector
+    {
+        /// <summary>
+        /// Starts a Subiekt instance with mixed authentication. The login window flags let the user
+        /// change these settings before signing in.
+        /// </summary>
+        public InsERT.Subiekt Logowanie()
+        {
+            InsERT.GT gt = new InsERT.GT();
+            InsERT.Dodatki dodatki = new InsERT.Dodatki();
+
+            gt.Autentykacja = InsERT.AutentykacjaEnum.gtaAutentykacjaMieszana;
+            gt.Serwer = "ser1";
+            gt.Baza = "pod1";
+            gt.Produkt = InsERT.ProduktEnum.gtaProduktSubiekt;
+            gt.Operator = "ope1";
+            // Passwords are passed through Dodatki.Szyfruj before they are assigned, and are never
+            // assigned in plain text.
+            gt.OperatorHaslo = dodatki.Szyfruj("has1");
+            gt.Uzytkownik = "uzyt1";
+            gt.UzytkownikHaslo = dodatki.Szyfruj("has2");
+            InsERT.UruchomDopasujEnum dopasuj = InsERT.UruchomDopasujEnum.gtaUruchomDopasujBazyISklepy;
+            InsERT.UruchomEnum uruchom = InsERT.UruchomEnum.gtaUruchomOknoLogowania | InsERT.UruchomEnum.gtaUruchomAutoLogowanieModyfikacja;
+            InsERT.Subiekt su = null;
+
+            su = (InsERT.Subiekt)gt.Uruchom((int)dopasuj, (int)uruchom);
+            return su;
+        }
+    }
+}

@@ -1,0 +1,21 @@
+namespace MelnoRio
+{
+    using System.Runtime.CompilerServices;
+    using System.Runtime.InteropServices;
+
+    [ComImport, Guid("385DAD36-858F-4F1B-AAB8-742B1B1E04E6"), TypeLibType(TypeLibTypeFlags.FDispatchable), InterfaceType(ComInterfaceType.InterfaceIsIDispatch)]
+    public interface IOPMessageBox
+    {
+        /// <summary>
+        /// PreserveSig returns the raw int result instead of turning a failure HRESULT into an
+        /// exception.
+        /// </summary>
+        [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall), DispId(180)]
+        int Show([In] int Number, [In, MarshalAs(UnmanagedType.BStr)] string Text);
+        /// <summary>
+        /// Text is a string marshalled as an interface pointer, unlike Show, which uses BStr.
+        /// </summary>
+        [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall), DispId(181)]
+        int ShowInCurrentViewContext([In] int Number, [In, MarshalAs(UnmanagedType.Interface)] string Text);
+    }
+}
