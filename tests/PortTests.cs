@@ -1,0 +1,45 @@
+using System;
+using System.IO;
+using System.Reflection;
+using Xunit;
+
+namespace Tests
+{
+    /// <summary>Port's replace and delete modes, through its own Main.</summary>
+    public class PortTests
+    {
+        static void RunPort(params string[] args)
+        {
+            var main = Assembly.Load("Port").GetType("Port.Program").GetMethod("Main", BindingFlags.Static | BindingFlags.NonPublic);
+            main.Invoke(null, new object[] { args });
+        }
+
+        [Fact]
+        public void ReplaceModeMovesFirstFileOverSecond()
+        {
+            var dir = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString())).FullName;
+            string a = Path.Combine(dir, "a.txt"), b = Path.Combine(dir, "b.txt");
+            File.WriteAllText(a, "new");
+            File.WriteAllText(b, "old");
+            RunPort(a, b);
+            Assert.False(File.Exists(a));
+            Assert.Equal("new", File.ReadAllText(b));
+        }
+
+        [Fact]
+        public void DeleteModeRemovesServerFilesInCurrentFolder()
+        {
+            var dir = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString())).FullName;
+            string[] names = { "Newtonsoft.Json.dll", "protobuf-net.dll", "srvGARRENIX.exe", "System.Data.SQLite.dll", "keep.txt" };
+            foreach (var n in names) File.WriteAllText(Path.Combine(dir, n), n);
+            var before = Environment.CurrentDirectory;
+            try
+            {
+                Environment.CurrentDirectory = dir;
+                RunPort("/d");
+            }
+            finally { Environment.CurrentDirectory = before; }
+            Assert.Equal(new[] { Path.Combine(dir, "keep.txt") }, Directory.GetFiles(dir));
+        }
+    }
+}
