@@ -28,5 +28,6 @@ namespace RensaTo
 		/// </summary>
 		[MethodImpl(MethodImplOptions.InternalCall)]
 		public virtual extern void GetGUID([In] uint dwGuidKind, out Guid pGUID);
+		public virtual extern event _IDisplayEvents_SelectFieldEventHandler SelectField;
 	}
 }

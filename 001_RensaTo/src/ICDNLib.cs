@@ -1072,7 +1072,7 @@ namespace RensaTo
         /// </summary>
         public void Dispose()
         {
-            this.Finalize();
+            typeof(object).GetMethod("Finalize", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(this, null);
             System.GC.SuppressFinalize(this);
         }
     }
@@ -1268,7 +1268,7 @@ namespace RensaTo
         /// </summary>
         public void Dispose()
         {
-            this.Finalize();
+            typeof(object).GetMethod("Finalize", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(this, null);
             System.GC.SuppressFinalize(this);
         }
     }

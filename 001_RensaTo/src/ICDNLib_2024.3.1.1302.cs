@@ -210,6 +210,16 @@ namespace RensaTo
         extern void IProvideClassInfo2.GetClassInfo([Out, MarshalAs(UnmanagedType.CustomMarshaler, MarshalType="System.Runtime.InteropServices.CustomMarshalers.TypeToTypeInfoMarshaler, CustomMarshalers, Version=4.0.0.0, Culture=neutral, PublicKeyToken=b03f5f7f11d50a3a")] out System.Type ppTI);
         [MethodImpl(MethodImplOptions.InternalCall)]
         public virtual extern void GetGUID([In] uint dwGuidKind, out System.Guid pGUID);
+        public virtual extern event _IProgressEvents_WillActionEventHandler WillAction;
+        public virtual extern event _IProgressEvents_ActionCompletedEventHandler ActionCompleted;
+        public virtual extern event _IProgressEvents_ActionFailedEventHandler ActionFailed;
+        public virtual extern event _IProgressEvents_SendMessageEventHandler SendMessage;
+        public virtual extern event _IProgressEvents_WillActionIdEventHandler WillActionId;
+        public virtual extern event _IProgressEvents_ActionCompletedIdEventHandler ActionCompletedId;
+        public virtual extern event _IProgressEvents_ActionFailedIdEventHandler ActionFailedId;
+        public virtual extern event _IProgressEvents_SendMessageIdEventHandler SendMessageId;
+        public virtual extern event _IProgressEvents_ProgressEventHandler Progress;
+        public virtual extern event _IProgressEvents_SetOptionEventHandler SetOption;
     }
     /// <summary>
     /// The ProgressMessageFlagsEnum enumeration from ICDNLib.tlb.

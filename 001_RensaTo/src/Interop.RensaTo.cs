@@ -73,6 +73,7 @@ namespace RensaTo
         /// </summary>
         [MethodImpl(MethodImplOptions.InternalCall)]
         public virtual extern void GetGUID([In] uint dwGuidKind, [Out] out Guid pGUID);
+        public virtual extern event _IInsectEvents_SendActionEventHandler SendAction;
     }
 
     [Guid("6FE8272C-7E6A-4A77-AC78-D20C082C739F"), TypeLibType(TypeLibTypeFlags.FCanCreate), ComImport, ClassInterface(ClassInterfaceType.None)]
@@ -118,7 +119,7 @@ namespace RensaTo
         /// </summary>
         [MethodImpl(MethodImplOptions.InternalCall), DispId(-4)]
         [return: MarshalAs(UnmanagedType.CustomMarshaler, MarshalType="System.Runtime.InteropServices.CustomMarshalers.EnumeratorToEnumVariantMarshaler, CustomMarshalers, Version=4.0.0.0, Culture=neutral, PublicKeyToken=b03f5f7f11d50a3a")]
-        public virtual extern IEnumerator GetEnumerator();
+        public virtual extern System.Collections.IEnumerator GetEnumerator();
         [MethodImpl(MethodImplOptions.InternalCall), DispId(1)]
         public virtual extern void AddColumn([MarshalAs(UnmanagedType.BStr), In] string sName);
         /// <summary>

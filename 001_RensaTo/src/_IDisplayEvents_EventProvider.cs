@@ -89,6 +89,8 @@ namespace RensaTo
 			}
 		}
 
+		event _IDisplayEvents_SelectFieldEventHandler _IDisplayEvents_Event.SelectField { add { add_SelectField(value); } remove { remove_SelectField(value); } }
+
 		public _IDisplayEvents_EventProvider(object container)
 		{
 			m_wkConnectionPointContainer = new WeakReference((IConnectionPointContainer)container, false);

@@ -310,7 +310,7 @@ namespace MelnoRio
         /// </summary>
         public void Dispose()
         {
-            Finalize();
+            typeof(object).GetMethod("Finalize", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(this, null);
             GC.SuppressFinalize(this);
         }
     }
@@ -323,7 +323,9 @@ namespace MelnoRio
     [System.Runtime.InteropServices.TypeLibType(System.Runtime.InteropServices.TypeLibTypeFlags.FCanCreate)]
     [System.Runtime.InteropServices.Guid("44C6EB81-F0E8-45F6-9157-6EC4F324C5DE")]
     [System.Runtime.InteropServices.ComSourceInterfaces("RensaTo._IProgressEvents, ICDNLib, Version=2024.3.1.1302, Culture=neutral, PublicKeyToken=5179454a0b814fab\u0000\u0000")]
-    public class AdoSessionClass : IAdoSession, AdoSession, _IProgressEvents_Event, IInitializeLogin, ISession, RensaTo._IProgressEvents, RensaTo.IProvideClassInfo, RensaTo.IProvideClassInfo2, ISessionable, IBaseRoot, RensaTo.ISupportErrorInfo, IDisposable
+    // No _IProgressEvents_Event here: C# cannot give a ComImport class an event named like its
+    // WillAction..SetOption methods. ApplicationClass carries those events.
+    public class AdoSessionClass : IAdoSession, AdoSession, IInitializeLogin, ISession, RensaTo._IProgressEvents, RensaTo.IProvideClassInfo, RensaTo.IProvideClassInfo2, ISessionable, IBaseRoot, RensaTo.ISupportErrorInfo, IDisposable
     {
         /// <summary>
         /// The DispIds must match the type library; a wrong id sends late-bound calls to a
@@ -425,6 +427,7 @@ namespace MelnoRio
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
         [System.Runtime.InteropServices.DispId(27)]
         public virtual extern void ClearState();
+        public virtual extern ADODB.Connection Connection { [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.Interface)] get; }
         /// <summary>
         /// Has no DispId, so it is reached through its interface vtable rather than by dispatch id.
         /// </summary>

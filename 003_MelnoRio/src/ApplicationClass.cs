@@ -136,6 +136,16 @@ namespace MelnoRio {
         /// </summary>
         [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime)]
         public virtual extern void GetGUID([In] uint dwGuidKind, out Guid pGUID);
+        public virtual extern event _IProgressEvents_WillActionEventHandler WillAction;
+        public virtual extern event _IProgressEvents_ActionCompletedEventHandler ActionCompleted;
+        public virtual extern event _IProgressEvents_ActionFailedEventHandler ActionFailed;
+        public virtual extern event _IProgressEvents_SendMessageEventHandler SendMessage;
+        public virtual extern event _IProgressEvents_WillActionIdEventHandler WillActionId;
+        public virtual extern event _IProgressEvents_ActionCompletedIdEventHandler ActionCompletedId;
+        public virtual extern event _IProgressEvents_ActionFailedIdEventHandler ActionFailedId;
+        public virtual extern event _IProgressEvents_SendMessageIdEventHandler SendMessageId;
+        public virtual extern event _IProgressEvents_ProgressEventHandler Progress;
+        public virtual extern event _IProgressEvents_SetOptionEventHandler SetOption;
         /// <summary>
         /// Part of the COM ISupportErrorInfo contract. The declaration returns nothing, so the
         /// result reaches the caller only as the HRESULT, which the runtime turns into an exception

@@ -87,5 +87,9 @@ namespace MelnoRio
 		[DispId(27)]
 		[MethodImpl(MethodImplOptions.InternalCall)]
 		void ClearState();
+		/// <summary>
+		/// The session's open ADO connection (read at S/dokument.cs:67); no DispId is given for it.
+		/// </summary>
+		ADODB.Connection Connection { [MethodImpl(MethodImplOptions.InternalCall)] [return: MarshalAs(UnmanagedType.Interface)] get; }
 	}
 }

@@ -122,6 +122,9 @@ namespace MelnoRio
         /// </summary>
         [MethodImpl(MethodImplOptions.InternalCall)]
         public virtual extern void GetGUID([In] uint dwGuidKind, out Guid pGUID);
+        public virtual extern event _ICollectionEvents_UpdateCollectionEventHandler UpdateCollection;
+        public virtual extern event _ICollectionEvents_ObjectDeletedEventHandler ObjectDeleted;
+        public virtual extern event _ICollectionEvents_ObjectAddedEventHandler ObjectAdded;
     }
 
     /// <summary>
