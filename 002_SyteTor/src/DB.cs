@@ -242,9 +242,16 @@ namespace SyteTor
         {
             if (Options.Settings.verDB < verDB)
             {
+                // 0: tabele podstawowe nowej bazy
+                if (Options.Settings.verDB < 1)
+                {
+                    using (var sr = new System.IO.StreamReader(typeof(DB).Assembly.GetManifestResourceStream("konfig.sql")))
+                        SQLCmd(sr.ReadToEnd());
+                }
+
                 // 1
 
-                if (verDB == 1)
+                if (Options.Settings.verDB < 1)
                 {
                     String sql = "CREATE TABLE flagi_pola_wlasne ( ";
                     sql = sql + "[nazwa] varchar(100), ";
@@ -256,7 +263,7 @@ namespace SyteTor
                     SQLCmd(sql);
                 }
                 // 2
-                if (verDB == 2)
+                if (Options.Settings.verDB < 2)
                 {
                     String sql = "CREATE TABLE zuzycie_zamowienia ( ";
                     sql = sql + "[typ_dok] varchar(2), ";
@@ -268,7 +275,7 @@ namespace SyteTor
                     SQLCmd(sql);
                 }
 
-                if (verDB == 3)
+                if (Options.Settings.verDB < 3)
                 {
                     String sql = "ALTER TABLE flagi_pola_wlasne ADD COLUMN ";
                     sql = sql + "[komentarz] varchar(100)";

@@ -96,7 +96,7 @@ namespace SyteTor
             }
             catch
             {
-                LogStart.WriteLogGT("", "Błąd pobierania pliku: " + url);
+                LogStart.WriteLogGT("Błąd pobierania pliku: " + url);
                 return false;
             }
         }

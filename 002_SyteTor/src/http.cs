@@ -242,7 +242,7 @@ namespace SyteTor
             DateTime data = Convert.ToDateTime(certificate.GetExpirationDateString());
             if (DateTime.Now > data)
             {
-                LogStart.WriteLogGT("", $"SSL - data dzisiejsza: {DateTime.Now}, data certyfikatu: {data}");
+                LogStart.WriteLogGT($"SSL - data dzisiejsza: {DateTime.Now}, data certyfikatu: {data}");
                 return false;
             }
             return true;
@@ -264,7 +264,7 @@ namespace SyteTor
                         return (T)Convert.ChangeType(t.response.ActiveKey, typeof(T));
                     default:
                         res = GetResult.BladPolaczenia;
-                        LogStart.WriteLogGT("", "Generowanie klucza aktywującego - !!!nieznany kod błedu!!!");
+                        LogStart.WriteLogGT("Generowanie klucza aktywującego - !!!nieznany kod błedu!!!");
                         return default(T);
                 }
             }

@@ -565,7 +565,7 @@ namespace SyteTor
             try
             {
                 towary t = new towary(login, optimaStatic.Sesja.Connection);
-                List<orders.Kontrahent> ls = t.DajSlownik<orders.Kontrahent>(k, optimaStatic.Sesja.Connection, "Knt_KntId, Knt_Nazwa1, Knt_Kod, Knt_NipE,rodzaj,Knt_Ulica, Knt_Miasto, Knt_KodPocztowy", 4);
+                List<orders.Kontrahent> ls = t.DajSlownik<orders.Kontrahent>(k, optimaStatic.Sesja.Connection, "Knt_KntId, Knt_Nazwa1, Knt_Kod, Knt_NipE,rodzaj,Knt_Ulica, Knt_Miasto, Knt_KodPocztowy", new[] { 4 });
                 dynamic res = Convert.ChangeType(ls, typeof(T));
                 return res;
             }

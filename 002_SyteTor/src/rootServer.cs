@@ -26,14 +26,14 @@ namespace SyteTor
 			}
 			catch (Exception ex)
 			{
-				LogStart.WriteLogGT("", string.Format("Listener error: {0}", ex.Message), string.Format("konflikt portu: {0} lub brak karty sieciowej", Options.Settings.port), false, null, false);
+				LogStart.WriteLogGT("", string.Format("Listener error: {0}", ex.Message), string.Format("konflikt portu: {0} lub brak karty sieciowej", Options.Settings.port));
 			}
 		}
 
 		private void Tm_Tick(object sender, EventArgs e)
 		{
 			this.tm.Enabled = false;
-			DB.db.SQLCmd("UPDATE terminale SET zalogowany=0 WHERE (czas < datetime('now', 'LocalTime', '-30 second'))", false);
+			DB.db.SQLCmd("UPDATE terminale SET zalogowany=0 WHERE (czas < datetime('now', 'LocalTime', '-30 second'))");
 			this.RemoveThreads();
 			if (this.ileRazy1 >= 4334 || this.ileRazy1 == 0)
 			{
@@ -79,7 +79,7 @@ namespace SyteTor
 								{
 									startery.ilosc_dni = 0;
 									startery.InsertOrUpdate(text2);
-									LogStart.WriteLogGT("", "reset num of days", null, false, null, false);
+									LogStart.WriteLogGT("", "reset num of days", null);
 								}
 								else
 								{
@@ -199,7 +199,7 @@ namespace SyteTor
 				}
 				catch (Exception ex)
 				{
-					LogStart.WriteLogGT(null, "###Zakończenie usługi - Listener", ex.Message, false, null, false);
+					LogStart.WriteLogGT(null, "###Zakończenie usługi - Listener", ex.Message);
 					break;
 				}
 				if (rootServer.stop)
@@ -211,7 +211,7 @@ namespace SyteTor
 					catch
 					{
 					}
-					LogStart.WriteLogGT(null, "###Zakończenie usługi - stop", "", false, null, false);
+					LogStart.WriteLogGT(null, "###Zakończenie usługi - stop", "");
 					break;
 				}
 				if (tcpClient.Connected)
@@ -240,7 +240,7 @@ namespace SyteTor
 					}
 				}
 			}
-			LogStart.WriteLogGT(null, "###Koniec funkcji - Start", "", false, null, false);
+			LogStart.WriteLogGT(null, "###Koniec funkcji - Start", "");
 		}
 
 		private void Orders(object socket)
@@ -258,7 +258,7 @@ namespace SyteTor
 				{
 					try
 					{
-						DB.db.SQLCmd(string.Format("UPDATE terminale SET zalogowany = 0 WHERE device_id = '{0}'", threadServer.gm.login.device_id), false);
+						DB.db.SQLCmd(string.Format("UPDATE terminale SET zalogowany = 0 WHERE device_id = '{0}'", threadServer.ErpGateway.login.device_id));
 					}
 					catch
 					{
@@ -267,13 +267,14 @@ namespace SyteTor
 				}
 				else
 				{
+					this.DodajWatek(threadServer);
 					while (true)
 					{
 						try
 						{
 							if (rootServer.stop)
 							{
-								LogStart.WriteLogGT(null, "GARRENIX exit", "", false, null, false);
+								LogStart.WriteLogGT(null, "GARRENIX exit", "");
 								break;
 							}
 							Thread.Sleep(10);
@@ -287,27 +288,28 @@ namespace SyteTor
 							}
 							if (!socket2.Connection.Connected || threadServer.stop)
 							{
-								LogStart.WriteLogGT(threadServer.gm.login.nazwa_terminala, string.Format("Wątek zatrzymany przez: {0}", threadServer.stop ? "Nowe logowanie po rozłączeniu WiFi" : "Przerwanie aplikacji"), null, false, null, false);
+								LogStart.WriteLogGT(threadServer.ErpGateway.login.nazwa_terminala, string.Format("Wątek zatrzymany przez: {0}", threadServer.stop ? "Nowe logowanie po rozłączeniu WiFi" : "Przerwanie aplikacji"), null);
 								break;
 							}
 						}
 						catch (Exception ex)
 						{
-							LogStart.WriteLogGT(null, "Main error2", ex.Message, false, null, false);
+							LogStart.WriteLogGT(null, "Main error2", ex.Message);
 						}
 					}
 					try
 					{
-						threadServer.gm.Logout();
+						threadServer.ErpGateway.Logout();
 						socket2.Close();
 					}
 					catch
 					{
 					}
 					this.numberOfProcess--;
+					threadServer.stop = true;
 					try
 					{
-						DB.db.SQLCmd(string.Format("UPDATE terminale SET zalogowany = 0 WHERE device_id = '{0}'", threadServer.gm.login.device_id), false);
+						DB.db.SQLCmd(string.Format("UPDATE terminale SET zalogowany = 0 WHERE device_id = '{0}'", threadServer.ErpGateway.login.device_id));
 					}
 					catch
 					{
@@ -319,7 +321,7 @@ namespace SyteTor
 							threadServer.idTask,
 							this.lastID,
 							threadServer.loginTask,
-							threadServer.gm.login.order,
+							threadServer.ErpGateway.login.order,
 							this.numberOfProcess
 						}));
 					}
@@ -330,7 +332,7 @@ namespace SyteTor
 			}
 			catch (Exception ex2)
 			{
-				LogStart.WriteLogGT(null, "Main error1. GARRENIX exit", ex2.Message, false, null, false);
+				LogStart.WriteLogGT(null, "Main error1. GARRENIX exit", ex2.Message);
 			}
 		}
 
@@ -359,13 +361,13 @@ namespace SyteTor
 				{
 					if (string.IsNullOrEmpty(login.order))
 					{
-						LogStart.WriteLogGT(login.nazwa_terminala, "Brak rozkazu", null, false, null, false);
+						LogStart.WriteLogGT(login.nazwa_terminala, "Brak rozkazu", null);
 						flag = true;
 					}
 					else
 					{
 						login.device_id = Regex.Replace(login.device_id.ToUpper(), "[^0-9A-Z]", "");
-						ts.gm.login = login;
+						ts.ErpGateway.login = login;
 						if (!(login.order == "WyslijInstalator") && !(login.ver_protocol == orders.DajWersjeProtokolu()))
 						{
 							if (login.ver_protocol > orders.DajWersjeProtokolu())
@@ -382,7 +384,7 @@ namespace SyteTor
 						}
 						else
 						{
-							LogStart.WriteLogGT(ts.gm.login.nazwa_terminala, ts.gm.login.order, "", false, null, false);
+							LogStart.WriteLogGT(ts.ErpGateway.login.nazwa_terminala, ts.ErpGateway.login.order, "");
 							if (login.order != "WyslijPodmioty" && login.order != "WyslijUzytkownikow" && login.order != "WyslijInstalator")
 							{
 								try
@@ -391,26 +393,26 @@ namespace SyteTor
 									{
 										szablony.Load(login.podmiot);
 										this.UstawDomyslne(login.podmiot);
-										err = ts.gm.Login(login);
+										err = ts.ErpGateway.Login(login);
 										if (err.err != 0)
 										{
 											sc.SendAndClose<threadServer.Err>(err);
-											LogStart.WriteLogGT(login.nazwa_terminala, string.Format("Błąd logowania podmiot: {0}, użytkownik: {1}", login.podmiot, login.uzytkownik), err.errMsg, false, null, false);
+											LogStart.WriteLogGT(login.nazwa_terminala, string.Format("Błąd logowania podmiot: {0}, użytkownik: {1}", login.podmiot, login.uzytkownik), err.errMsg);
 											return false;
 										}
-										parametryOpcje parametryOpcje = new parametryOpcje(ts.gm);
+										parametryOpcje parametryOpcje = new parametryOpcje(ts.ErpGateway);
 										parametryOpcje.PobierzCeny();
 										ts.AppendToTerminals(login);
 										err = ts.Licencja();
 										if (err.err != 0 && err.err != 23)
 										{
-											ts.gm.Logout();
+											ts.ErpGateway.Logout();
 											sc.SendAndClose<threadServer.Err>(err);
 											return false;
 										}
 										sc.Send<threadServer.Err>(err);
-										new sql.Terminale().SetLoginStatus(1, login.device_id, ts.gm.GetNIP());
-										LogStart.WriteLogGT(login.nazwa_terminala, "Zalogowany", null, false, null, false);
+										new sql.Terminale().SetLoginStatus(1, login.device_id, ts.ErpGateway.GetNIP());
+										LogStart.WriteLogGT(login.nazwa_terminala, "Zalogowany", null);
 										ts.loginTask = 1;
 										ts.idTask = this.lastID;
 										int lastID = this.lastID;
@@ -420,7 +422,7 @@ namespace SyteTor
 											ts.idTask,
 											this.lastID,
 											ts.loginTask,
-											ts.gm.login.order,
+											ts.ErpGateway.login.order,
 											this.numberOfProcess
 										}));
 										if (Options.Settings.FlagiWlasne)
@@ -433,13 +435,15 @@ namespace SyteTor
 								}
 								catch (Exception ex)
 								{
-									LogStart.WriteLogGT(login.nazwa_terminala, "Błąd logowania", ex.Message, false, null, false);
+									sc.SendAndClose<threadServer.Err>(new threadServer.Err(ex.Message, 1));
+									LogStart.WriteLogGT(login.nazwa_terminala, "Błąd logowania", ex.Message);
+									return false;
 								}
 							}
 							if (login.order == "Wyloguj")
 							{
-								new sql.Terminale().SetLoginStatus(0, login.device_id, ts.gm.GetNIP());
-								LogStart.WriteLogGT(login.nazwa_terminala, "Wylogowany", null, false, null, false);
+								new sql.Terminale().SetLoginStatus(0, login.device_id, ts.ErpGateway.GetNIP());
+								LogStart.WriteLogGT(login.nazwa_terminala, "Wylogowany", null);
 								flag = false;
 							}
 							else
@@ -466,7 +470,7 @@ namespace SyteTor
 											ts.idTask,
 											this.lastID,
 											ts.loginTask,
-											ts.gm.login.order,
+											ts.ErpGateway.login.order,
 											this.numberOfProcess
 										}));
 										flag = true;
@@ -570,7 +574,7 @@ namespace SyteTor
 				}
 				if (ftp.Dowload(text2))
 				{
-					LogStart.WriteLogGT("", "Pobrano instalator SerwerGARRENIX.exe wer. " + text2, null, false, null, false);
+					LogStart.WriteLogGT("", "Pobrano instalator SerwerGARRENIX.exe wer. " + text2, null);
 					new sql.Info
 					{
 						t1 = "Aktualizacja",
@@ -623,7 +627,7 @@ namespace SyteTor
 				}
 				if (ftp2.Dowload(text2))
 				{
-					LogStart.WriteLogGT("", "Pobrano instalator GARRENIX.apk wer. " + text2, null, false, null, false);
+					LogStart.WriteLogGT("", "Pobrano instalator GARRENIX.apk wer. " + text2, null);
 					sql.Info info = new sql.Info();
 					info.t1 = "Aktualizacja";
 					info.t3 = "x";
@@ -654,7 +658,7 @@ namespace SyteTor
 			if (LogStart.jakiGM == LogStart.JakiGM.Optima && szablony.TemplateValues.id_cena1 == 0)
 			{
 				szablony.TemplateValues.id_cena1 = 1;
-				szablony.Save<SettingBox<int>>(new SettingBox<int>(szablony.TemplateValues.id_cena1), podmiot);
+				szablony.Save(new { szablony.TemplateValues.id_cena1 }, podmiot);
 			}
 		}
 

@@ -22,7 +22,7 @@ namespace SyteTor
 			}
 			catch (Exception ex)
 			{
-				LogStart.WriteLogGT(null, "Błąd Receive", ex.Message, false, null, false);
+				LogStart.WriteLogGT(null, "Błąd Receive", ex.Message);
 			}
 			return default(T);
 		}

@@ -26,7 +26,7 @@ namespace SyteTor
         /// Returns price names as rows of pid and name. Pid 0 is the card price, 1 to 8 are named
         /// prices, and with doSzablonu also -1 for none and 11 to 18 for the net prices.
         /// </summary>
-        public override DataTable CenyGM(InsERT.insert SubGT, bool doSzablonu)
+        public override DataTable CenyGM(insert SubGT, bool doSzablonu)
         {
             DataTable ret = new DataTable();
             ret.Columns.Add("pid", Type.GetType("System.Int32"));

@@ -3,7 +3,6 @@ using System;
 using System.Collections.Generic;
 using System.ServiceProcess;
 using System.Windows.Forms;
-using SyteTor.szablony;
 using System.Data;
 using System.Data.OleDb;
 
@@ -112,24 +111,25 @@ namespace SyteTor
     class SubiektConnector
     {
         /// <summary>
-        /// Starts a Subiekt instance with mixed authentication. The login window flags let the user
-        /// change these settings before signing in.
+        /// Starts a Subiekt instance for the terminal's company and operator, on the SQL server and
+        /// authentication of the settings. The login window flags let the user change these
+        /// settings before signing in.
         /// </summary>
-        public InsERT.Subiekt Logowanie()
+        public InsERT.Subiekt Logowanie(orders.Login login)
         {
             InsERT.GT gt = new InsERT.GT();
             InsERT.Dodatki dodatki = new InsERT.Dodatki();
 
-            gt.Autentykacja = InsERT.AutentykacjaEnum.gtaAutentykacjaMieszana;
-            gt.Serwer = "ser1";
-            gt.Baza = "pod1";
+            gt.Autentykacja = Options.Settings.autentykacja ? InsERT.AutentykacjaEnum.gtaAutentykacjaWindows : InsERT.AutentykacjaEnum.gtaAutentykacjaMieszana;
+            gt.Serwer = Options.Settings.serwerSQL;
+            gt.Baza = login.podmiot;
             gt.Produkt = InsERT.ProduktEnum.gtaProduktSubiekt;
-            gt.Operator = "ope1";
+            gt.Operator = login.uzytkownik;
             // Passwords are passed through Dodatki.Szyfruj before they are assigned, and are never
             // assigned in plain text.
-            gt.OperatorHaslo = dodatki.Szyfruj("has1");
-            gt.Uzytkownik = "uzyt1";
-            gt.UzytkownikHaslo = dodatki.Szyfruj("has2");
+            gt.OperatorHaslo = dodatki.Szyfruj(login.uzytkownikHaslo);
+            gt.Uzytkownik = string.IsNullOrEmpty(Options.Settings.userSQL) ? "sa" : Options.Settings.userSQL;
+            gt.UzytkownikHaslo = dodatki.Szyfruj(Options.Settings.hasloSQL ?? "");
             InsERT.UruchomDopasujEnum dopasuj = InsERT.UruchomDopasujEnum.gtaUruchomDopasujBazyISklepy;
             InsERT.UruchomEnum uruchom = InsERT.UruchomEnum.gtaUruchomOknoLogowania | InsERT.UruchomEnum.gtaUruchomAutoLogowanieModyfikacja;
             InsERT.Subiekt su = null;

@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using ProtoBuf;
-using SyteTor.sql;
+using static SyteTor.sql;
 using System.Drawing.Imaging;
 using SyteTor.Properties;
 using Newtonsoft.Json;

@@ -7,7 +7,7 @@ using System.Data.OleDb;
 using System.ServiceProcess;
 using System.Windows.Forms;
 using InsERT;
-using SyteTor.szablony;
+using static SyteTor.szablony;
 using System.Linq;
 using System.Runtime.InteropServices.WindowsRuntime;
 

@@ -3,8 +3,6 @@ using System;
 using System.ServiceProcess;
 using System.Linq;
 using System.Data;
-using webapi;
-using ExternalTables;
 using System.Collections.Generic;
 using InsERT.Mox.ObjectModel;
 using InsERT.VirtualTables.Rewriting;

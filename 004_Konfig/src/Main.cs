@@ -110,7 +110,7 @@ namespace Konfig
             {
                 // The stored flag is cleared as well, or the next tick would restore the red dot.
                 SetIcon(false);
-                SyteTor.opcje.ZapiszAllert(false);
+                SyteTor.Options.ZapiszAllert(false);
                 ShowForm(ref info);
             }
         }
@@ -124,10 +124,10 @@ namespace Konfig
 
             database.OpenDB();
 
-            SyteTor.opcje.Load();
-            SyteTor.opcje.SetDefault(Program.jakiGM);
+            SyteTor.Options.Load();
+            SyteTor.Options.SetDefault(Program.jakiGM);
 
-            LogStart.StartLog("garrenix_gt_konfig.txt");
+            LogStart.StartLog("garrenix_gt_konfig.txt", false);
             
             SyteTor.sql.Schematy sql_schematy = new();
             try
@@ -189,10 +189,10 @@ namespace Konfig
         private void pokażLogToolStripMenuItem_Click(object sender, EventArgs e)
         {
            
-            string appFolder = string.Format(@"{0}\Telnelix_Soft\GARRENIX\", Environment.GetFolderPath(Environment.SpecialFolder.ProgramFilesX86));
+            string appFolder = string.Format(@"{0}\Telnelix_Soft\GARRENIX\LOG\", Environment.GetFolderPath(Environment.SpecialFolder.ProgramFilesX86));
             // NEXO keeps the log under the common application data folder, and other systems keep
             // it under Program Files (x86).
-            if(Program.jakiGM == JakiGM.NEXO) appFolder = string.Format(@"{0}\Telnelix_Soft\GARRENIX\", Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData));
+            if(Program.jakiGM == JakiGM.Nexo) appFolder = string.Format(@"{0}\Telnelix_Soft\GARRENIX\LOG\", Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData));
             try
             {
                 var proc = new Process();
@@ -312,10 +312,10 @@ namespace Konfig
             else
             {
                 GARRENIX();
-                SyteTor.opcje.Load();
-                SetIcon(SyteTor.opcje.allert);
+                SyteTor.Options.Load();
+                SetIcon(SyteTor.Options.allert);
 
-                if (SyteTor.opcje.allert)
+                if (SyteTor.Options.allert)
                 {
                     SyteTor.sql.Info info = new();
                     DataRow row = info.GetLastInfo();
@@ -418,7 +418,7 @@ namespace Konfig
                                 if (stN.ilosc_dni < 0) stN.ilosc_dni = 0;
                                 stN.ostatnia_data = DateTime.Today;
                                 stN.InsertOrUpdate(nip);
-                                SyteTor.opcje.ZapiszAllert(true);
+                                SyteTor.Options.ZapiszAllert(true);
 
                                 // This check follows the clamp, so a count already at 0 adds
                                 // another Info entry on each later day.
@@ -459,10 +459,10 @@ namespace Konfig
                 case JakiGM.Subiekt:
                     landb = "Subiekt";
                     break;
-                case JakiGM.OPTIMA:
+                case JakiGM.Optima:
                     landb = "Optima";
                     break;
-                case JakiGM.NEXO:
+                case JakiGM.Nexo:
                     landb = "Nexo";
                     break;
             }

@@ -1,6 +1,7 @@
 using SyteTor;
 using System;
 using System.ComponentModel;
+using System.Linq;
 using System.ServiceProcess;
 
 namespace GARRENIX
@@ -13,6 +14,17 @@ namespace GARRENIX
         public GARRENIX()
         {
             InitializeComponent();
+        }
+
+        static void Main(string[] args)
+        {
+            LogStart.nexoService = args.Contains("-nexo");
+            LogStart.navireo = args.Contains("-navireo");
+            // Mono podaje UserInteractive = false i nie ma menedżera usług Windows.
+            if (Environment.UserInteractive || Environment.OSVersion.Platform == PlatformID.Unix)
+                new GARRENIX().TestStartupAndStop(args);
+            else
+                ServiceBase.Run(new GARRENIX());
         }
 
         protected override void OnStart(string[] args)
@@ -45,7 +57,7 @@ namespace GARRENIX
 
         private void InitializeComponent()
         {
-            ServiceName = "Service1";
+            ServiceName = "GARRENIX";
         }
     }
 }

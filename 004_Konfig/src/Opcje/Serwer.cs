@@ -14,7 +14,7 @@ namespace Konfig.Opcje
     using System.Xml;
 
     /// <summary>
-    /// Settings form for the service's listening port and its database connection. In the nbolubGT
+    /// Settings form for the service's listening port and its database connection. In the Subiekt
     /// mode the connection comes either from an XML settings file or from a server and user typed
     /// by hand, and only one of the two is kept filled.
     /// </summary>
@@ -126,9 +126,9 @@ namespace Konfig.Opcje
             SqlConnectionStringBuilder builder = new SqlConnectionStringBuilder {
                 IntegratedSecurity = this.cbAutentykacja.Checked
             };
-            // The XML file is used only in nbolubGT mode with a non-empty path. Otherwise the
+            // The XML file is used only in Subiekt mode with a non-empty path. Otherwise the
             // hand-entered server and user are used.
-            if (((Program.jakiGM == LogStart.JakiGM.nbolubGT) && !string.IsNullOrEmpty(this.tbPathXML.Text)))
+            if (((Program.jakiGM == LogStart.JakiGM.Subiekt) && !string.IsNullOrEmpty(this.tbPathXML.Text)))
             {
                 try
                 {
@@ -192,26 +192,26 @@ namespace Konfig.Opcje
         {
             // Throws on empty or out-of-range text before anything is saved, so the stored
             // settings stay unchanged.
-            SyteTor.opcje.o.port = Convert.ToInt32(this.tbPort.Text);
+            SyteTor.Options.Settings.port = Convert.ToInt32(this.tbPort.Text);
             // Each value is saved on its own, as a one-member anonymous object whose member name
             // matches the option.
-            SyteTor.opcje.Save(new { SyteTor.opcje.o.port });
-            SyteTor.opcje.o.pathXML = this.tbPathXML.Text;
-            SyteTor.opcje.Save(new { SyteTor.opcje.o.pathXML });
-            SyteTor.opcje.o.autentykacja = this.cbAutentykacja.Checked;
-            SyteTor.opcje.Save(new { SyteTor.opcje.o.autentykacja });
-            SyteTor.opcje.o.serwerSQL = this.cbSerwerSQL.Text;
-            SyteTor.opcje.Save(new { SyteTor.opcje.o.serwerSQL });
-            SyteTor.opcje.o.userSQL = this.tbUserSql.Text;
-            SyteTor.opcje.Save(new { SyteTor.opcje.o.userSQL });
-            SyteTor.opcje.o.calrebex_konfig = this.tbCALREBEX_Konfig.Text;
-            SyteTor.opcje.Save(new { SyteTor.opcje.o.calrebex_konfig });
+            SyteTor.Options.Save(new { SyteTor.Options.Settings.port });
+            SyteTor.Options.Settings.pathXML = this.tbPathXML.Text;
+            SyteTor.Options.Save(new { SyteTor.Options.Settings.pathXML });
+            SyteTor.Options.Settings.autentykacja = this.cbAutentykacja.Checked;
+            SyteTor.Options.Save(new { SyteTor.Options.Settings.autentykacja });
+            SyteTor.Options.Settings.serwerSQL = this.cbSerwerSQL.Text;
+            SyteTor.Options.Save(new { SyteTor.Options.Settings.serwerSQL });
+            SyteTor.Options.Settings.userSQL = this.tbUserSql.Text;
+            SyteTor.Options.Save(new { SyteTor.Options.Settings.userSQL });
+            SyteTor.Options.Settings.calrebex_konfig = this.tbCALREBEX_Konfig.Text;
+            SyteTor.Options.Save(new { SyteTor.Options.Settings.calrebex_konfig });
             license license = new license();
-            SyteTor.opcje.o.hasloSQL = this.tbHaslo.Text;
-            SyteTor.opcje.Save(new { SyteTor.opcje.o.hasloSQL });
+            SyteTor.Options.Settings.hasloSQL = this.tbHaslo.Text;
+            SyteTor.Options.Save(new { SyteTor.Options.Settings.hasloSQL });
             // Writes an empty garrenix_stop file in the current directory, and only when the port
             // differs from the one loaded.
-            if (SyteTor.opcje.o.port != this.port)
+            if (SyteTor.Options.Settings.port != this.port)
             {
                 StreamWriter writer = new StreamWriter("garrenix_stop");
                 writer.Close();
@@ -271,7 +271,7 @@ namespace Konfig.Opcje
         /// </summary>
         private void cbSerwerSQL_TextChanged(object sender, EventArgs e)
         {
-            if (!Program.navireo && Program.jakiGM == LogStart.JakiGM.nbolubGT)
+            if (!Program.navireo && Program.jakiGM == LogStart.JakiGM.Subiekt)
             {
                 if (this.cbSerwerSQL.Text.Trim() == "")
                 {
@@ -807,7 +807,7 @@ namespace Konfig.Opcje
                 this.btTest.Location = new Point(351, 112);
             }
             // For the other products, test() then overrides the positions set above.
-            if (Program.jakiGM != LogStart.JakiGM.nbolubGT)
+            if (Program.jakiGM != LogStart.JakiGM.Subiekt)
             {
                 this.test();
             }
@@ -877,17 +877,17 @@ namespace Konfig.Opcje
                         break;
                 }
             }
-            this.port = opcje.o.port;
-            this.tbPort.Text = opcje.o.port.ToString();
+            this.port = Options.Settings.port;
+            this.tbPort.Text = Options.Settings.port.ToString();
             // Clears the selection so the port text is not shown highlighted.
             this.tbPort.SelectionLength = this.tbPort.SelectionStart = 0;
             if (!Program.navireo)
-                this.tbPathXML.Text = opcje.o.pathXML;
-            this.cbAutentykacja.Checked = opcje.o.autentykacja;
-            this.cbSerwerSQL.Text = opcje.o.serwerSQL;
-            this.tbCALREBEX_Konfig.Text = opcje.o.calrebex_konfig;
-            this.tbHaslo.Text = opcje.o.hasloSQL;
-            this.tbUserSql.Text = opcje.o.userSQL;
+                this.tbPathXML.Text = Options.Settings.pathXML;
+            this.cbAutentykacja.Checked = Options.Settings.autentykacja;
+            this.cbSerwerSQL.Text = Options.Settings.serwerSQL;
+            this.tbCALREBEX_Konfig.Text = Options.Settings.calrebex_konfig;
+            this.tbHaslo.Text = Options.Settings.hasloSQL;
+            this.tbUserSql.Text = Options.Settings.userSQL;
             // When both a server and a path are stored, the path is dropped so the hand-entered
             // connection wins.
             if ((this.cbSerwerSQL.Text.Trim() != "") && (this.tbPathXML.Text.Trim() != ""))
@@ -899,7 +899,7 @@ namespace Konfig.Opcje
             this.pathxml = this.tbPathXML.Text;
             this.sqlserver = this.cbSerwerSQL.Text;
             this.sqluser = this.tbUserSql.Text;
-            if (Program.jakiGM == LogStart.JakiGM.nbolubGT)
+            if (Program.jakiGM == LogStart.JakiGM.Subiekt)
             {
                 if (this.tbPathXML.Text != "")
                 {
@@ -923,7 +923,7 @@ namespace Konfig.Opcje
         /// </summary>
         private void tbPathXML_Leave(object sender, EventArgs e)
         {
-            if (!Program.navireo && (Program.jakiGM == LogStart.JakiGM.nbolubGT))
+            if (!Program.navireo && (Program.jakiGM == LogStart.JakiGM.Subiekt))
             {
                 if (this.tbPathXML.Text.Trim() == "")
                 {

@@ -1,5 +1,5 @@
-using Konfig.Data;
-using SyteTor.uprawnienia;
+using SyteTor;
+using static SyteTor.uprawnienia;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
@@ -90,11 +90,11 @@ namespace Konfig.Opcje
             m.wszystkie = rbWszystkieMag.Checked;
             foreach (DataGridViewRow dr in dgMagazyny.Rows)
                 m.lista.Add(new Magazyn() { id = Convert.ToInt32(dr.Cells["id"].Value), nazwa = dr.Cells["nazwa"].Value.ToString(), prawo = Convert.ToBoolean(dr.Cells["prawo"].Value) });
-            Dokumenty dok = new Dokumenty();
+            uprawnienia.Dokumenty dok = new uprawnienia.Dokumenty();
             dok.lista = new List<Dokument>();
             dok.wszystkie = rbWszystkieDok.Checked;
             foreach (DataGridViewRow dr in dgDokumenty.Rows)
-                dok.lista.Add(new Dokument() { id = Convert.ToInt32(dr.Cells["id2"].Value), typ = dr.Cells["typ"].Value.ToString(), a = Convert.ToBoolean(dr.Cells["a"].Value), b = Convert.ToBoolean(dr.Cells["b"].Value), c = Convert.ToBoolean(dr.Cells["c"].Value), d = Convert.ToBoolean(dr.Cells["d"].Value), e = Convert.ToBoolean(dr.Cells["e"].Value) });
+                dok.lista.Add(new Dokument() { id = Convert.ToInt32(dr.Cells["id2"].Value), typ = dr.Cells["typ"].Value.ToString(), CanCreate = Convert.ToBoolean(dr.Cells["a"].Value), CanComplete = Convert.ToBoolean(dr.Cells["b"].Value), AllowExcessQuantities = Convert.ToBoolean(dr.Cells["c"].Value), CanAddPositions = Convert.ToBoolean(dr.Cells["d"].Value), StocksVisible = Convert.ToBoolean(dr.Cells["e"].Value) });
             Pozostale p = new Pozostale();
             p.towar = new Pozostale.Towar();
             p.kontrahent = new Pozostale.Kontahent();
@@ -102,9 +102,9 @@ namespace Konfig.Opcje
             p.kontrahent.wszystkie = rbWszystkieKon.Checked;
             p.towar.nowe = cbNoweTow.Checked;
             p.towar.edycja = cbEdycjaTow.Checked;
-            p.towar.cena1 = cbCena1.Checked;
-            p.towar.cena2 = cbCena2.Checked;
-            p.towar.cena3 = cbCena3.Checked;
+            p.towar.edycjaCeny1 = p.towar.pokazCene1 = cbCena1.Checked;
+            p.towar.edycjaCeny2 = p.towar.pokazCene2 = cbCena2.Checked;
+            p.towar.edycjaCeny3 = p.towar.pokazCene3 = cbCena3.Checked;
             p.kontrahent.nowi = cbNoweKon.Checked;
             p.kontrahent.podglad = cbPrzegladKon.Checked;
             u.Zapisz(m, dok, p);
@@ -188,7 +188,7 @@ namespace Konfig.Opcje
 
         private void LadujGridDok(bool start)
         {
-            Dokumenty dok = u.DajDokumenty();
+            uprawnienia.Dokumenty dok = u.DajDokumenty();
             if (start)
             {
                 rbWszystkieDok.Checked = dok.wszystkie;
@@ -202,11 +202,11 @@ namespace Konfig.Opcje
                 {
                     // As with warehouses, a to e are unbound in this projection. They are copied
                     // in by matching the hidden id2 column.
-                    dr.Cells["a"].Value = dok.lista.Where(q => q.id == (int)dr.Cells["id2"].Value).First().a;
-                    dr.Cells["b"].Value = dok.lista.Where(q => q.id == (int)dr.Cells["id2"].Value).First().b;
-                    dr.Cells["c"].Value = dok.lista.Where(q => q.id == (int)dr.Cells["id2"].Value).First().c;
-                    dr.Cells["d"].Value = dok.lista.Where(q => q.id == (int)dr.Cells["id2"].Value).First().d;
-                    dr.Cells["e"].Value = dok.lista.Where(q => q.id == (int)dr.Cells["id2"].Value).First().e;
+                    dr.Cells["a"].Value = dok.lista.Where(q => q.id == (int)dr.Cells["id2"].Value).First().CanCreate;
+                    dr.Cells["b"].Value = dok.lista.Where(q => q.id == (int)dr.Cells["id2"].Value).First().CanComplete;
+                    dr.Cells["c"].Value = dok.lista.Where(q => q.id == (int)dr.Cells["id2"].Value).First().AllowExcessQuantities;
+                    dr.Cells["d"].Value = dok.lista.Where(q => q.id == (int)dr.Cells["id2"].Value).First().CanAddPositions;
+                    dr.Cells["e"].Value = dok.lista.Where(q => q.id == (int)dr.Cells["id2"].Value).First().StocksVisible;
                     dr.Cells["typ"].ToolTipText = "kliknij aby zaznaczyć wszystkie kolumny";
                 }
             }
@@ -238,14 +238,14 @@ namespace Konfig.Opcje
 
         private void dgDokumenty_CellClick(object sender, DataGridViewCellEventArgs e)
         {
-            if (e.ColumnIndex == iloscKolumn)
+            if (e.ColumnIndex == typ.Index)
             {
                 if (e.RowIndex == -1)
                 {
                     foreach (DataGridViewRow dr in dgDokumenty.Rows)
                         foreach (DataGridViewColumn dc in dgDokumenty.Columns)
                         {
-                            if (dc.Index < iloscKolumn)
+                            if (dc is DataGridViewCheckBoxColumn)
                                 dgDokumenty[dc.Index, dr.Index].Value = !(bool)dgDokumenty[dc.Index, dr.Index].Value;
                         }
                 }
@@ -253,7 +253,7 @@ namespace Konfig.Opcje
                 {
                     foreach (DataGridViewColumn dc in dgDokumenty.Columns)
                     {
-                        if (dc.Index < iloscKolumn)
+                        if (dc is DataGridViewCheckBoxColumn)
                             dgDokumenty[dc.Index, e.RowIndex].Value = !(bool)dgDokumenty[dc.Index, e.RowIndex].Value;
                     }
                 }
@@ -281,9 +281,9 @@ namespace Konfig.Opcje
             rbWszystkieKon.Checked = p.kontrahent.wszystkie;
             rbWybraneKon.Checked = !p.kontrahent.wszystkie;
             cbNoweTow.Checked = p.towar.nowe;
-            cbCena1.Checked = p.towar.cena1;
-            cbCena2.Checked = p.towar.cena2;
-            cbCena3.Checked = p.towar.cena3;
+            cbCena1.Checked = p.towar.edycjaCeny1;
+            cbCena2.Checked = p.towar.edycjaCeny2;
+            cbCena3.Checked = p.towar.edycjaCeny3;
             cbEdycjaTow.Checked = p.towar.edycja;
             cbNoweKon.Checked = p.kontrahent.nowi;
             cbPrzegladKon.Checked = p.kontrahent.podglad;

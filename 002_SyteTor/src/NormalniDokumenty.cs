@@ -1,0 +1,23 @@
+namespace SyteTor
+{
+    /// <summary>
+    /// Typy dokumentów Optimy wysyłane do terminali (optima.DajTypDokzID, uprawnienia); AIP to
+    /// arkusz inwentaryzacyjny z terminala.
+    /// </summary>
+    public enum NormalniDokumenty
+    {
+        FZ = 301,
+        FS = 302,
+        PW = 303,
+        RW = 304,
+        PA = 305,
+        WZ = 306,
+        PZ = 307,
+        RO = 308,
+        ZD = 309,
+        BOM = 310,
+        AI = 311,
+        MM = 312,
+        AIP = 100000
+    }
+}

@@ -1,0 +1,32 @@
+using System.Drawing;
+using System.Windows.Forms;
+
+namespace Konfig
+{
+    /// <summary>
+    /// The colours of every Konfig window: grids take fore for headers and text, foreOff when disabled.
+    /// </summary>
+    public static class item
+    {
+        public static Color back = Color.FromArgb(64, 64, 64);
+        public static Color fore = Color.FromArgb(0, 192, 192);
+        public static Color foreOff = Color.Gray;
+    }
+
+    /// <summary>
+    /// Base of Konfig's windows.
+    /// </summary>
+    public class form : Form
+    {
+        /// <summary>
+        /// Gives c and all its child controls the colours of item.
+        /// </summary>
+        public void SetColor(Control c)
+        {
+            c.BackColor = item.back;
+            c.ForeColor = item.fore;
+            foreach (Control k in c.Controls)
+                SetColor(k);
+        }
+    }
+}
