@@ -1,8 +1,7 @@
 namespace SyteTor
 {
     /// <summary>
-    /// Typy dokumentów Optimy wysyłane do terminali (optima.DajTypDokzID, uprawnienia); AIP to
-    /// arkusz inwentaryzacyjny z terminala.
+    /// Typy dokumentów Optimy, jak w optima.DajTypDokzID i uprawnienia (AIP = 100000).
     /// </summary>
     public enum NormalniDokumenty
     {

@@ -27,11 +27,6 @@ namespace SyteTor
         /// </summary>
         public List<orders.Dokument> PobierzListeDokumentow(orders.ParamDokumenty pd)
         {
-            return WypelnijDokumenty(SqlListyDokumentow(pd), null);
-        }
-
-        public string SqlListyDokumentow(orders.ParamDokumenty pd)
-        {
             List<string> w = new List<string>();
             if (pd.id_typ > 0) w.Add($"Dok_Typ = {pd.id_typ}");
             if (pd.id_magazynu > 0) w.Add($"Dok_MagId = {pd.id_magazynu}");
@@ -39,7 +34,7 @@ namespace SyteTor
             if (!string.IsNullOrEmpty(pd.data_od)) w.Add($"Dok_Data >= '{Esc(pd.data_od)}'");
             if (!string.IsNullOrEmpty(pd.data_do)) w.Add($"Dok_Data <= '{Esc(pd.data_do)}'");
             if (!string.IsNullOrEmpty(pd.numerDok)) w.Add($"Dok_Numer LIKE '%{Esc(pd.numerDok)}%'");
-            return naglowek + (w.Count > 0 ? "WHERE " + string.Join(" AND ", w) + " " : "") + "ORDER BY Dok_Data, Dok_DokId";
+            return WypelnijDokumenty(naglowek + (w.Count > 0 ? "WHERE " + string.Join(" AND ", w) + " " : "") + "ORDER BY Dok_Data, Dok_DokId", null);
         }
 
         /// <summary>

@@ -67,7 +67,7 @@ namespace SyteTor
                 case towary.JakieZapytanieTowary.tylkoTowary:
                     sqlZap = towar;
                     join = "";
-                    orderBy = " ORDER BY Twr_TwrId";
+                    orderBy = "ORDER BY Twr_TwrId";
                     break;
                 case towary.JakieZapytanieTowary.tylkoCeny:
                     sqlZap = "SELECT Twr_TwrId AS id" + ceny;
@@ -76,13 +76,13 @@ namespace SyteTor
                 case towary.JakieZapytanieTowary.tylkoWielokody:
                     sqlZap = "SELECT Twr_TwrId AS id, TwE_EAN AS ean_dod, NULL AS przelicznik, TwE_TwEId AS kk_id";
                     join = "INNER JOIN CALREBEX.TwrEAN ON Twr_TwrId = TwE_TwrID ";
-                    orderBy = " ORDER BY TwE_TwEId";
+                    orderBy = "ORDER BY TwE_TwEId";
                     break;
                 case towary.JakieZapytanieTowary.Calosc:
                     // Jeden wiersz na wielokod; mapper scala je po rosnącym id.
                     sqlZap = towar + ceny + ", TwE_EAN AS ean_dod, NULL AS ean_przelicznik, TwE_TwEId AS kk_id, NULL AS ean_jm, NULL AS jm_nazwa, NULL AS jm_przelicznik, NULL AS jm_id";
                     join = joinCeny + "LEFT JOIN CALREBEX.TwrEAN ON Twr_TwrId = TwE_TwrID ";
-                    orderBy = " ORDER BY Twr_TwrId, TwE_TwEId";
+                    orderBy = "ORDER BY Twr_TwrId, TwE_TwEId";
                     break;
                 default:
                     return "";
@@ -103,7 +103,7 @@ namespace SyteTor
             if (filtrNaKody != "")
                 where += (where == "" ? "" : " AND ") + filtrNaKody;
 
-            return sqlZap + " FROM CALREBEX.Towary " + join + (where == "" ? "" : "WHERE " + where) + orderBy;
+            return sqlZap + " FROM CALREBEX.Towary " + join + (where == "" ? "" : "WHERE " + where + " ") + orderBy;
         }
 
         /// <summary>

@@ -11,7 +11,8 @@ namespace SyteTor
 		{
 			lock (this.listThreads)
 			{
-				foreach (threadServer t in this.listThreads.Where(q => q.ErpGateway.login.device_id == ts.ErpGateway.login.device_id))
+				string device_id = ts.ErpGateway.login?.device_id;
+				foreach (threadServer t in this.listThreads.Where(q => device_id != null && q.ErpGateway.login?.device_id == device_id))
 				{
 					t.stop = true;
 				}

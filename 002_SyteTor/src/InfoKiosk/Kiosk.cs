@@ -67,12 +67,12 @@ namespace SyteTor.InfoKiosk
         {
             foreach(string file in files)
             {
-                string plik = file.ToLower();
+                string plik = file.ToLower().Replace(Path.DirectorySeparatorChar, '\\');
                 kiosk.Delete(plik);
                 kiosk.sciezka = plik;
-                kiosk.wartosc = File.ReadAllBytes(plik);
+                kiosk.wartosc = File.ReadAllBytes(file);
                 kiosk.Insert();
-                File.Delete(plik);
+                File.Delete(file);
             }
         }
 
@@ -138,7 +138,7 @@ namespace SyteTor.InfoKiosk
         public string CzytajKiosk(string get)
         {
             string sn = get.Split('/')[1];
-            kiosk.sciezka = sn;
+            kiosk.sciezka = string.Format("{0};", sn);
             sql.Kiosk info = kiosk.Fill();
             if (info == null) return "{}";
             InfoKiosk i = new InfoKiosk();
@@ -150,7 +150,7 @@ namespace SyteTor.InfoKiosk
             {
                 i.nazwa = "";
             }
-            i.sn = info.sciezka;
+            i.sn = sn;
             return new json2().Serialize(i);
         }
 

@@ -2,7 +2,7 @@ using InsERT.Mox.ObjectModel;
 using System;
 using System.Net.Sockets;
 using SyteTor.InfoKiosk;
-using orders;
+using static SyteTor.orders;
 using System.Collections.Generic;
 
 namespace SyteTor.InfoKiosk

@@ -1,5 +1,5 @@
 using System;
-using orders;
+using static SyteTor.orders;
 using threadServer = SyteTor.threadServer;
 
 namespace SyteTor.InfoKiosk

@@ -36,6 +36,8 @@ namespace Konfig.Opcje
         private System.Data.DataTable instances;
         private Label label9;
         private myTextBox tbPort;
+        private myTextBox tbInfokioskPort;
+        private Label lbInfokioskPort;
         private Label label6;
         private Button btAnuluj;
         private Button btZapisz;
@@ -193,9 +195,11 @@ namespace Konfig.Opcje
             // Throws on empty or out-of-range text before anything is saved, so the stored
             // settings stay unchanged.
             SyteTor.Options.Settings.port = Convert.ToInt32(this.tbPort.Text);
+            SyteTor.Options.Settings.infokioskPort = Convert.ToInt32(this.tbInfokioskPort.Text);
             // Each value is saved on its own, as a one-member anonymous object whose member name
             // matches the option.
             SyteTor.Options.Save(new { SyteTor.Options.Settings.port });
+            SyteTor.Options.Save(new { SyteTor.Options.Settings.infokioskPort });
             SyteTor.Options.Settings.pathXML = this.tbPathXML.Text;
             SyteTor.Options.Save(new { SyteTor.Options.Settings.pathXML });
             SyteTor.Options.Settings.autentykacja = this.cbAutentykacja.Checked;
@@ -358,6 +362,8 @@ namespace Konfig.Opcje
             System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(Konfig.Opcje.Serwer));
             this.label9 = new System.Windows.Forms.Label();
             this.tbPort = new Konfig.myTextBox();
+            this.tbInfokioskPort = new Konfig.myTextBox();
+            this.lbInfokioskPort = new System.Windows.Forms.Label();
             this.label6 = new System.Windows.Forms.Label();
             this.btAnuluj = new System.Windows.Forms.Button();
             this.btZapisz = new System.Windows.Forms.Button();
@@ -418,6 +424,24 @@ namespace Konfig.Opcje
             this.tbPort.Size = new System.Drawing.Size(120, 15);
             this.tbPort.sizeable = false;
             this.tbPort.TabIndex = 1;
+            // 
+            // tbInfokioskPort
+            // 
+            this.tbInfokioskPort.BorderStyle = System.Windows.Forms.BorderStyle.None;
+            this.tbInfokioskPort.Font = this.tbPort.Font;
+            this.tbInfokioskPort.Location = new System.Drawing.Point(307, 34);
+            this.tbInfokioskPort.Multiline = true;
+            this.tbInfokioskPort.myOnlyDigit = true;
+            this.tbInfokioskPort.Name = "tbInfokioskPort";
+            this.tbInfokioskPort.Size = new System.Drawing.Size(120, 15);
+            this.tbInfokioskPort.TabIndex = 2;
+            // 
+            // lbInfokioskPort
+            // 
+            this.lbInfokioskPort.AutoSize = true;
+            this.lbInfokioskPort.Location = new System.Drawing.Point(236, 36);
+            this.lbInfokioskPort.Name = "lbInfokioskPort";
+            this.lbInfokioskPort.Text = "Port kiosku:";
             // 
             // label6
             // 
@@ -620,6 +644,8 @@ namespace Konfig.Opcje
             this.groupBox1.Controls.Add(this.lb3);
             this.groupBox1.Controls.Add(this.lbIP3);
             this.groupBox1.Controls.Add(this.tbPort);
+            this.groupBox1.Controls.Add(this.tbInfokioskPort);
+            this.groupBox1.Controls.Add(this.lbInfokioskPort);
             this.groupBox1.Controls.Add(this.label6);
             this.groupBox1.Location = new System.Drawing.Point(12, 12);
             this.groupBox1.Name = "groupBox1";
@@ -879,6 +905,7 @@ namespace Konfig.Opcje
             }
             this.port = Options.Settings.port;
             this.tbPort.Text = Options.Settings.port.ToString();
+            this.tbInfokioskPort.Text = Options.Settings.infokioskPort.ToString();
             // Clears the selection so the port text is not shown highlighted.
             this.tbPort.SelectionLength = this.tbPort.SelectionStart = 0;
             if (!Program.navireo)
