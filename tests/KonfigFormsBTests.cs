@@ -97,7 +97,8 @@ namespace Tests
             new sql.WlasneWydruki { nazwa = "H11b", plik = "3c4e415a57413e" }.InsertOrUpdate();
             var f = Otworz("wydrukEtykietToolStripMenuItem_Click", "drukarki");
             var grid = K<DataGridView>(f, "dgWydruki");
-            grid.Rows.Cast<DataGridViewRow>().First(r => (string)r.Cells["nazwa"].Value == "H11b").Cells["cb"].Value = true;
+            foreach (var r in grid.Rows.Cast<DataGridViewRow>().Where(r => (string)r.Cells["nazwa"].Value == "H11b"))
+                r.Cells["cb"].Value = true;
             K<Button>(f, "btUsun").PerformClick();
             Assert.DoesNotContain(new sql.WlasneWydruki().Fill().Rows.Cast<DataRow>(), r => r["nazwa"].ToString() == "H11b");
             int nowa = Options.Settings.portDruk + 1;

@@ -10,7 +10,7 @@ namespace Tests
     /// The optima gateway: the product queries opTowary builds, its extra-field columns and the
     /// login, which here ends at the ERP's absence.
     /// </summary>
-    public class OptimaTests
+    public class OptimaTests : IDisposable
     {
         const string Podmiot = "test_optima";
 
@@ -23,6 +23,12 @@ namespace Tests
             szablony.TemplateValues.id_cena2 = szablony.TemplateValues.id_cena3 = -1;
             szablony.TemplateValues.id_pole1 = (int)opOrders.PolaDodatkowe.Opis;
             szablony.TemplateValues.id_pole2 = szablony.TemplateValues.id_pole3 = szablony.TemplateValues.id_pole4 = -1;
+        }
+
+        public void Dispose()
+        {
+            szablony.TemplateValues.id_cena1 = 0;
+            szablony.TemplateValues.id_pole1 = -1;
         }
 
         static string Sql(orders.ParamTowary pt, towary.JakieZapytanieTowary jakie)
