@@ -3,7 +3,9 @@ using System.Diagnostics;
 using System.IO;
 using System.Net;
 using System.Net.Sockets;
+using System.Reflection;
 using System.Text;
+using System.Windows.Forms;
 using Newtonsoft.Json.Linq;
 using SyteTor;
 using Xunit;
@@ -120,6 +122,21 @@ namespace Tests
             k.Http("POST", "zapiszkiosk", new JObject { ["sn"] = k.Id, ["nazwa"] = "Kiosk 1" }.ToString());
             Assert.Equal("Kiosk 1", (string)k.Json("GET", "czytajkiosk/" + k.Id)["nazwa"]);
             Assert.Single(k.Json("GET", "czytajkioski"), t => (string)t["sn"] == k.Id && (string)t["nazwa"] == "Kiosk 1");
+        }
+
+        [Fact]
+        public void SerwerFormLoadsAndSavesInfokioskPort()
+        {
+            const BindingFlags f = BindingFlags.NonPublic | BindingFlags.Instance;
+            using (var s = new Konfig.Opcje.Serwer())
+            {
+                s.Show();
+                var tb = (TextBox)typeof(Konfig.Opcje.Serwer).GetField("tbInfokioskPort", f).GetValue(s);
+                Assert.Equal(k.Port.ToString(), tb.Text);
+                tb.Text = "0";
+                typeof(Konfig.Opcje.Serwer).GetMethod("btZapisz_Click", f).Invoke(s, new object[] { null, EventArgs.Empty });
+            }
+            Assert.Equal("0", DB.db.GetValueSQL("SELECT wartosc FROM konfig WHERE nazwa = 'infokioskPort' AND nr_szablonu = " + Options.nr_szablonu));
         }
 
         [Fact]

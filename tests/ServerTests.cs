@@ -25,23 +25,24 @@ namespace Tests
     }
 
     /// <summary>
-    /// Serwer uruchomiony raz przez klasę start programu, na wolnym porcie zapisanym w tabeli konfig.
+    /// Serwer (bez kiosku) uruchomiony raz przez klasę start programu, na wolnym porcie zapisanym w tabeli konfig.
     /// Pierwszy takt zegara serwera (10 s po starcie) sprawdza aktualizacje, więc testy muszą być krótkie.
     /// </summary>
     public class SerwerNaPorcie : IDisposable
     {
         public readonly int port;
+        readonly int dawnyPort, dawnyKiosk;
         readonly start serwer = new start();
 
         public SerwerNaPorcie()
         {
             KonfigDb.Otworz();
+            (dawnyPort, dawnyKiosk) = (Options.Settings.port, Options.Settings.infokioskPort);
             var wolny = new TcpListener(IPAddress.Loopback, 0);
             wolny.Start();
             port = ((IPEndPoint)wolny.LocalEndpoint).Port;
             wolny.Stop();
-            Options.Settings.port = port;
-            Options.Save(new { Options.Settings.port });
+            Zapisz(port, 0);
             Options.Settings.port = 0;
 
             // Logi serwera (garrenix_serwer.txt, LOG) trafiają do bieżącego katalogu.
@@ -79,6 +80,14 @@ namespace Tests
         public void Dispose()
         {
             serwer.Stop();
+            Zapisz(dawnyPort, dawnyKiosk);
+        }
+
+        static void Zapisz(int port, int kiosk)
+        {
+            (Options.Settings.port, Options.Settings.infokioskPort) = (port, kiosk);
+            Options.Save(new { Options.Settings.port });
+            Options.Save(new { Options.Settings.infokioskPort });
         }
     }
 
