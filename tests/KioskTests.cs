@@ -24,10 +24,7 @@ namespace Tests
 
         public KioskFixture()
         {
-            Directory.CreateDirectory(Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData) + "/elzab_soft/GARRENIX");
-            new DB().OpenDB();
-            Options.Load();
-            DB.db.Convert();
+            KonfigDb.Otworz();
             (portBefore, kioskBefore, serwerBefore) = (Options.Settings.port, Options.Settings.infokioskPort, Options.Settings.serwerSQL);
             var l = new TcpListener(IPAddress.Loopback, 0);
             l.Start();
@@ -77,7 +74,8 @@ namespace Tests
         {
             srv.StandardInput.WriteLine();
             if (!srv.WaitForExit(10000)) srv.Kill();
-            DB.db.SQLCmd($"DELETE FROM kiosk WHERE sciezka LIKE '%{Id}%'");
+            Directory.Delete(Dir, true);
+            DB.db.SQLCmdParams("DELETE FROM kiosk WHERE sciezka LIKE @w", new System.Data.SQLite.SQLiteParameter("@w", "%" + Id + "%"));
             Zapisz(portBefore, kioskBefore, serwerBefore);
         }
     }
