@@ -13,7 +13,7 @@ namespace Tests
     /// <summary>konfig.exe's windows under Xvfb, on konfig.db in the data folder as srvGARRENIX makes it.</summary>
     public class KonfigTests
     {
-        const string Nip = "5270103391";
+        const string Nip = "5550001123";
 
         public KonfigTests()
         {

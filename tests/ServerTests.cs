@@ -151,6 +151,15 @@ namespace Tests
             Assert.Contains("not installed", err.errMsg);
             Assert.Null(sc.Receive<threadServer.Err>());
         }
+
+        [Fact]
+        public void PierwszyKomunikatBezRozkazu_RozkazyBezLogowaniaOdrzucone()
+        {
+            SyteTor.socket sc = s.Polacz();
+            sc.Send(new orders.Login { device_id = "TEST-BEZ" });
+            sc.Send(new orders.Login { order = "WyslijWersje", device_id = "TEST-BEZ", ver_protocol = orders.DajWersjeProtokolu() });
+            Assert.Null(sc.Receive<threadServer.Err>());
+        }
     }
 
     public class ServerRulesTests

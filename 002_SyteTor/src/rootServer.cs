@@ -254,10 +254,11 @@ namespace SyteTor
 				threadServer threadServer = new threadServer();
 				this.numberOfProcess++;
 				Application.DoEvents();
-				if (!this.OneOrder(socket2, threadServer, true))
+				if (!this.OneOrder(socket2, threadServer, true) || threadServer.loginTask != 1)
 				{
 					try
 					{
+						socket2.Close();
 						DB.db.SQLCmd(string.Format("UPDATE terminale SET zalogowany = 0 WHERE device_id = '{0}'", threadServer.ErpGateway.login.device_id));
 					}
 					catch

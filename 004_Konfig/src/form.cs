@@ -28,5 +28,21 @@ namespace Konfig
             foreach (Control k in c.Controls)
                 SetColor(k);
         }
+
+        /// <summary>
+        /// The fixed, centred window with the server icon that each settings form is.
+        /// </summary>
+        protected void Okno(string tekst, int szerokosc, int wysokosc)
+        {
+            AutoScaleDimensions = new SizeF(6F, 13F);
+            AutoScaleMode = AutoScaleMode.Font;
+            ClientSize = new Size(szerokosc, wysokosc);
+            FormBorderStyle = FormBorderStyle.FixedSingle;
+            MaximizeBox = false;
+            Icon = Konfig.Properties.Resources.server;
+            Name = GetType().Name;
+            StartPosition = FormStartPosition.CenterScreen;
+            Text = tekst;
+        }
     }
 }

@@ -71,15 +71,7 @@ namespace Konfig.Opcje
                 new Label { Text = "Początek kodu EAN:", AutoSize = true, Location = new Point(12, 67) },
                 new Label { Text = "Koniec kodu EAN:", AutoSize = true, Location = new Point(12, 93) },
                 new Label { Text = "Znacznik końca EAN:", AutoSize = true, Location = new Point(12, 119) } });
-            this.AutoScaleDimensions = new SizeF(6F, 13F);
-            this.AutoScaleMode = AutoScaleMode.Font;
-            this.ClientSize = new Size(254, 185);
-            this.FormBorderStyle = FormBorderStyle.FixedSingle;
-            this.MaximizeBox = false;
-            this.Icon = Konfig.Properties.Resources.server;
-            this.Name = "Czytnik";
-            this.StartPosition = FormStartPosition.CenterScreen;
-            this.Text = "Czytnik";
+            base.Okno("Czytnik", 254, 185);
             this.Load += new EventHandler(this.Czytnik_Load);
             this.ResumeLayout(false);
             this.PerformLayout();

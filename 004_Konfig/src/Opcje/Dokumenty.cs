@@ -244,15 +244,7 @@ namespace Konfig.Opcje
             this.btZapisz = this.Dodaj(new Button { Text = "Zapisz", FlatStyle = FlatStyle.Flat, Size = new Size(75, 23) }, null, 675, 564, 0);
             this.btAnuluj.Click += new EventHandler(this.btAnuluj_Click);
             this.btZapisz.Click += new EventHandler(this.btZapisz_Click);
-            this.AutoScaleDimensions = new SizeF(6F, 13F);
-            this.AutoScaleMode = AutoScaleMode.Font;
-            this.ClientSize = new Size(762, 599);
-            this.FormBorderStyle = FormBorderStyle.FixedSingle;
-            this.MaximizeBox = false;
-            this.Icon = Konfig.Properties.Resources.server;
-            this.Name = "Dokumenty";
-            this.StartPosition = FormStartPosition.CenterScreen;
-            this.Text = "Dokumenty";
+            base.Okno("Dokumenty", 762, 599);
             this.Load += new EventHandler(this.Dokumenty_Load);
             this.ResumeLayout(false);
             this.PerformLayout();

@@ -169,15 +169,7 @@ namespace Konfig.Opcje
                 new Label { Text = "Adres IP:", AutoSize = true, Location = new Point(12, 119) },
                 new Label { Text = "Adres MAC:", AutoSize = true, Location = new Point(12, 145) },
                 new Label { Text = "Port:", AutoSize = true, Location = new Point(12, 171) } });
-            this.AutoScaleDimensions = new SizeF(6F, 13F);
-            this.AutoScaleMode = AutoScaleMode.Font;
-            this.ClientSize = new Size(405, 389);
-            this.FormBorderStyle = FormBorderStyle.FixedSingle;
-            this.MaximizeBox = false;
-            this.Icon = Konfig.Properties.Resources.server;
-            this.Name = "Drukarki";
-            this.StartPosition = FormStartPosition.CenterScreen;
-            this.Text = "Wydruk etykiet";
+            base.Okno("Wydruk etykiet", 405, 389);
             this.Load += new EventHandler(this.Drukarki_Load);
             this.ResumeLayout(false);
             this.PerformLayout();

@@ -56,15 +56,7 @@ namespace Konfig.Opcje
             this.btAnuluj.Click += new EventHandler(this.btAnuluj_Click);
             this.SuspendLayout();
             this.Controls.AddRange(new Control[] { this.dgInfo, this.btUsun, this.btAnuluj });
-            this.AutoScaleDimensions = new SizeF(6F, 13F);
-            this.AutoScaleMode = AutoScaleMode.Font;
-            this.ClientSize = new Size(684, 359);
-            this.FormBorderStyle = FormBorderStyle.FixedSingle;
-            this.MaximizeBox = false;
-            this.Icon = Konfig.Properties.Resources.server;
-            this.Name = "Info";
-            this.StartPosition = FormStartPosition.CenterScreen;
-            this.Text = "Informacje";
+            base.Okno("Informacje", 684, 359);
             this.Load += (s, e) => this.Odswiez();
             this.ResumeLayout(false);
             this.PerformLayout();

@@ -101,15 +101,7 @@ namespace Konfig.Opcje
                 new Label { Text = "Indeks towaru:", AutoSize = true, Location = new Point(12, 121) },
                 new Label { Text = "Waga (całości):", AutoSize = true, Location = new Point(12, 147) },
                 new Label { Text = "Waga (ułamki):", AutoSize = true, Location = new Point(12, 173) } });
-            this.AutoScaleDimensions = new SizeF(6F, 13F);
-            this.AutoScaleMode = AutoScaleMode.Font;
-            this.ClientSize = new Size(324, 241);
-            this.FormBorderStyle = FormBorderStyle.FixedSingle;
-            this.MaximizeBox = false;
-            this.Icon = Konfig.Properties.Resources.server;
-            this.Name = "KodyWazone";
-            this.StartPosition = FormStartPosition.CenterScreen;
-            this.Text = "Kody ważone";
+            base.Okno("Kody ważone", 324, 241);
             this.Load += new EventHandler(this.KodyWazone_Load);
             this.ResumeLayout(false);
             this.PerformLayout();

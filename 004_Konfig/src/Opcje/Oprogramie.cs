@@ -35,15 +35,7 @@ namespace Konfig.Opcje
             this.btAnuluj.Click += (s, e) => this.Close();
             this.SuspendLayout();
             this.Controls.AddRange(new Control[] { this.lbNazwa, this.lbWersja, this.btAnuluj });
-            this.AutoScaleDimensions = new SizeF(6F, 13F);
-            this.AutoScaleMode = AutoScaleMode.Font;
-            this.ClientSize = new Size(264, 107);
-            this.FormBorderStyle = FormBorderStyle.FixedSingle;
-            this.MaximizeBox = false;
-            this.Icon = Konfig.Properties.Resources.server;
-            this.Name = "Oprogramie";
-            this.StartPosition = FormStartPosition.CenterScreen;
-            this.Text = "O programie";
+            base.Okno("O programie", 264, 107);
             this.Load += new EventHandler(this.Oprogramie_Load);
             this.ResumeLayout(false);
             this.PerformLayout();

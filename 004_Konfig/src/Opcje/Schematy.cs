@@ -93,15 +93,7 @@ namespace Konfig.Opcje
             this.SuspendLayout();
             this.Controls.AddRange(new Control[] { this.dgSchematy, this.tbNazwa, this.btDodaj, this.btUsun, this.cbAktywny, this.btZapisz, this.btAnuluj,
                 new Label { Text = "Aktywny schemat:", AutoSize = true, Location = new Point(12, 261) } });
-            this.AutoScaleDimensions = new SizeF(6F, 13F);
-            this.AutoScaleMode = AutoScaleMode.Font;
-            this.ClientSize = new Size(324, 327);
-            this.FormBorderStyle = FormBorderStyle.FixedSingle;
-            this.MaximizeBox = false;
-            this.Icon = Konfig.Properties.Resources.server;
-            this.Name = "Schematy";
-            this.StartPosition = FormStartPosition.CenterScreen;
-            this.Text = "Schematy ustawień";
+            base.Okno("Schematy ustawień", 324, 327);
             this.Load += (s, e) => this.Odswiez();
             this.ResumeLayout(false);
             this.PerformLayout();

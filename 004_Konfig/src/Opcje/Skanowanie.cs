@@ -90,15 +90,7 @@ namespace Konfig.Opcje
                 this.cbSprawdzStany, this.cbSzybkieSkanowanie, this.cbScalajTowary, this.cbBlokujPowtorzeniaEAN, this.cbZamowieniaRoznicowe,
                 this.cbNowePozycjeKompletacja, this.cbNadmiaroweIlosciKompletacja, this.cbKompletneKompletacje, this.tbDomyslnaIlosc, this.btZapisz, this.btAnuluj,
                 new Label { Text = "Domyślna ilość:", AutoSize = true, Location = new Point(12, 205) } });
-            this.AutoScaleDimensions = new SizeF(6F, 13F);
-            this.AutoScaleMode = AutoScaleMode.Font;
-            this.ClientSize = new Size(294, 271);
-            this.FormBorderStyle = FormBorderStyle.FixedSingle;
-            this.MaximizeBox = false;
-            this.Icon = Konfig.Properties.Resources.server;
-            this.Name = "Skanowanie";
-            this.StartPosition = FormStartPosition.CenterScreen;
-            this.Text = "Skanowanie";
+            base.Okno("Skanowanie", 294, 271);
             this.Load += new EventHandler(this.Skanowanie_Load);
             this.ResumeLayout(false);
             this.PerformLayout();

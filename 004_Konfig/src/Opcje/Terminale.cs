@@ -48,7 +48,7 @@ namespace Konfig.Opcje
 
         /// <summary>
         /// One trial key per NIP, from the licence server once; the NIP's terminals without a
-        /// licence take it, and the starter counts the trial days from the server's install date.
+        /// licence take it.
         /// </summary>
         private void btWersjaTestowa_Click(object sender, EventArgs e)
         {
@@ -62,7 +62,10 @@ namespace Konfig.Opcje
                     if (h.Get<http.ActiveStartKey>("GetStartActiveKey/" + nip, false) != http.GetResult.Ok)
                         continue;
                     ak = h.ask.response.ActiveKey;
-                    new sql.Startery { data_instalacji = h.ask.response.data_instalacji, ostatnia_data = DateTime.Today, ilosc_dni = 30 }.InsertOrUpdate(nip);
+                    // As rootServer counts them: 30 days from the server's install date; a stored starter is kept.
+                    if (!new sql.Startery().Fill(nip))
+                        new sql.Startery { data_instalacji = h.ask.response.data_instalacji, ostatnia_data = DateTime.Today,
+                            ilosc_dni = Math.Max(0, 30 - (int)(DateTime.Today - h.ask.response.data_instalacji).TotalDays) }.InsertOrUpdate(nip);
                 }
                 DB.db.SQLCmdParams("UPDATE terminale SET ak = @ak WHERE nip = @nip AND token = ''", new SQLiteParameter("@ak", ak), new SQLiteParameter("@nip", nip));
             }
@@ -118,15 +121,7 @@ namespace Konfig.Opcje
             this.btAnuluj.Click += new EventHandler(this.btAnuluj_Click);
             this.SuspendLayout();
             this.Controls.AddRange(new Control[] { this.dgTerminale, this.btUsun, this.btWersjaTestowa, this.btAktywuj, this.btAnuluj });
-            this.AutoScaleDimensions = new SizeF(6F, 13F);
-            this.AutoScaleMode = AutoScaleMode.Font;
-            this.ClientSize = new Size(784, 359);
-            this.FormBorderStyle = FormBorderStyle.FixedSingle;
-            this.MaximizeBox = false;
-            this.Icon = Konfig.Properties.Resources.server;
-            this.Name = "Terminale";
-            this.StartPosition = FormStartPosition.CenterScreen;
-            this.Text = "Terminale";
+            base.Okno("Terminale", 784, 359);
             this.Load += (s, e) => this.Odswiez();
             this.ResumeLayout(false);
             this.PerformLayout();

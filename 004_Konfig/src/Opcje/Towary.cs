@@ -226,15 +226,7 @@ namespace Konfig.Opcje
                 new Label { Text = "Pole własne 1:", AutoSize = true, Location = new Point(290, 241) },
                 new Label { Text = "Pole własne 2:", AutoSize = true, Location = new Point(290, 267) },
                 new Label { Text = "Pole własne 3:", AutoSize = true, Location = new Point(290, 293) } });
-            this.AutoScaleDimensions = new SizeF(6F, 13F);
-            this.AutoScaleMode = AutoScaleMode.Font;
-            this.ClientSize = new Size(552, 361);
-            this.FormBorderStyle = FormBorderStyle.FixedSingle;
-            this.MaximizeBox = false;
-            this.Icon = Konfig.Properties.Resources.server;
-            this.Name = "Towary";
-            this.StartPosition = FormStartPosition.CenterScreen;
-            this.Text = "Towary";
+            base.Okno("Towary", 552, 361);
             this.Load += new EventHandler(this.Towary_Load);
             this.ResumeLayout(false);
             this.PerformLayout();

@@ -47,15 +47,7 @@ namespace Konfig.Opcje
             this.SuspendLayout();
             this.Controls.AddRange(new Control[] { this.tbMotyw, this.btZapisz, this.btAnuluj,
                 new Label { Text = "Motyw:", AutoSize = true, Location = new Point(12, 15) } });
-            this.AutoScaleDimensions = new SizeF(6F, 13F);
-            this.AutoScaleMode = AutoScaleMode.Font;
-            this.ClientSize = new Size(182, 81);
-            this.FormBorderStyle = FormBorderStyle.FixedSingle;
-            this.MaximizeBox = false;
-            this.Icon = Konfig.Properties.Resources.server;
-            this.Name = "Wyswietlanie";
-            this.StartPosition = FormStartPosition.CenterScreen;
-            this.Text = "Wyświetlanie";
+            base.Okno("Wyświetlanie", 182, 81);
             this.Load += new EventHandler(this.Wyswietlanie_Load);
             this.ResumeLayout(false);
             this.PerformLayout();
