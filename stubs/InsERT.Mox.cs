@@ -38,7 +38,7 @@ namespace InsERT.Mox.ObiektyBiznesowe
 
 namespace InsERT.Mox.Validation
 {
-    public enum DataErrorSeverity { Warning, Error }
+    public enum DataErrorSeverity { }
 
     /// <summary>One error of a business object; MemberErrors holds the errors per member name.</summary>
     public class DataError
@@ -52,7 +52,7 @@ namespace InsERT.Mox.Validation
 namespace InsERT.Mox.DatabaseAccess
 {
     [Flags]
-    public enum DbConnectionFlags { None = 0, IntegratedSecurity = 1, UseSqlNativeClient = 2 }
+    public enum DbConnectionFlags { IntegratedSecurity = 1, UseSqlNativeClient = 2 }
 }
 
 namespace InsERT.Mox.Core { internal static class Przestrzen { } }

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Data;
+using System.Linq;
 
 namespace SyteTor
 {
@@ -445,6 +446,48 @@ namespace SyteTor
         public virtual void PobierzPolaDodatkowe()
         {
 
+        }
+
+        /// <summary>
+        /// Nazwy cen szablonu (cena1..3) z tabeli pid/string, pola szablonu jako id pól (klucz + 1,
+        /// jak w WyslijPolaDodatkowe) i ustawienia kompletacji.
+        /// </summary>
+        protected orders.NazwyCenPol NazwyCenPol(DataTable ceny)
+        {
+            szablony.Load(login.podmiot);
+            Func<int, string> cena = pid => pid < 0 ? null : ceny.Select("pid = " + pid).Select(r => r["string"].ToString()).FirstOrDefault();
+            Func<int, int> pole = id => id > -1 ? id + 1 : 0;
+            return new orders.NazwyCenPol
+            {
+                cena1 = cena(szablony.TemplateValues.id_cena1), cena2 = cena(szablony.TemplateValues.id_cena2), cena3 = cena(szablony.TemplateValues.id_cena3),
+                pole1 = pole(szablony.TemplateValues.id_pole1), pole2 = pole(szablony.TemplateValues.id_pole2), pole3 = pole(szablony.TemplateValues.id_pole3), pole4 = pole(szablony.TemplateValues.id_pole4),
+                nowePozycjeKompletacji = Options.Settings.nowePozycjeKompletacja,
+                nadmiaroweIlosciKompletacji = Options.Settings.nadmiaroweIlosciKompletacja
+            };
+        }
+
+        /// <summary>
+        /// Pola bazy towarowej ze słownika pól (bez klucza -1), każde pod kluczem + 1.
+        /// </summary>
+        protected static List<orders.SlownikiPolDodatkowych> PolaBazyTowarowej(Dictionary<int, string> pola, params int[] tylkoOdczyt)
+        {
+            return pola.Where(p => p.Key != -1).Select(p => new orders.SlownikiPolDodatkowych { id = p.Key + 1, nazwa = p.Value, typ = orders.TypPolDodatkowych.poleZeBazyTowarowej,
+                typ_pola = orders.TypyZmiennych.tekst, tylko_odczyt = tylkoOdczyt.Contains(p.Key) }).ToList();
+        }
+
+        /// <summary>
+        /// Zapisuje atrybuty towarów (id, nazwa) w miejsce dotychczasowych.
+        /// </summary>
+        protected static void ZapiszAtrybutyTowaru(Dictionary<int, string> atrybuty)
+        {
+            sql.AtrybutyTowaru sat = new sql.AtrybutyTowaru();
+            sat.Delete();
+            foreach (KeyValuePair<int, string> atrybut in atrybuty)
+            {
+                sat.id = atrybut.Key;
+                sat.nazwa = atrybut.Value;
+                sat.Insert();
+            }
         }
 
         #endregion Pola dodatkowe

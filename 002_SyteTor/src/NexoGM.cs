@@ -229,24 +229,7 @@ namespace SyteTor
 
         public override T WyslijNazwyCenPol<T>()
         {
-            orders.NazwyCenPol np = new orders.NazwyCenPol();
-            DataTable ceny = new nxCeny().CenyGM(null, true);
-            np.cena1 = NazwaCeny(ceny, szablony.TemplateValues.id_cena1);
-            np.cena2 = NazwaCeny(ceny, szablony.TemplateValues.id_cena2);
-            np.cena3 = NazwaCeny(ceny, szablony.TemplateValues.id_cena3);
-            // Field ids as WyslijPolaDodatkowe sends them: the field's key plus one; -1 is none.
-            if (szablony.TemplateValues.id_pole1 > -1) np.pole1 = szablony.TemplateValues.id_pole1 + 1;
-            if (szablony.TemplateValues.id_pole2 > -1) np.pole2 = szablony.TemplateValues.id_pole2 + 1;
-            if (szablony.TemplateValues.id_pole3 > -1) np.pole3 = szablony.TemplateValues.id_pole3 + 1;
-            if (szablony.TemplateValues.id_pole4 > -1) np.pole4 = szablony.TemplateValues.id_pole4 + 1;
-            np.nowePozycjeKompletacji = Options.Settings.nowePozycjeKompletacja;
-            np.nadmiaroweIlosciKompletacji = Options.Settings.nadmiaroweIlosciKompletacja;
-            return (T)Convert.ChangeType(np, typeof(T));
-        }
-
-        static string NazwaCeny(DataTable ceny, int pid)
-        {
-            return ceny.Select("pid = " + pid).Select(r => r["string"].ToString()).FirstOrDefault();
+            return (T)Convert.ChangeType(NazwyCenPol(new nxCeny().CenyGM(null, true)), typeof(T));
         }
 
         /// <summary>
@@ -254,13 +237,7 @@ namespace SyteTor
         /// </summary>
         public override T WyslijPolaDodatkowe<T>()
         {
-            List<orders.SlownikiPolDodatkowych> pola = new List<orders.SlownikiPolDodatkowych>();
-            foreach (KeyValuePair<int, string> pole in nxOrders.polaDodatkowe)
-            {
-                if (pole.Key == -1) continue;
-                pola.Add(new orders.SlownikiPolDodatkowych { id = pole.Key + 1, nazwa = pole.Value, typ = orders.TypPolDodatkowych.poleZeBazyTowarowej, typ_pola = orders.TypyZmiennych.tekst });
-            }
-            return (T)Convert.ChangeType(pola, typeof(T));
+            return (T)Convert.ChangeType(PolaBazyTowarowej(nxOrders.polaDodatkowe), typeof(T));
         }
 
         /// <summary>
@@ -269,14 +246,7 @@ namespace SyteTor
         public override void PobierzPolaDodatkowe()
         {
             Nexo n = nexo;
-            sql.AtrybutyTowaru sat = new sql.AtrybutyTowaru();
-            sat.Delete();
-            foreach (KeyValuePair<int, string> pole in n.DajPolaOd1Do8())
-            {
-                sat.id = pole.Key;
-                sat.nazwa = pole.Value;
-                sat.Insert();
-            }
+            ZapiszAtrybutyTowaru(n.DajPolaOd1Do8());
             n.UstawNazwyPolOd1Do8();
         }
 

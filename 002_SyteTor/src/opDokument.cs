@@ -31,9 +31,9 @@ namespace SyteTor
             if (pd.id_typ > 0) w.Add($"Dok_Typ = {pd.id_typ}");
             if (pd.id_magazynu > 0) w.Add($"Dok_MagId = {pd.id_magazynu}");
             if (pd.id_kontrahenta > 0) w.Add($"Dok_KntId = {pd.id_kontrahenta}");
-            if (!string.IsNullOrEmpty(pd.data_od)) w.Add($"Dok_Data >= '{Esc(pd.data_od)}'");
-            if (!string.IsNullOrEmpty(pd.data_do)) w.Add($"Dok_Data <= '{Esc(pd.data_do)}'");
-            if (!string.IsNullOrEmpty(pd.numerDok)) w.Add($"Dok_Numer LIKE '%{Esc(pd.numerDok)}%'");
+            if (!string.IsNullOrEmpty(pd.data_od)) w.Add($"Dok_Data >= '{opTowary.Esc(pd.data_od)}'");
+            if (!string.IsNullOrEmpty(pd.data_do)) w.Add($"Dok_Data <= '{opTowary.Esc(pd.data_do)}'");
+            if (!string.IsNullOrEmpty(pd.numerDok)) w.Add($"Dok_Numer LIKE '%{opTowary.Esc(pd.numerDok)}%'");
             return WypelnijDokumenty(naglowek + (w.Count > 0 ? "WHERE " + string.Join(" AND ", w) + " " : "") + "ORDER BY Dok_Data, Dok_DokId", null);
         }
 
@@ -142,11 +142,6 @@ namespace SyteTor
         /// </summary>
         public void PolaWlasneNaglowkaDok(string podmiot, sql.FlagiPolaWlasne fpw)
         {
-        }
-
-        private static string Esc(string value)
-        {
-            return value == null ? null : value.Replace("'", "''");
         }
     }
 }

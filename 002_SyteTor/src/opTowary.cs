@@ -213,7 +213,7 @@ namespace SyteTor
             }
         }
 
-        private static string Esc(string value)
+        internal static string Esc(string value)
         {
             return value == null ? null : value.Replace("'", "''");
         }

@@ -168,29 +168,15 @@ namespace SyteTor
         /// </summary>
         public override T WyslijNazwyCenPol<T>()
         {
-            orders.NazwyCenPol np = new orders.NazwyCenPol();
-            DataTable ceny;
+            orders.NazwyCenPol np;
             try
             {
-                ceny = new suCeny().CenyGM(insert, true);
+                np = NazwyCenPol(new suCeny().CenyGM(insert, true));
             }
             catch
             {
                 return default(T);
             }
-
-            szablony.Load(login.podmiot);
-            np.cena1 = NazwaCeny(ceny, szablony.TemplateValues.id_cena1);
-            np.cena2 = NazwaCeny(ceny, szablony.TemplateValues.id_cena2);
-            np.cena3 = NazwaCeny(ceny, szablony.TemplateValues.id_cena3);
-
-            if (szablony.TemplateValues.id_pole1 > -1) np.pole1 = szablony.TemplateValues.id_pole1 + 1;
-            if (szablony.TemplateValues.id_pole2 > -1) np.pole2 = szablony.TemplateValues.id_pole2 + 1;
-            if (szablony.TemplateValues.id_pole3 > -1) np.pole3 = szablony.TemplateValues.id_pole3 + 1;
-            if (szablony.TemplateValues.id_pole4 > -1) np.pole4 = szablony.TemplateValues.id_pole4 + 1;
-
-            np.nowePozycjeKompletacji = Options.Settings.nowePozycjeKompletacja;
-            np.nadmiaroweIlosciKompletacji = Options.Settings.nadmiaroweIlosciKompletacja;
 
             ADODB.Recordset rs = new ADODB.Recordset();
             try
@@ -211,33 +197,13 @@ namespace SyteTor
             return res;
         }
 
-        private static string NazwaCeny(DataTable ceny, int pid)
-        {
-            if (pid < 0) return null;
-            DataRow r = ceny.Select($"pid = {pid}").FirstOrDefault();
-            return r == null ? null : r["string"].ToString();
-        }
-
         /// <summary>
         /// Klucze suOrders.polaDodatkowe + 1, jak pole1..4 w WyslijNazwyCenPol. Tylko do odczytu są
         /// pola, których suTowary.UstawPole/UstawPola1_8 nie zapisują.
         /// </summary>
         public override T WyslijPolaDodatkowe<T>()
         {
-            List<orders.SlownikiPolDodatkowych> pola = new List<orders.SlownikiPolDodatkowych>();
-            foreach (KeyValuePair<int, string> pole in suOrders.polaDodatkowe)
-            {
-                if (pole.Key == (int)suOrders.PolaDodatkowe.Zadne) continue;
-                pola.Add(new orders.SlownikiPolDodatkowych
-                {
-                    id = pole.Key + 1,
-                    nazwa = pole.Value,
-                    typ = orders.TypPolDodatkowych.poleZeBazyTowarowej,
-                    typ_pola = orders.TypyZmiennych.tekst,
-                    tylko_odczyt = pole.Key == (int)suOrders.PolaDodatkowe.Podstawowy_dostawca || pole.Key == (int)suOrders.PolaDodatkowe.Ostatnia_cena_zakupu
-                });
-            }
-            dynamic res = Convert.ChangeType(pola, typeof(T));
+            dynamic res = Convert.ChangeType(PolaBazyTowarowej(suOrders.polaDodatkowe, (int)suOrders.PolaDodatkowe.Podstawowy_dostawca, (int)suOrders.PolaDodatkowe.Ostatnia_cena_zakupu), typeof(T));
             return res;
         }
 
@@ -247,14 +213,7 @@ namespace SyteTor
         public override void PobierzPolaDodatkowe()
         {
             suTowary st = new suTowary();
-            sql.AtrybutyTowaru sat = new sql.AtrybutyTowaru();
-            sat.Delete();
-            foreach (KeyValuePair<int, string> atrybut in st.DajAtrybutyTowaru(this))
-            {
-                sat.id = atrybut.Key;
-                sat.nazwa = atrybut.Value;
-                sat.Insert();
-            }
+            ZapiszAtrybutyTowaru(st.DajAtrybutyTowaru(this));
             st.UstawNazwyPolOd1Do8();
         }
 
