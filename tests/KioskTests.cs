@@ -113,11 +113,11 @@ namespace Tests
         [Fact]
         public void SavedKonfigAndKioskAreReadBySn()
         {
+            k.Http("POST", "zapiszkiosk", new JObject { ["sn"] = k.Id, ["nazwa"] = "Kiosk 1" }.ToString());
             k.Http("POST", "zapiszkonfig", new JObject { ["idSchemat"] = 7, ["podmiot"] = "P", ["snKiosk"] = k.Id }.ToString());
             var konfig = Assert.Single(k.Json("GET", "czytajkonfigi/" + k.Id));
             Assert.Equal(7, (int)konfig["idSchemat"]);
             Assert.Equal("P", (string)konfig["podmiot"]);
-            k.Http("POST", "zapiszkiosk", new JObject { ["sn"] = k.Id, ["nazwa"] = "Kiosk 1" }.ToString());
             Assert.Equal("Kiosk 1", (string)k.Json("GET", "czytajkiosk/" + k.Id)["nazwa"]);
             Assert.Single(k.Json("GET", "czytajkioski"), t => (string)t["sn"] == k.Id && (string)t["nazwa"] == "Kiosk 1");
         }

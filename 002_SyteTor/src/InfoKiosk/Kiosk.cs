@@ -188,7 +188,7 @@ namespace SyteTor.InfoKiosk
 
         public string CzytajKonfigi(string get)
         {
-            return new json2().Serialize(DajKonfigi(get.Split('/')[1], "%"));
+            return new json2().Serialize(DajKonfigi(get.Split('/')[1], "_%"));
         }
 
         public string CzytajSchematy()
