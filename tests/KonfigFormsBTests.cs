@@ -67,11 +67,15 @@ namespace Tests
         }
 
         [Fact]
-        public void SkanowanieSavesDomyslnaIlosc()
+        public void SkanowanieSavesDomyslnaIloscTypedWithPoint()
         {
             var f = Otworz("skanowanieToolStripMenuItem_Click", "skanowanie");
-            decimal nowa = Math.Round(Options.Settings.domyslnaIlosc) + 1;
-            K<TextBox>(f, "tbDomyslnaIlosc").Text = nowa.ToString();
+            decimal nowa = Math.Round(Options.Settings.domyslnaIlosc) + 1.5m;
+            var tb = K<TextBox>(f, "tbDomyslnaIlosc");
+            tb.Text = "";
+            // Typed key by key, as a user does: myTextBox turns the point into the comma.
+            foreach (char c in nowa.ToString(System.Globalization.CultureInfo.InvariantCulture))
+                tb.Text += c;
             Zapisz(f);
             Options.Settings.domyslnaIlosc = 0;
             Options.Load();

@@ -64,6 +64,25 @@ namespace Tests
         }
 
         [Fact]
+        public void PrawyKlikIkonyOtwieraMenu()
+        {
+            var main = new Main();
+            try
+            {
+                main.Show();
+                Wywolaj(main, "notifyIcon1_MouseClick", null, new MouseEventArgs(MouseButtons.Right, 1, 0, 0, 0));
+                var menu = (ContextMenuStrip)Pole(main, "cmMenu");
+                Assert.Same(menu, ((NotifyIcon)Pole(main, "notifyIcon1")).ContextMenuStrip);
+                Assert.True(menu.Visible);
+                menu.Close();
+            }
+            finally
+            {
+                Klik(main, "zakończToolStripMenuItem_Click");
+            }
+        }
+
+        [Fact]
         public void LicencjaStartowaZerujeDniPrzyNiewaznychDatach()
         {
             Sql("DELETE FROM terminale WHERE nip = @w", Nip);

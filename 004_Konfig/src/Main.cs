@@ -100,7 +100,8 @@ namespace Konfig
             {
                 notifyIcon1.ContextMenuStrip = cmMenu;
                 // The menu's window is brought to the foreground first, so the menu closes when
-                // the user clicks elsewhere.
+                // the user clicks elsewhere (user32 exists on Windows only).
+                if (Environment.OSVersion.Platform != PlatformID.Unix)
                 UnsafeNativeMethods.SetForegroundWindow(new HandleRef(notifyIcon1.ContextMenuStrip,
                notifyIcon1.ContextMenuStrip.Handle));
                
