@@ -91,6 +91,23 @@ namespace Tests
         }
 
         [Fact]
+        public void NipPustyBezSesjiABladOdczytuWSesjiNieJestPustymNipem()
+        {
+            var gm = new NexoGM();
+            Assert.Null(Nexo.sfera);
+            Assert.Equal("", gm.GetNIP());
+            Nexo.sfera = new InsERT.Moria.Sfera.Uchwyt();
+            try
+            {
+                Assert.ThrowsAny<Exception>(() => gm.GetNIP());
+            }
+            finally
+            {
+                Nexo.sfera = null;
+            }
+        }
+
+        [Fact]
         public void LogowanieBezERPZwracaBladBramki()
         {
             string serwer = Options.Settings.serwerSQL;

@@ -118,11 +118,16 @@ namespace Tests
             Assert.Equal(blad, err.err);
         }
 
-        [Fact]
-        public void WyslijInstalator_WysylaPlikApk()
+        /// <summary>No login comes before it: no gateway has an ERP session whose NIP it could read.
+        /// Optima's apk carries one more part in its name (ftp.GetVersionFromFile).</summary>
+        [Theory]
+        [InlineData(LogStart.JakiGM.Subiekt, "garrenix_v9.8.7.apk")]
+        [InlineData(LogStart.JakiGM.Optima, "garrenix_optima_v9.8.7.apk")]
+        public void WyslijInstalator_WysylaPlikApk(LogStart.JakiGM gm, string nazwa)
         {
+            LogStart.jakiGM = gm;
             ftp f = new ftp("garrenix", "apk", null);
-            string plik = Path.Combine(Directory.CreateDirectory(f.GetDir()).FullName, "garrenix_v9.8.7.apk");
+            string plik = Path.Combine(Directory.CreateDirectory(f.GetDir()).FullName, nazwa);
             byte[] dane = Enumerable.Range(0, 5000).Select(i => (byte)i).ToArray();
             File.WriteAllBytes(plik, dane);
             try
@@ -138,6 +143,7 @@ namespace Tests
             finally
             {
                 File.Delete(plik);
+                LogStart.jakiGM = LogStart.JakiGM.Subiekt;
             }
         }
 

@@ -111,6 +111,28 @@ namespace Tests
             Assert.Equal("Dokument 20240402", subiekt.ObsluzHResult("Dokument 20240402"));
         }
 
+        [Fact]
+        public void StockQueriesHonourEachFilter()
+        {
+            var st = new suTowary();
+            const string stany = "SELECT SUM(st_stan) AS stan, SUM(st_StanRez) AS rezerwacja, st_TowId";
+            Assert.Equal(stany + ", st_MagId FROM tw_stan WHERE (st_stan > 0 OR st_StanRez > 0) GROUP by st_TowId, st_MagId", st.SqlStany(new orders.ParamStany()));
+            Assert.Equal(stany + ", st_MagId FROM tw_stan WHERE (st_stan > 0 OR st_StanRez > 0) AND st_MagId = 2 AND st_TowId = 7 GROUP by st_TowId, st_MagId",
+                st.SqlStany(new orders.ParamStany { id_magazynu = 2, id_towaru = 7 }));
+            Assert.Equal(stany + " FROM tw_stan WHERE st_TowId IN (7,9) GROUP by st_TowId", st.SqlStany(new orders.ParamListaStanow { id_towarow = new List<int> { 7, 9 } }));
+            Assert.Equal(stany + " FROM tw_stan WHERE st_TowId IN (7) AND st_MagId = 2 GROUP by st_TowId",
+                st.SqlStany(new orders.ParamListaStanow { id_magazynu = 2, id_towarow = new List<int> { 7 } }));
+        }
+
+        [Fact]
+        public void GetNipIsEmptyWithoutSessionAndAReadErrorInOneIsNoEmptyNip()
+        {
+            subiekt su = Gateway();
+            Assert.Equal("", su.GetNIP());
+            su.insert.InitSubiekt(new Subiekt());
+            Assert.ThrowsAny<Exception>(() => su.GetNIP());
+        }
+
         [Theory]
         [InlineData(false, "localhost", 1)]
         [InlineData(true, "", 13)]

@@ -170,15 +170,10 @@ namespace SyteTor
 
         public override string GetNIP()
         {
-            try
-            {
-                string nip = Nexo.sfera.PodajObiektTypu<IFirmy>().Dane.Wszystkie().Select(f => f.NIP).FirstOrDefault();
-                return Regex.Replace(nip ?? "", "[^0-9]", "");
-            }
-            catch
-            {
-                return null;
-            }
+            if (Nexo.sfera == null)
+                return "";
+            string nip = Nexo.sfera.PodajObiektTypu<IFirmy>().Dane.Wszystkie().Select(f => f.NIP).FirstOrDefault();
+            return Regex.Replace(nip ?? "", "[^0-9]", "");
         }
 
         /// <summary>
@@ -225,6 +220,21 @@ namespace SyteTor
         public override T WyslijRozbicieTowaruNaPartie<T>(orders.ParamRozbiciaDostawTowaruNaPartie param)
         {
             return (T)Convert.ChangeType(nexo.WyslijRozbicieTowaruNaPartie<IWydaniaZewnetrzne>(param), typeof(T));
+        }
+
+        /// <summary>
+        /// The warehouses by uprawnienia.DajMagazynyGM's query, on the SDK session.
+        /// </summary>
+        public override T WyslijMagazyny<T>()
+        {
+            try
+            {
+                return (T)Convert.ChangeType(uprawnienia.DajMagazynyGM(LogStart.JakiGM.Nexo, nexo.SelectSQL), typeof(T));
+            }
+            catch
+            {
+                return default(T);
+            }
         }
 
         public override T WyslijNazwyCenPol<T>()

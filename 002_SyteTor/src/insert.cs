@@ -184,6 +184,11 @@ namespace SyteTor
 			}
 		}
 
+		/// <summary>
+		/// True once Login or InitSubiekt has handed over the ERP's object.
+		/// </summary>
+		public bool Otwarta => (LogStart.navireo ? (object)subNV : subGT) != null;
+
 		public void InitSubiekt(Subiekt subGT)
 		{
 			this.subGT = subGT;

@@ -78,6 +78,8 @@ namespace SyteTor
             // so the query runs again on the next call.
             if (!string.IsNullOrEmpty(nip))
                 return nip;
+            if (optimaStatic.Sesja == null)
+                return "";
 
             ADODB.Recordset rs = new ADODB.RecordsetClass();
             string sql = "SELECT * FROM CALREBEX.Pieczatki WHERE PC_Aktualna=1";

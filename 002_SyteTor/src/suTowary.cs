@@ -231,6 +231,42 @@ namespace SyteTor
         }
 
         /// <summary>
+        /// Stock from tw_stan, which holds a row per product (st_TowId) and warehouse (st_MagId):
+        /// summed per product, and per warehouse too when grupa is ", st_MagId". Without where it is
+        /// the stock the kiosk joins to its products.
+        /// </summary>
+        public String SqlStany(string where = "", string grupa = "")
+        {
+            return $"SELECT SUM(st_stan) AS stan, SUM(st_StanRez) AS rezerwacja, st_TowId{grupa} FROM tw_stan {where}GROUP by st_TowId{grupa}";
+        }
+
+        /// <summary>
+        /// WyslijStany: per product and warehouse, the rows with stock or a reservation, of one
+        /// warehouse and one product when their ids are above 0.
+        /// </summary>
+        public String SqlStany(orders.ParamStany ps)
+        {
+            string where = "WHERE (st_stan > 0 OR st_StanRez > 0) ";
+            if (ps.id_magazynu > 0)
+                where += $"AND st_MagId = {ps.id_magazynu} ";
+            if (ps.id_towaru > 0)
+                where += $"AND st_TowId = {ps.id_towaru} ";
+            return SqlStany(where, ", st_MagId");
+        }
+
+        /// <summary>
+        /// WyslijListeStanow: the listed products, summed over all warehouses or within the one
+        /// whose id is above 0.
+        /// </summary>
+        public String SqlStany(orders.ParamListaStanow lps)
+        {
+            string where = $"WHERE st_TowId IN ({string.Join(",", lps.id_towarow)}) ";
+            if (lps.id_magazynu > 0)
+                where += $"AND st_MagId = {lps.id_magazynu} ";
+            return SqlStany(where);
+        }
+
+        /// <summary>
         /// idCeny 0 sets the catalogue price. 1 to 9 set gross price level idCeny and 10 to 19 set
         /// net level idCeny % 10. For example, 13 writes net on level 3. Errors are reported
         /// through err with code 4 rather than thrown.

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Data;
+using System.Data.OleDb;
 using System.Data.SQLite;
 using System.IO;
 using System.Linq;
@@ -43,9 +44,10 @@ namespace SyteTor
         {
             if (!string.IsNullOrEmpty(nip))
                 return nip;
+            if (!insert.Otwarta)
+                return "";
 
-            try { nip = insert.DanePodmiotu.NIP; }
-            catch { nip = null; }
+            nip = insert.DanePodmiotu.NIP;
 
             if (string.IsNullOrEmpty(nip))
             {
@@ -87,6 +89,69 @@ namespace SyteTor
         public override T WyslijCechy<T>(orders.ParamTowary pt) => Towary(pt, towary.JakieZapytanieTowary.tylkoCechy, (t, s, c) => t.WyslijCechy<T>(s, c));
 
         public override T WyslijSkladniki<T>(orders.ParamTowary pt) => Towary(pt, towary.JakieZapytanieTowary.OnlyComponents, (t, s, c) => t.SendComponents<T>(s, c));
+
+        /// <summary>
+        /// Zapytanie na połączeniu insert jako tabela; błąd (też brak zalogowania) jest wyjątkiem.
+        /// </summary>
+        private DataTable Tabela(string sql)
+        {
+            DataTable dt = new DataTable();
+            new OleDbDataAdapter().Fill(dt, new towary(login, insert.Polaczenie).ZrobZapytanie(sql, insert.Polaczenie));
+            return dt;
+        }
+
+        /// <summary>
+        /// Stany z zapytania suTowary mapowane przez towary.DajSlownik (pola to parametry
+        /// konstruktora S); każdy błąd, też brak zalogowania, daje default(T).
+        /// </summary>
+        private T Stany<S, T>(Func<suTowary, string> sql, string pola) where S : class where T : class
+        {
+            try
+            {
+                return (T)Convert.ChangeType(new towary(login, insert.Polaczenie).DajSlownik<S>(sql(new suTowary()), insert.Polaczenie, pola), typeof(T));
+            }
+            catch
+            {
+                return default(T);
+            }
+        }
+
+        public override T WyslijStany<T>(orders.ParamStany ps) => Stany<orders.Stan, T>(st => st.SqlStany(ps), "st_MagId, stan, st_TowId, rezerwacja");
+
+        public override T WyslijListeStanow<T>(orders.ParamListaStanow lps) => Stany<orders.Stan2, T>(st => st.SqlStany(lps), "stan, st_TowId, rezerwacja");
+
+        /// <summary>
+        /// Magazyny zapytaniem z uprawnienia.DajMagazynyGM.
+        /// </summary>
+        public override T WyslijMagazyny<T>()
+        {
+            try
+            {
+                return (T)Convert.ChangeType(uprawnienia.DajMagazynyGM(LogStart.JakiGM.Subiekt, Tabela), typeof(T));
+            }
+            catch
+            {
+                return default(T);
+            }
+        }
+
+        /// <summary>
+        /// Wszystkie zdjęcia towaru z tw_ZdjecieTw (kiosk bierze z niej główne, zd_Glowne = 1).
+        /// </summary>
+        public override T WyslijZdjecia<T>(orders.ParamTowary pt)
+        {
+            try
+            {
+                List<orders.Zdjecie> zdjecia = new List<orders.Zdjecie>();
+                foreach (DataRow r in Tabela($"SELECT zd_IdTowar, zd_Zdjecie FROM tw_ZdjecieTw WHERE zd_IdTowar = {pt.id_towaru_dla_zdjecia}").Rows)
+                    zdjecia.Add(new orders.Zdjecie { zdjecie = (byte[])r["zd_Zdjecie"], id_towaru = (int)r["zd_IdTowar"] });
+                return (T)Convert.ChangeType(zdjecia, typeof(T));
+            }
+            catch
+            {
+                return default(T);
+            }
+        }
 
         /// <summary>
         /// Jeden wynik na towar, w kolejności listy: id nowego towaru albo błąd 4.

@@ -58,11 +58,20 @@ namespace SyteTor
         }
         List<orders.Magazyny> DajMagazynyGM()
         {
-            List<orders.Magazyny> mags = new List<orders.Magazyny>();
             mssql ms = new mssql();
+            ms.SetServerPath();
+            return DajMagazynyGM(jakiGM, zap => ms.SQLCmd(podmiot, zap));
+        }
+
+        /// <summary>
+        /// The ERP's warehouses through sqlCmd, which runs a query and gives its table or null:
+        /// here on the company database, in the subiekt and NexoGM gateways on their own session.
+        /// </summary>
+        public static List<orders.Magazyny> DajMagazynyGM(LogStart.JakiGM jakiGM, Func<string, DataTable> sqlCmd)
+        {
+            List<orders.Magazyny> mags = new List<orders.Magazyny>();
             // The query text depends on jakiGM; for any other value it stays empty and is passed
             // as is.
-            ms.SetServerPath();
             string zap = ""; 
             switch (jakiGM)
             {
@@ -76,7 +85,7 @@ namespace SyteTor
                     zap = "SELECT Mag_MagId AS id, Mag_Nazwa AS nazwa FROM CALREBEX.Magazyny WHERE Mag_NieAktywny=0 ORDER BY Mag_MagId ";
                     break;
             }
-            DataTable dt = ms.SQLCmd(podmiot, zap);
+            DataTable dt = sqlCmd(zap);
             if (dt == null)
                 return mags;
             foreach (DataRow r in dt.Rows)

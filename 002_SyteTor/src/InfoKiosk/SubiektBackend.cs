@@ -36,7 +36,7 @@ namespace SyteTor.InfoKiosk
             }
             zapytanieSQL[1] = string.Format("SELECT COUNT(tw_Id) FROM tw__Towar {0} WHERE {1} ", joinCeny, where);
 
-            joinStan = "LEFT JOIN (SELECT SUM(st_stan) AS stan, SUM(st_StanRez) AS rezerwacja, st_TowId FROM tw_stan GROUP by st_TowId) S ON tw__Towar.tw_Id = S.st_TowId ";
+            joinStan = $"LEFT JOIN ({new suTowary().SqlStany()}) S ON tw__Towar.tw_Id = S.st_TowId ";
             zapytanieSQL[0] =
             string.Format("SELECT tw_Nazwa AS nazwa, tw_Symbol AS symbol, tw_PodstKodKresk AS ean, tw_JednMiary AS jm, S.stan, S.rezerwacja, zd_Zdjecie AS fotka, {0} {1} ", ceny, pola) +
             "FROM tw__Towar INNER JOIN tw_Cena ON tw_Id = tc_IdTowar LEFT JOIN tw_ZdjecieTw ON zd_IdTowar = tw_Id AND zd_Glowne = 1 " + 
