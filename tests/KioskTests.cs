@@ -52,14 +52,16 @@ namespace Tests
             Options.Save(new { Options.Settings.serwerSQL });
         }
 
-        /// <summary>The whole answer, head and body, as text.</summary>
-        public string Http(string method, string url, string body = null)
+        /// <summary>The whole answer, head and body, as text; with split, the request goes in two writes half a second apart.</summary>
+        public string Http(string method, string url, string body = null, int split = 0)
         {
             using (var c = new TcpClient("127.0.0.1", Port))
             {
                 var req = $"{method} /{url} HTTP/1.1\r\nHost: 127.0.0.1\r\n" + (body == null ? "" : $"Content-Length: {Encoding.UTF8.GetByteCount(body)}\r\n") + "\r\n" + body;
                 var b = Encoding.UTF8.GetBytes(req);
-                c.GetStream().Write(b, 0, b.Length);
+                c.GetStream().Write(b, 0, split);
+                System.Threading.Thread.Sleep(split > 0 ? 500 : 0);
+                c.GetStream().Write(b, split, b.Length - split);
                 return new StreamReader(c.GetStream(), Encoding.UTF8).ReadToEnd();
             }
         }
@@ -144,6 +146,36 @@ namespace Tests
             Assert.StartsWith("HTTP/1.0 200 OK", r);
             Assert.Contains("Access-Control-Allow-Methods: GET, POST, OPTIONS", r);
             Assert.Contains("Access-Control-Allow-Headers: Content-Type, Authorization", r);
+        }
+
+        [Fact]
+        public void RequestArrivingInPiecesIsReadWhole()
+        {
+            k.Http("POST", "zapiszkiosk", new JObject { ["sn"] = "H" + k.Id, ["nazwa"] = "Nagłówek" }.ToString(), 40);
+            k.Http("POST", "zapiszkiosk", new JObject { ["sn"] = "B" + k.Id, ["nazwa"] = "Treść" }.ToString(), 110);
+            Assert.Equal("Nagłówek", (string)k.Json("GET", "czytajkiosk/H" + k.Id)["nazwa"]);
+            Assert.Equal("Treść", (string)k.Json("GET", "czytajkiosk/B" + k.Id)["nazwa"]);
+        }
+
+        [Fact]
+        public void FailedSaveAnswersErrorStatus()
+        {
+            Assert.StartsWith("HTTP/1.0 500", k.Http("POST", "zapiszszablon", new JObject { ["id"] = 0, ["nazwa"] = "S" + k.Id }.ToString()));
+        }
+
+        [Fact]
+        public void ClientLeavingDuringImageLeavesServerRunning()
+        {
+            new sql.Kiosk { sciezka = "kiosk\\kiosk\\" + k.Id + ".png", wartosc = new byte[32 << 20] }.Insert();
+            using (var c = new TcpClient("127.0.0.1", k.Port))
+            {
+                var b = Encoding.ASCII.GetBytes("GET /kiosk/" + k.Id + ".png HTTP/1.0\r\n\r\n");
+                c.GetStream().Write(b, 0, b.Length);
+                c.GetStream().Read(new byte[100], 0, 100);
+                c.LingerState = new LingerOption(true, 0);
+            }
+            System.Threading.Thread.Sleep(500);
+            Assert.EndsWith("<p>" + k.Id + "</p>", k.Http("GET", "kiosk/"));
         }
 
         /// <summary>All on the database master, as czytajpodmioty reads it, so that the SQL client waits out its timeout once.</summary>

@@ -142,6 +142,28 @@ namespace Tests
         }
 
         [Fact]
+        public void MyTextBoxZmieniaWpisanaLitereIZglaszaWyczyszczenie()
+        {
+            using (var f = new Form())
+            {
+                var duze = new myTextBox { myUpper = true };
+                var cyfry = new myTextBox { myOnlyDigit = true };
+                f.Controls.AddRange(new Control[] { duze, cyfry });
+                f.Show();
+                // The key 'a' as the window gets it (WM_CHAR).
+                var m = Message.Create(duze.Handle, 0x0102, (IntPtr)'a', IntPtr.Zero);
+                typeof(TextBox).GetMethod("WndProc", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(duze, new object[] { m });
+                Assert.Equal("A", duze.Text);
+
+                int zmiany = 0;
+                cyfry.myTextChanged += (s, e) => zmiany++;
+                cyfry.Text = "5";
+                cyfry.Text = "";
+                Assert.Equal(2, zmiany);
+            }
+        }
+
+        [Fact]
         public void UprawnieniaZapisujeIOdczytujePrawa()
         {
             const string podmiot = "konfig-test", uzytkownik = "konfig-test";

@@ -108,6 +108,22 @@ namespace Tests
         }
 
         [Fact]
+        public void BladWyszukaniaFlagiDokumentuJestTekstemBledu()
+        {
+            Nexo.sfera = new InsERT.Moria.Sfera.Uchwyt();
+            try
+            {
+                var dokument = new orders.Dokument { flaga = "Pilne", data = "2024-05-06", pozycje = new List<orders.DocumentLine>() };
+                string wynik = new nexoDoc(new Nexo()).Doc<InsERT.Moria.Dokumenty.Logistyka.IPrzyjeciaZewnetrzne>(null, null, new List<nexoDoc.PozycjaDoc>(), null, null, dokument, false);
+                Assert.StartsWith("(Doc)", wynik);
+            }
+            finally
+            {
+                Nexo.sfera = null;
+            }
+        }
+
+        [Fact]
         public void LogowanieBezERPZwracaBladBramki()
         {
             string serwer = Options.Settings.serwerSQL;

@@ -77,6 +77,15 @@ namespace Tests
         }
 
         [Fact]
+        public void WczytajZdjecie_reports_a_failed_save()
+        {
+            var err = new threadServer.Err();
+            new optima { login = new orders.Login { podmiot = Podmiot } }.WczytajZdjecie(new orders.Zdjecie { id_towaru = 1, zdjecie = new byte[] { 0xFF, 0xD8, 0xFF } }, err);
+            Assert.Equal(4, err.err);
+            Assert.NotEqual("", err.errMsg);
+        }
+
+        [Fact]
         public void Login_returns_the_gateways_error_when_the_ERP_is_missing()
         {
             threadServer.Err err = new optima().Login(new orders.Login { podmiot = Podmiot, uzytkownik = "ADMIN", nazwa_terminala = "T1" });

@@ -1,6 +1,8 @@
 using System;
+using System.Diagnostics;
 using System.IO;
 using System.Reflection;
+using System.Threading;
 using Xunit;
 
 namespace Tests
@@ -24,6 +26,21 @@ namespace Tests
             RunPort(a, b);
             Assert.False(File.Exists(a));
             Assert.Equal("new", File.ReadAllText(b));
+        }
+
+        [Fact]
+        public void ReplaceModeKeepsTargetWhileSourceIsMissing()
+        {
+            var dir = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString())).FullName;
+            string a = Path.Combine(dir, "a.txt"), b = Path.Combine(dir, "b.txt");
+            File.WriteAllText(b, "old");
+            // Port.exe as the installer starts it; stopped after its first tries.
+            using (var port = Process.Start(new ProcessStartInfo("mono", string.Format("\"{0}\" \"{1}\" \"{2}\"", Assembly.Load("Port").Location, a, b)) { UseShellExecute = false }))
+            {
+                Thread.Sleep(2500);
+                port.Kill();
+            }
+            Assert.Equal("old", File.ReadAllText(b));
         }
 
         [Fact]

@@ -238,5 +238,49 @@ namespace Tests
         {
             Assert.Equal(drugaNowsza, new ftp("garrenix", "apk", null).CompareStr(p1, p2));
         }
+
+        [Theory]
+        [InlineData("A1B23", "A1B24")]
+        [InlineData("NR99999999999", "NR100000000000")]
+        public void AlfanumericInc_ZwiekszaLiczbeNaKoncu(string v, string nastepna)
+        {
+            Assert.Equal(nastepna, new GM().AlfanumericInc(v));
+        }
+
+        [Fact]
+        public void OpenDB_BrakFolderu_False()
+        {
+            try
+            {
+                Assert.False(new DB().OpenDBNieUzywac(@"brak_folderu\konfig.db"));
+            }
+            finally
+            {
+                KonfigDb.Otworz();
+            }
+        }
+
+        [Fact]
+        public void UpdateGrid_WierszeSiatkiTylkoTejSiatki()
+        {
+            KonfigDb.Otworz();
+            string nazwa = "dgTest" + Guid.NewGuid().ToString("N");
+            var dg = new System.Windows.Forms.DataGridView { Name = nazwa };
+            dg.Columns.Add("id", "id");
+            dg.Columns.Add("cena", "cena");
+            dg.Rows.Add("1", null);
+            try
+            {
+                foreach (var (klucz, wartosc) in new[] { (nazwa + ":id:2", "cena:B;"), (nazwa + ":id:1", "cena:A;"), (nazwa + "X:id:1", "cena:C;") })
+                    DB.db.SQLCmdParams("INSERT INTO konfig (nazwa, wartosc, nr_szablonu) VALUES(@n, @w, 1)",
+                        new System.Data.SQLite.SQLiteParameter("@n", klucz), new System.Data.SQLite.SQLiteParameter("@w", wartosc));
+                Options.UpdateGrid(dg, "id", new System.Collections.Generic.List<Options.PodParametry> { new Options.PodParametry { numerCol = 1, nazwaPar = "cena" } });
+                Assert.Equal("A", dg.Rows[0].Cells[1].Value);
+            }
+            finally
+            {
+                DB.db.SQLCmdParams("DELETE FROM konfig WHERE nazwa LIKE @n || '%'", new System.Data.SQLite.SQLiteParameter("@n", nazwa));
+            }
+        }
     }
 }

@@ -78,6 +78,65 @@ namespace Tests
             finally { szablony.TemplateValues.id_pole2 = -1; }
         }
 
+        [Fact]
+        public void SearchBySupplierFieldJoinsSupplierInEveryQuery()
+        {
+            szablony.TemplateValues.id_pole1 = (int)suOrders.PolaDodatkowe.Podstawowy_dostawca;
+            try
+            {
+                string sql = new suTowary().SqlPobierzTowary(new orders.ParamTowary { pole1 = "D1" }, towary.JakieZapytanieTowary.tylkoCeny, Gateway());
+                Assert.Contains("LEFT JOIN kh__Kontrahent ON kh_Id = tw_IdPodstDostawca ", sql);
+                Assert.Contains(" (kh_Symbol = 'D1') ", sql);
+                Assert.DoesNotContain("AS p1", sql);
+            }
+            finally { szablony.TemplateValues.id_pole1 = -1; }
+        }
+
+        [Theory]
+        [InlineData(suOrders.PolaDodatkowe.PKWiU, "tw_PKWiU = '20.1'")]
+        [InlineData(suOrders.PolaDodatkowe.Masa, "tw_Masa = '20.1'")]
+        [InlineData(suOrders.PolaDodatkowe.Ostatnia_cena_zakupu, "ob_CenaNetto = '20.1'")]
+        public void SearchByExtraFieldNamesItsColumn(suOrders.PolaDodatkowe pole, string warunek)
+        {
+            szablony.TemplateValues.id_pole1 = (int)pole;
+            try
+            {
+                string sql = new suTowary().SqlPobierzTowary(new orders.ParamTowary { pole1 = "20.1" }, towary.JakieZapytanieTowary.tylkoTowary, Gateway());
+                Assert.EndsWith("IS NULL) AND  (" + warunek + ")  ORDER BY tw_Id", sql);
+            }
+            finally { szablony.TemplateValues.id_pole1 = -1; }
+        }
+
+        [Fact]
+        public void WeightFromTerminalKeepsItsDecimalSeparatorInACultureWithADot()
+        {
+            var przed = System.Threading.Thread.CurrentThread.CurrentCulture;
+            System.Threading.Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("en-US");
+            try
+            {
+                var kropka = new InsERT.Towar();
+                var przecinek = new InsERT.Towar();
+                new suTowary().UstawPole((int)suOrders.PolaDodatkowe.Masa, kropka, "1.5");
+                new suTowary().UstawPole((int)suOrders.PolaDodatkowe.Masa, przecinek, "2,25");
+                Assert.Equal(1.5, kropka.Masa);
+                Assert.Equal(2.25, przecinek.Masa);
+            }
+            finally { System.Threading.Thread.CurrentThread.CurrentCulture = przed; }
+        }
+
+        [Fact]
+        public void RightsReadFailureGivesNoRightsInsteadOfFullAccess()
+        {
+            Gateway();
+            DB otwarta = DB.db;
+            new DB(); // never opened: every read of the rights fails
+            try
+            {
+                Assert.Null(new uprawnienia(Podmiot, "u", LogStart.JakiGM.Subiekt).DajUprawnienia());
+            }
+            finally { DB.db = otwarta; }
+        }
+
         [Theory]
         [InlineData(-1, SubiektDokumentEnum.gtaSubiektDokumentFZ)]
         [InlineData(-2, SubiektDokumentEnum.gtaSubiektDokumentFS)]

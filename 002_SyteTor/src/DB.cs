@@ -36,10 +36,9 @@ namespace SyteTor
             }
             catch (Exception ex)
             {
-                // The outcome is logged only; callers get true either way, so a failed open shows
-                // up later as failing commands.
+                // A failed open is logged and returns false.
                 LogStart.WriteLogGT("", "Błąd otwarcia bazy: " + pathDB, ex.Message);
-                return true;
+                return false;
             }
 
             return true;
@@ -53,7 +52,7 @@ namespace SyteTor
         {
             try
             {
-                var cmd = new SQLiteCommand(Command, ConnectionToDB);
+                using var cmd = new SQLiteCommand(Command, ConnectionToDB);
                 int ret = 0;
 
                 ret = cmd.ExecuteNonQuery();
@@ -82,7 +81,7 @@ namespace SyteTor
         {
             try
             {
-                var cmd = new SQLiteCommand(Command, ConnectionToDB);
+                using var cmd = new SQLiteCommand(Command, ConnectionToDB);
                 cmd.Parameters.AddRange(parameters);
 
                 int ret = cmd.ExecuteNonQuery();
@@ -104,7 +103,7 @@ namespace SyteTor
         /// </summary>
         public object GetValueSQL(string Command)
         {
-            SQLiteCommand cmd = new SQLiteCommand(Command, ConnectionToDB);
+            using SQLiteCommand cmd = new SQLiteCommand(Command, ConnectionToDB);
             try
             {
                 var obj = cmd.ExecuteScalar();
@@ -212,7 +211,7 @@ namespace SyteTor
         {
             try
             {
-                var cmd = new SQLiteCommand(Command, ConnectionToDB);
+                using var cmd = new SQLiteCommand(Command, ConnectionToDB);
 
                 SQLiteParameter par = cmd.Parameters.Add("@blob", DbType.Binary);
                 par.Value = blob;
@@ -370,8 +369,7 @@ namespace SyteTor
         }
 
         /// <summary>
-        /// Opens any file from the same folder; the result is always true, and a failure is only
-        /// logged.
+        /// Opens any file from the same folder; a failure is logged and returns false.
         /// </summary>
         public bool OpenDBNieUzywac(string file)
         {
@@ -385,6 +383,7 @@ namespace SyteTor
             catch (Exception ex)
             {
                 LogStart.WriteLogGT("", "Błąd otwarcia bazy: " + pathDB, ex.Message);
+                return false;
             }
 
             return true;

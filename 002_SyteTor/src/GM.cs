@@ -431,7 +431,8 @@ namespace SyteTor
             }
             catch
             {
-
+                // Null tells the caller the templates could not be read.
+                lista = null;
             }
             return (T)Convert.ChangeType(lista, typeof(T));
         }
@@ -498,17 +499,17 @@ namespace SyteTor
         public string AlfanumericInc(string v)
         {
             if (v == "") return "1";
-            int i = 0;
-            for (; i < v.Length; i++)
+            int i = v.Length;
+            for (; i > 0; i--)
             {
-                if (Char.IsDigit(v[i]))
+                if (!Char.IsDigit(v[i - 1]))
                 {
                     break;
                 }
             }
             try
             {
-                int dig = Convert.ToInt32(v.Substring(i));
+                decimal dig = Convert.ToDecimal(v.Substring(i));
                 dig++;
                 return v.Substring(0, i) + dig;
             }

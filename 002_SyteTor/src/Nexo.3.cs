@@ -181,9 +181,7 @@ namespace SyteTor
                 }
                 catch
                 {
-                    // Delete only marks the row as deleted. It is not removed until AcceptChanges
-                    // is called, so the returned table still holds it in the Deleted state.
-                    dt.Rows[i].Delete();
+                    dt.Rows.RemoveAt(i);
                 }
             }
 

@@ -45,9 +45,7 @@ namespace SyteTor
                     case "PZ":
                         InsERT.Moria.ModelDanych.DokumentPZ pz = sfera.PodajObiektTypu<InsERT.Moria.Dokumenty.Logistyka.IPrzyjeciaZewnetrzne>().Dane.Wszystkie().Where(q => q.Id == id).First();
                         if (pz.DokumentZrodlowy == null) return;
-                        // This branch checks DokumentZrodlowy but loads the document through
-                        // DokumentPowiazany.
-                        InsERT.Moria.ModelDanych.DokumentPZ pzdok = sfera.PodajObiektTypu<InsERT.Moria.Dokumenty.Logistyka.IPrzyjeciaZewnetrzne>().Dane.Wszystkie().Where(q => q.Id == pz.DokumentPowiazany.Id).First();
+                        InsERT.Moria.ModelDanych.DokumentPZ pzdok = sfera.PodajObiektTypu<InsERT.Moria.Dokumenty.Logistyka.IPrzyjeciaZewnetrzne>().Dane.Wszystkie().Where(q => q.Id == pz.DokumentZrodlowy.Id).First();
                         InsERT.Moria.Dokumenty.Logistyka.IPrzyjecieZewnetrzne pzdok1 = ((InsERT.Moria.Dokumenty.Logistyka.IPrzyjeciaZewnetrzne)sfera.PodajObiektTypu<InsERT.Moria.Dokumenty.Logistyka.IPrzyjeciaZewnetrzne>()).Znajdz(pzdok);
                         pzdok1.Dane.FlagaWlasna = flag;
                         pzdok1.Zapisz();
@@ -131,7 +129,7 @@ namespace SyteTor
         {
             indeksPola = DajIndeksPolaWlasnego(nazwaPola);
             orders.TypyZmiennych typPola = orders.TypyZmiennych.tekst;
-            switch (indeksPola[0])
+            switch (indeksPola.FirstOrDefault())
             {
                 case 'S':
                     typPola = orders.TypyZmiennych.tekst;
@@ -251,8 +249,8 @@ namespace SyteTor
 
             // Cuts from one character before the '(' to the end, so the separator before the
             // bracket goes too. With "Uwagi (S1)" the result is "Uwagi". If there is no '(' after
-            // the first character, i is 0 and Remove(-1) throws.
-            pole = (pole.Remove(i - 1));
+            // the first character, i is 0 and the name is kept as it is.
+            if (i > 0) pole = (pole.Remove(i - 1));
             return pole;
         }
 
@@ -318,8 +316,9 @@ namespace SyteTor
             }
             catch (Exception ex)
             {
-                // On failure, the batches read so far are still returned.
+                // On failure no list is returned, so the terminal is told there is no result.
                 LogStart.WriteLogGT(null, "Bład pobierania parti dostaw dla wydań", ex.Message);
+                return null;
             }
             return partie;
         }

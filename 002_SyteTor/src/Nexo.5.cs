@@ -110,10 +110,10 @@ namespace SyteTor
                         if (n3 >= 0) ZapiszPoleDodatkowe(towar, n3, t.pole3);
                         if (n4 >= 0) ZapiszPoleDodatkowe(towar, n4, t.pole4);
 
-                        // On a failed save, the key of the first member error is returned as the
+                        // On a failed save, the save error (nexoDoc.ZwrocBlad) is returned as the
                         // message instead of "ok".
                         if (!towar.Zapisz())
-                            return towar.Bledy.FirstOrDefault().MemberErrors.FirstOrDefault().Key.ToString();
+                            return new nexoDoc(this).ZwrocBlad(towar);
 
                         
                         id = towar.Dane.Id;
@@ -147,6 +147,7 @@ namespace SyteTor
                         {
                             towar.JednostkiMiary.UstawPodstawowaJednostkeMiary(nowa_glowna);
                         }
+                        else if (nowa_glowna == null) nowa_glowna = stara_glowna;
 
                         // With no extra units given, every unit except the base unit is removed
                         // below.
@@ -157,8 +158,8 @@ namespace SyteTor
                         // iterated.
                         foreach (JednostkaMiaryAsortymentu jma in towar.Dane.JednostkiMiar)
                         {
-                            // This compares against nowa_glowna, so it needs t.jm to resolve to a
-                            // unit. A null here throws and ends up in the catch.
+                            // nowa_glowna is the base unit the product keeps, the old one when
+                            // t.jm gives no unit.
                             if (jma.JednostkaMiary.Symbol == nowa_glowna.Symbol)
                                 continue;
 
@@ -266,7 +267,7 @@ namespace SyteTor
 
 
                         if (!towar.Zapisz())
-                            return towar.Bledy.FirstOrDefault().MemberErrors.FirstOrDefault().Key.ToString();
+                            return new nexoDoc(this).ZwrocBlad(towar);
 
                         
                     }

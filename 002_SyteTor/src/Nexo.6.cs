@@ -171,23 +171,25 @@ namespace SyteTor
                                         }
                                         catch { }
                                         break;
+                                    case "int16":
                                     case "byte":
-                                        // Byte columns are widened to int in the output table.
+                                        // Byte and small integer columns are widened to int in the
+                                        // output table.
                                         if (!colsAdded)
                                             output.Columns.Add(rdr.GetName(i), typeof(int));
                                         try
                                         {
-                                            values[i] = rdr.GetByte(i);
+                                            values[i] = rdr.GetValue(i);
                                         }
                                         catch { }
                                         break;
 
-                                    // Any other type, such as dates or floating-point numbers,
-                                    // becomes an int column holding 0 for every row.
+                                    // Any other type, such as dates, floating-point numbers or
+                                    // GUIDs, keeps the reader's type and value.
                                     default:
                                         if (!colsAdded)
-                                            output.Columns.Add(rdr.GetName(i), typeof(int));
-                                        values[i] = 0;
+                                            output.Columns.Add(rdr.GetName(i), rdr.GetFieldType(i));
+                                        values[i] = rdr.GetValue(i);
                                         break;
                                 }
                             }

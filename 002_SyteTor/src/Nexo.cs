@@ -13,8 +13,8 @@ namespace SyteTor
     public partial class Nexo
     {
         /// <summary>
-        /// Completes a picked document: returns "ok" when the save succeeds, otherwise the first
-        /// save error key (possibly empty) or an error text; it never throws.
+        /// Completes a picked document: returns "ok" when the save succeeds, otherwise the save
+        /// error (nexoDoc.ZwrocBlad) or an error text; it never throws.
         /// </summary>
         public string ZrobKompletacje(orders.Dokument dokument)
         {
@@ -139,19 +139,26 @@ namespace SyteTor
                   
 
                   nexoDoc zdn = new nexoDoc(this);
-                  zdn.Pozycje(nazwaDokumentu, dok, l, null);
+                  string wypelnij = zdn.Pozycje(nazwaDokumentu, dok, l, null);
+                  if (wypelnij != "ok")
+                      return wypelnij;
               }
-              catch { }
+              catch (Exception ex)
+              {
+                  return string.Format(" Błąd nadpisania kompletacji: {0}, ({1})", dokument.nr, ex.Message);
+              }
               bool zapisano = dok.Zapisz();
 
               string message = "";
               try
               {
-                  // Any null along this chain throws and is swallowed, leaving message empty.
-                  message = dok.Bledy.FirstOrDefault().MemberErrors.FirstOrDefault().Key.ToString();
+                  message = new nexoDoc(this).ZwrocBlad(dok);
               }
               catch { 
               }
+              // Flags and follow-up documents only for a saved completion.
+              if (!zapisano)
+                  return message;
 
               if (Options.Settings.FlagiWlasne)
               {

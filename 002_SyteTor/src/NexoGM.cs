@@ -211,7 +211,6 @@ namespace SyteTor
         public override T WyslijKategorie<T>()
         {
             List<orders.Kategoria> lista = new List<orders.Kategoria>();
-            // Select() leaves out the rows DajKategorie marked deleted.
             foreach (DataRow dr in nexo.DajKategorie().Select())
                 lista.Add(new orders.Kategoria((int)dr["Id"], dr["Nazwa"].ToString(), (int)dr["id_typ_dok"]));
             return (T)Convert.ChangeType(lista, typeof(T));

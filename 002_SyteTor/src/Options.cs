@@ -349,9 +349,7 @@ namespace SyteTor
 
         public static void UpdateGrid(System.Windows.Forms.DataGridView dg, string par, List<PodParametry> pp)
         {
-            // The prefix match by grid name also picks up grids whose names start with the same
-            // text.
-            var dtbl = DB.db.GetDTFromDB(string.Format("SELECT * FROM konfig WHERE nazwa LIKE '{0}%'", dg.Name));
+            var dtbl = DB.db.GetDTFromDBParams("SELECT * FROM konfig WHERE nazwa LIKE @name || ':%'", new SQLiteParameter("@name", dg.Name));
             foreach (DataRow row in dtbl.Rows)
             {
                 foreach (var p in pp)
@@ -360,9 +358,10 @@ namespace SyteTor
                     if (string.IsNullOrEmpty(wartosc))
                         continue;
 
-                    // The third part of the key chooses the grid row. If no row matches, First()
-                    // throws; a null cell value also throws.
-                    dg.Rows.Cast<System.Windows.Forms.DataGridViewRow>().Where(q => q.Cells[par].Value.ToString() == row["nazwa"].ToString().Split(':')[2]).First().Cells[p.numerCol].Value = wartosc;
+                    // The third part of the key chooses the grid row; a key with no row is skipped.
+                    var wiersz = dg.Rows.Cast<System.Windows.Forms.DataGridViewRow>().Where(q => q.Cells[par].Value?.ToString() == row["nazwa"].ToString().Split(':')[2]).FirstOrDefault();
+                    if (wiersz != null)
+                        wiersz.Cells[p.numerCol].Value = wartosc;
                 }
             }
         }
@@ -385,7 +384,7 @@ namespace SyteTor
         /// </summary>
         public static DataTable LoadTable(string name, List<string> podparametry)
         {
-            var dtbl = DB.db.GetDTFromDB(string.Format("SELECT * FROM konfig WHERE nazwa LIKE '{0}%'", name));
+            var dtbl = DB.db.GetDTFromDBParams("SELECT * FROM konfig WHERE nazwa LIKE @name || ':%'", new SQLiteParameter("@name", name));
 
             if (dtbl.Rows.Count == 0)
                 return null;
@@ -424,12 +423,12 @@ namespace SyteTor
         }
 
         /// <summary>
-        /// Finds the first occurrence of the name anywhere, including inside a longer name or a
-        /// value. "a" in "ba:1;a:2;" returns "1". If a separator is missing, the result is null.
+        /// Finds the value of the whole name in "name:value;name:value;": "a" in "ba:1;a:2;" returns
+        /// "2". If the name or a separator is missing, the result is null.
         /// </summary>
         private static string DajWartoscPodparametru(string podparametry, string nazwaPodParametru)
         {
-            int index1 = podparametry.IndexOf(nazwaPodParametru);
+            int index1 = (";" + podparametry).IndexOf(";" + nazwaPodParametru + ":");
             if (index1 < 0)
                 return null;
 

@@ -61,9 +61,9 @@ namespace SyteTor
         /// </summary>
         public DataTable DajSql(string sql)
         {
+            ADODB.Recordset rs = new ADODB.Recordset();
             try
             {
-                ADODB.Recordset rs = new ADODB.Recordset();
                 rs.Open(sql, ((MelnoRio.IAdoSession)optimaStatic.Sesja).Connection, ADODB.CursorTypeEnum.adOpenStatic, ADODB.LockTypeEnum.adLockReadOnly, (int)ADODB.CommandTypeEnum.adCmdText);
 
                 OleDbDataAdapter adapter = new OleDbDataAdapter();
@@ -75,6 +75,8 @@ namespace SyteTor
             catch (Exception ex)
             {
                 LogStart.WriteLogGT("", $"Bład zapytania SQL: {sql}", ex.Message);
+                // The recordset is closed on the error path too; Close throws when Open failed.
+                try { rs.Close(); } catch { }
                 return null;
             }
         }

@@ -89,6 +89,8 @@ namespace SyteTor
                 }
                 catch
                 {
+                    // Without the temp file the move below fails, so a leftover is not installed.
+                    System.IO.File.Delete(temp);
                 }
                 System.Threading.Thread.Sleep(300);
                 System.IO.File.Move(temp, GetPathToFile(ver));

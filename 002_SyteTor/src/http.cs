@@ -213,7 +213,7 @@ namespace SyteTor
                 req2.Timeout = size;
                 try
                 {
-                    WebResponse wr = req2.GetResponse();
+                    req2.GetResponse().Close();
                     if (!silent) MessageBox.Show("Serwer B2B Soft nie odpowiada");
                 }
                 catch

@@ -87,6 +87,9 @@ namespace SyteTor
 			
 			try
 			{
+				// A session from an earlier login is ended before a new one is made.
+				if (subNV != null)
+					Logout();
 				SqlConnectionStringBuilder connectionString = new SqlConnectionStringBuilder();
 				connectionString.DataSource = serverSQL;
 				if (Autentykacja == AutentykacjaEnum.gtaAutentykacjaWindows)
@@ -146,6 +149,9 @@ namespace SyteTor
 			}
 			catch (Exception ex)
 			{
+				// The instance of a failed login is released, so no logged-out session is kept.
+				Finally(subNV);
+				subNV = null;
 				return new threadServer.Err(ex.Message, 1);
 			}
 

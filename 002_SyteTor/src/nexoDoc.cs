@@ -57,11 +57,18 @@ namespace SyteTor
 
 
             InsERT.Moria.ModelDanych.FlagaWlasna flaga = null;
-            // A flag name set on the terminal must exist in the ERP. First throws otherwise, and
-            // the outer catch is not yet active here, so the exception leaves the method.
-            if(!String.IsNullOrEmpty(dokument.flaga)) flaga = sfera.PodajObiektTypu<InsERT.Moria.Flagi.IFlagiWlasne>().Dane.Wszystkie().Where(q => q.Nazwa == dokument.flaga).First();
             InsERT.Moria.ModelDanych.KategoriaDokumentu kategoria = null;
-            if (dokument.id_kategorii > 0) kategoria = sfera.PodajObiektTypu<IKategorieDokumentow>().Dane.Wszystkie().Where(q => q.Id == dokument.id_kategorii).First();
+            try
+            {
+                // A flag name or category set on the terminal must exist in the ERP. First throws
+                // otherwise, and the error text is returned.
+                if(!String.IsNullOrEmpty(dokument.flaga)) flaga = sfera.PodajObiektTypu<InsERT.Moria.Flagi.IFlagiWlasne>().Dane.Wszystkie().Where(q => q.Nazwa == dokument.flaga).First();
+                if (dokument.id_kategorii > 0) kategoria = sfera.PodajObiektTypu<IKategorieDokumentow>().Dane.Wszystkie().Where(q => q.Id == dokument.id_kategorii).First();
+            }
+            catch (Exception e)
+            {
+                ret = "(Doc)Błąd zakładania dokumentu: (" + e.Message + ")"; return ret;
+            }
             
             
             InsERT.Moria.ModelDanych.Uzytkownik uzytkownik = null;
@@ -399,13 +406,14 @@ namespace SyteTor
                                 // type 64, and that result decides the branch for the whole order.
                                 if(dokPowiazany.Pozycje.First().ZnajdzPozycjeRealizujace((TypDokumentu)64).FirstOrDefault() != null)
                                 {
-                                    // One entry is collected per order line, in order. Lines with
-                                    // no realising position add null to the list.
+                                    // One entry is collected per order line the terminal sent back
+                                    // with a quantity, in order. Lines with no realising position add
+                                    // none.
                                     List<PozycjaDokumentu> Zk = new List<PozycjaDokumentu>();
-                                    foreach (var l in dokPowiazany.Pozycje)
+                                    foreach (var l in zredukowanePozycje)
                                     {
                                         var s = l.ZnajdzPozycjeRealizujace((TypDokumentu)64).FirstOrDefault();
-                                        Zk.Add(s);
+                                        if (s != null) Zk.Add(s);
                                     }
                                     foreach (var poz in dzialanie.WypelnijNaPodstawieDokumentuZaliczkowego(Zk, true))
                                     {
@@ -829,9 +837,9 @@ namespace SyteTor
                             dzialanie.Dane.Magazyn = m;
 
                             if (!String.IsNullOrEmpty(dokument.uwagi)) dzialanie.Dane.Uwagi = dokument.uwagi;
-                            // Each count is recorded in the product's base unit, whatever unit the
-                            // terminal used.
-                            foreach (var ale in asortymenty) dzialanie.Pozycje.Dodaj(ale.asortyment, ale.ilosc, ale.asortyment.PodstawowaJednostkaMiaryAsortymentu);
+                            // Each count is recorded in the unit the terminal used, or in the
+                            // product's base unit when the product has no unit of that symbol.
+                            foreach (var ale in asortymenty) dzialanie.Pozycje.Dodaj(ale.asortyment, ale.ilosc, ale.asortyment.JednostkiMiar.FirstOrDefault(q => q.JednostkaMiary.Symbol == ale.jm) ?? ale.asortyment.PodstawowaJednostkaMiaryAsortymentu);
 
 
                             if (!dzialanie.Zapisz())
@@ -951,7 +959,7 @@ namespace SyteTor
                     // This runs after the template pricing, so a customer's extra price list
                     // overrides it. The override also resets the discount to zero and sets net
                     // price before and after discount to the same value. It uses the list's net
-                    // price and ignores przelicznik. If the product is missing from that list,
+                    // price times przelicznik. If the product is missing from that list,
                     // First throws and the catch keeps the template price.
                     if (podmiot != null)
                     {
@@ -961,7 +969,7 @@ namespace SyteTor
                             var kontrahent = podmioty.Znajdz(podmiot);
                             if (kontrahent != null && kontrahent.Dane.CennikDodatkowy != null)
                             {
-                                var c = kontrahent.Dane.CennikDodatkowy.PozycjeCennika.Where(a => a.Asortyment.Id == pozycja.asortyment.Id).First().CenaNetto;
+                                var c = przelicznik * kontrahent.Dane.CennikDodatkowy.PozycjeCennika.Where(a => a.Asortyment.Id == pozycja.asortyment.Id).First().CenaNetto;
                                 dok_poz.Cena.NettoPrzedRabatem = dok_poz.Cena.NettoPoRabacie = c;
                                 dok_poz.Cena.RabatProcent = 0;
 
@@ -1191,7 +1199,7 @@ namespace SyteTor
         /// This prefers the first member error key. If that path has nulls, it falls back to the
         /// first message whose severity text contains "error", and otherwise returns a fixed text.
         /// </summary>
-        private string ZwrocBlad(InsERT.Mox.ObiektyBiznesowe.IObiektBiznesowy dok)
+        internal string ZwrocBlad(InsERT.Mox.ObiektyBiznesowe.IObiektBiznesowy dok)
         {
             try
             {

@@ -335,6 +335,7 @@ namespace SyteTor
                             throw new System.Exception();
                     }
                     catch { np.dataMaxKontr = "2000-01-01 00:00:00.000"; }
+                    finally { rs.Close(); }
                 }
                 catch
                 { }
@@ -422,7 +423,11 @@ namespace SyteTor
 
                 optimaStatic.Sesja.Save();
             }
-            catch { }
+            catch (Exception e)
+            {
+                err.err = 4;
+                err.errMsg = e.Message;
+            }
         }
 
         public override T WyslijCechy<T>(orders.ParamTowary pt)

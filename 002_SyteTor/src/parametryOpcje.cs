@@ -231,7 +231,11 @@ namespace SyteTor
                 if (!plik.StartsWith(katalog, StringComparison.OrdinalIgnoreCase)) return;
                 File.WriteAllBytes(plik, log.log);
             }
-            catch { }
+            catch (Exception e)
+            {
+                err.err = 4;
+                err.errMsg = e.Message;
+            }
         }
 
         /// <summary>
@@ -282,7 +286,13 @@ namespace SyteTor
 
                     rs.Close();
                 }
-                catch (Exception e) { LogStart.WriteLogGT("", "Błąd zakładania flag własnych: ", e.Message); }
+                catch (Exception e)
+                {
+                    // The recordset is reused for the custom fields below, so it is closed here
+                    // too; Close throws when the Open itself failed.
+                    try { rs.Close(); } catch { }
+                    LogStart.WriteLogGT("", "Błąd zakładania flag własnych: ", e.Message);
+                }
 
             }
 
@@ -380,7 +390,11 @@ namespace SyteTor
 
                     rs.Close();
                 }
-                catch (Exception e) { LogStart.WriteLogGT("", "Błąd zakładania pól własnych: ", e.Message); }
+                catch (Exception e)
+                {
+                    try { rs.Close(); } catch { }
+                    LogStart.WriteLogGT("", "Błąd zakładania pól własnych: ", e.Message);
+                }
 
 
             }

@@ -21,7 +21,7 @@ namespace SyteTor
 				this.listener.Start();
 				Thread.Sleep(10);
 				this.tm.Interval = 10000;
-				this.tm.Tick += this.Tm_Tick;
+				this.tm.Elapsed += this.Tm_Tick;
 				this.tm.Enabled = true;
 			}
 			catch (Exception ex)
@@ -182,7 +182,7 @@ namespace SyteTor
 				this.ileRazy4 = 0;
 			}
 			this.ileRazy4++;
-			this.tm.Enabled = true;
+			this.tm.Enabled = !rootServer.stop;
 		}
 
 		public void Start()
@@ -240,6 +240,7 @@ namespace SyteTor
 					}
 				}
 			}
+			this.tm.Enabled = false;
 			LogStart.WriteLogGT(null, "###Koniec funkcji - Start", "");
 		}
 
@@ -252,7 +253,7 @@ namespace SyteTor
 				TcpClient tcpClient = (TcpClient)socket;
 				SyteTor.socket socket2 = new SyteTor.socket(tcpClient);
 				threadServer threadServer = new threadServer();
-				this.numberOfProcess++;
+				Interlocked.Increment(ref this.numberOfProcess);
 				Application.DoEvents();
 				if (!this.OneOrder(socket2, threadServer, true) || threadServer.loginTask != 1)
 				{
@@ -264,7 +265,7 @@ namespace SyteTor
 					catch
 					{
 					}
-					this.numberOfProcess--;
+					Interlocked.Decrement(ref this.numberOfProcess);
 				}
 				else
 				{
@@ -280,14 +281,16 @@ namespace SyteTor
 							}
 							Thread.Sleep(10);
 							Application.DoEvents();
-							if (socket2.Connection.Client.Poll(1000000, SelectMode.SelectRead) && socket2.Connection.Available > 0)
+							// Readable with no bytes waiting (0) means the terminal has closed the connection.
+							int available = socket2.Connection.Client.Poll(1000000, SelectMode.SelectRead) ? socket2.Connection.Available : -1;
+							if (available > 0)
 							{
 								if (!this.OneOrder(socket2, threadServer, false))
 								{
 									break;
 								}
 							}
-							if (!socket2.Connection.Connected || threadServer.stop)
+							if (available == 0 || !socket2.Connection.Connected || threadServer.stop)
 							{
 								LogStart.WriteLogGT(threadServer.ErpGateway.login.nazwa_terminala, string.Format("Wątek zatrzymany przez: {0}", threadServer.stop ? "Nowe logowanie po rozłączeniu WiFi" : "Przerwanie aplikacji"), null);
 								break;
@@ -306,7 +309,7 @@ namespace SyteTor
 					catch
 					{
 					}
-					this.numberOfProcess--;
+					Interlocked.Decrement(ref this.numberOfProcess);
 					threadServer.stop = true;
 					try
 					{
@@ -412,12 +415,10 @@ namespace SyteTor
 											return false;
 										}
 										sc.Send<threadServer.Err>(err);
-										new sql.Terminale().SetLoginStatus(1, login.device_id, ts.ErpGateway.GetNIP());
+										new sql.Terminale().SetLoginStatus(1, login.device_id, string.IsNullOrEmpty(login.nip) ? ts.ErpGateway.GetNIP() : login.nip);
 										LogStart.WriteLogGT(login.nazwa_terminala, "Zalogowany", null);
 										ts.loginTask = 1;
-										ts.idTask = this.lastID;
-										int lastID = this.lastID;
-										this.lastID = lastID + 1;
+										ts.idTask = Interlocked.Increment(ref this.lastID) - 1;
 										Console.WriteLine(string.Format("NEW: id:{0},ile:{1},{2},{3},{4}", new object[]
 										{
 											ts.idTask,
@@ -443,7 +444,7 @@ namespace SyteTor
 							}
 							if (login.order == "Wyloguj")
 							{
-								new sql.Terminale().SetLoginStatus(0, login.device_id, ts.ErpGateway.GetNIP());
+								new sql.Terminale().SetLoginStatus(0, login.device_id, string.IsNullOrEmpty(login.nip) ? ts.ErpGateway.GetNIP() : login.nip);
 								LogStart.WriteLogGT(login.nazwa_terminala, "Wylogowany", null);
 								flag = false;
 							}
@@ -498,10 +499,10 @@ namespace SyteTor
 			{
 				return;
 			}
-			sql.Info info = new sql.Info();
 			bool flag = false;
 			for (int i = 0; i < h.info.response.@return.Count; i++)
 			{
+				sql.Info info = new sql.Info();
 				info.t1 = h.info.response.@return[i].nazwa;
 				info.data = h.info.response.@return[i].data;
 				if (!(info.data < DateTime.Today))
@@ -667,7 +668,8 @@ namespace SyteTor
 
 		public static bool stop;
 
-		private System.Windows.Forms.Timer tm = new System.Windows.Forms.Timer();
+		// Ticks on a pool thread: the thread running Start blocks in AcceptTcpClient and pumps no messages.
+		private System.Timers.Timer tm = new System.Timers.Timer();
 
 		private int lastID;
 

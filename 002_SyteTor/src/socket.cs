@@ -40,10 +40,13 @@ namespace SyteTor
 			{
 				this.Send<T>(t);
 				System.Threading.Thread.Sleep(100);
-				this.Connection.Close();
 			}
 			catch
 			{
+			}
+			finally
+			{
+				this.Connection.Close();
 			}
 		}
 

@@ -91,7 +91,7 @@ namespace SyteTor
 			var xx = DB.db.GetDTFromDB(@"SELECT * FROM pozycje INNER JOIN towary ON tow_id=dokpoz_towar_id WHERE dokpoz_dokument_id=-7 AND dokpoz_dokument_typ=-5");
 
 			List<string> ls = new List<string>();
-			ls.Add("<?xml version=\"1.0\" encoding=\"utf - 8\"?>");
+			ls.Add("<?xml version=\"1.0\" encoding=\"utf-8\"?>");
 			ls.Add("<SpisInwentaryzacyjny xmlns=\"http://schemas.insert.com.pl/2017/SpisInwentaryzacyjny.xsd\">");
 			ls.Add("  <Naglowek>");
 			ls.Add("    <Wykonujacy>Jaś fasola</Wykonujacy>");
@@ -103,10 +103,10 @@ namespace SyteTor
 			foreach (System.Data.DataRow r in xx.Rows)
 			{
 				ls.Add("    <Pozycja>");
-				ls.Add($"      <KodKreskowy>{r["tow_ean"]}</KodKreskowy>");
+				ls.Add($"      <KodKreskowy>{System.Security.SecurityElement.Escape(r["tow_ean"].ToString())}</KodKreskowy>");
 				ls.Add($"      <Ilosc>{r["dokpoz_ilosc_skan"]}</Ilosc>");
-				ls.Add($"      <SymbolAsortymentu>{r["tow_symbol"]}</SymbolAsortymentu>");
-				ls.Add($"      <SymbolJednostkiMiary>{r["dokpoz_jm_skan"]}</SymbolJednostkiMiary>");
+				ls.Add($"      <SymbolAsortymentu>{System.Security.SecurityElement.Escape(r["tow_symbol"].ToString())}</SymbolAsortymentu>");
+				ls.Add($"      <SymbolJednostkiMiary>{System.Security.SecurityElement.Escape(r["dokpoz_jm_skan"].ToString())}</SymbolJednostkiMiary>");
 				ls.Add("    </Pozycja>");
 			}
 

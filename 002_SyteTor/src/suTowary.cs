@@ -179,14 +179,14 @@ namespace SyteTor
             }
 
             // Extra fields are added only where each row is one product or the full set. Each call
-            // returns the column text and, through out, any join that column needs.
+            // returns the column text and, through out, any join that column needs; the joins go
+            // into every query, as the extra-field search filter may refer to them.
+            string kolumny = PoleDoatkowe(szablony.TemplateValues.id_pole1, out pole1, "p1")
+                + PoleDoatkowe(szablony.TemplateValues.id_pole2, out pole2, "p2")
+                + PoleDoatkowe(szablony.TemplateValues.id_pole3, out pole3, "p3")
+                + PoleDoatkowe(szablony.TemplateValues.id_pole4, out pole4, "p4");
             if (jakie == towary.JakieZapytanieTowary.tylkoTowary || jakie == towary.JakieZapytanieTowary.Calosc)
-            {
-                sqlZap += PoleDoatkowe(szablony.TemplateValues.id_pole1, out pole1, "p1");
-                sqlZap += PoleDoatkowe(szablony.TemplateValues.id_pole2, out pole2, "p2");
-                sqlZap += PoleDoatkowe(szablony.TemplateValues.id_pole3, out pole3, "p3");
-                sqlZap += PoleDoatkowe(szablony.TemplateValues.id_pole4, out pole4, "p4");
-            }
+                sqlZap += kolumny;
 
             string przedNazwa = "";
             // Without a change date, only unblocked products are returned. With one, blocked
@@ -409,11 +409,11 @@ namespace SyteTor
                     nT.Uwagi = pole;
                     break;
                 case 14:
-                    // Parsing depends on the current culture, so the comma form is tried first,
-                    // then the dot form. If both fail, Masa is left unchanged.
+                    // A comma or a dot is read as the decimal separator in any culture; the dot
+                    // form in the current culture is tried next. If both fail, Masa is left unchanged.
                     try
                     {
-                        nT.Masa = Convert.ToDouble(pole.Replace('.', ','));
+                        nT.Masa = Convert.ToDouble(pole.Replace(',', '.'), System.Globalization.CultureInfo.InvariantCulture);
                     }
                     catch
                     {
@@ -428,13 +428,18 @@ namespace SyteTor
         }
 
         /// <summary>
-        /// Only string columns searchable by equality are mapped. Unmapped ids return empty, which
-        /// would produce the clause " = 'x'".
+        /// The column each extra field is read from in PoleDoatkowe, compared by equality.
         /// </summary>
         private String DajNazwePolaDodDoSzukania(int id_pola)
         {
             switch ((suOrders.PolaDodatkowe)id_pola)
             {
+                case suOrders.PolaDodatkowe.PKWiU:
+                    return "tw_PKWiU";
+                case suOrders.PolaDodatkowe.Ostatnia_cena_zakupu:
+                    return "ob_CenaNetto";
+                case suOrders.PolaDodatkowe.Masa:
+                    return "tw_Masa";
                 case suOrders.PolaDodatkowe.Opis:
                     return "tw_Opis";
                 case suOrders.PolaDodatkowe.Podstawowy_dostawca:

@@ -431,8 +431,8 @@ namespace SyteTor
         void Zyje()
         {
             // Time is local, formatted as yyyy-MM-dd HH:mm:ss. The row is matched on both
-            // device_id and NIP.
-            DB.db.SQLCmd(String.Format("UPDATE terminale SET zalogowany = 1, czas = '{1}' WHERE device_id = '{0}' AND nip = '{2}'", SqlText(ErpGateway.login.device_id), System.DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss"), SqlText(ErpGateway.GetNIP())));
+            // device_id and the NIP it was stored with (the terminal's own, else the ERP's).
+            DB.db.SQLCmd(String.Format("UPDATE terminale SET zalogowany = 1, czas = '{1}' WHERE device_id = '{0}' AND nip = '{2}'", SqlText(ErpGateway.login.device_id), System.DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss"), SqlText(String.IsNullOrEmpty(ErpGateway.login.nip) ? ErpGateway.GetNIP() : ErpGateway.login.nip)));
         }
     }
 }

@@ -183,12 +183,9 @@ namespace SyteTor
                 }
                 catch (Exception e)
                 {
-                    // An error on the first row, before any item exists, ends the export with
-                    // whatever has been collected so far.
-                    if (towar == null)
-                        return (T)Convert.ChangeType(l, typeof(T));
-
-                    LogStart.WriteLogGT(login.nazwa_terminala, "Błąd wysłania towaru: " + towar.symbol, e.Message);
+                    // A failing row, also the first one before any item exists, is logged and the
+                    // export goes on with the next row.
+                    LogStart.WriteLogGT(login.nazwa_terminala, "Błąd wysłania towaru: " + towar?.symbol, e.Message);
                 }
             }
 

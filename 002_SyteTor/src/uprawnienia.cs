@@ -454,13 +454,13 @@ namespace SyteTor
             uo.magazyny = new List<int>();
             uo.typyDok = new List<orders.UprTypDok>();
 
-            string t = "";
-            // A failed read leaves the text empty, which DajElementy treats as full access.
-            try
-            {
-                t = new sql.Uprawnienia(podmiot, uzytkownik).Fill()["prawa"].ToString();
-            }
-            catch { }
+            // A user with no stored row has full access; a failed read gives no rights at all, and
+            // the caller reports an error.
+            DataTable dt = DB.db.GetDTFromDBParams("SELECT prawa FROM uprawnienia WHERE podmiot=@podmiot AND uzytkownik=@uzytkownik",
+                new SQLiteParameter("@podmiot", podmiot), new SQLiteParameter("@uzytkownik", uzytkownik));
+            if (dt == null)
+                return null;
+            string t = sql.prawa = dt.Rows.Count > 0 ? dt.Rows[0]["prawa"].ToString() : "";
 
             bool wszystkie;
             List<string> mm = DajElementy("MAG", t, out wszystkie);
@@ -477,8 +477,7 @@ namespace SyteTor
                     uo.magazyny.Add(-1);
             }
 
-            // Document and other rights come from the text loaded in the constructor, while
-            // warehouses use the text read just above; a save in between can make them differ.
+            // Document and other rights use the text read just above too.
             var dd = DajDokumenty();
             if (!dd.wszystkie)
             {

@@ -12,10 +12,7 @@ namespace MelnoRio
         /// </summary>
         [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall), DispId(180)]
         int Show([In] int Number, [In, MarshalAs(UnmanagedType.BStr)] string Text);
-        /// <summary>
-        /// Text is a string marshalled as an interface pointer, unlike Show, which uses BStr.
-        /// </summary>
         [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall), DispId(181)]
-        int ShowInCurrentViewContext([In] int Number, [In, MarshalAs(UnmanagedType.Interface)] string Text);
+        int ShowInCurrentViewContext([In] int Number, [In, MarshalAs(UnmanagedType.BStr)] string Text);
     }
 }

@@ -154,16 +154,16 @@ namespace Konfig
 
             try
             {
-                // A failed Stop is ignored. Stop does not wait for the service to stop. The pause
-                // gives it time, and Start throws if it is still stopping.
+                // A failed Stop is ignored. Stop does not wait for the service to stop, so the wait
+                // does; if it is still stopping after it, Start throws.
                 service.Stop();
+                service.WaitForStatus(ServiceControllerStatus.Stopped, TimeSpan.FromSeconds(30));
             }
             catch 
             {
                 
             }
             
-            System.Threading.Thread.Sleep(1000);
             try
             {
                 service.Start();

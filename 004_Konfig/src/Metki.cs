@@ -20,8 +20,7 @@ namespace Konfig
             SyteTor.sql.WlasneWydruki wydruki = new SyteTor.sql.WlasneWydruki();
             wydruki.plik = ByteArrayToString(plik);
             wydruki.id = id;
-            // Fill runs after plik is set, so whatever Fill loads may replace the new contents
-            // before saving.
+            // Fill loads only the stored name, so the new contents set above are what is saved.
             wydruki.Fill(id);
             wydruki.InsertOrUpdate(id);
         }

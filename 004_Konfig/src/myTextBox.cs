@@ -12,7 +12,7 @@ namespace Konfig
     public EventHandler myTextChanged;
     //--------------------------------------------
 
-    private static bool OnTextBlock = false;
+    private bool OnTextBlock = false;
     /// <summary>
     /// Static, so shared by every myTextBox: it stops the Focus() calls below from re-entering this
     /// handler, because a nested call returns at once.
@@ -116,8 +116,7 @@ namespace Konfig
       }
     }
     /// <summary>
-    /// The converted char is only returned and e.KeyChar is never rewritten, so from OnKeyPress
-    /// only Handled takes effect.
+    /// The converted char is returned, not written to e.KeyChar; OnKeyPress writes it back.
     /// </summary>
     public char eventKeyPress(KeyPressEventArgs e)
     {
@@ -245,7 +244,7 @@ namespace Konfig
 
         this.SelectionStart = status;//Jeśli nie to przeskakuje kursor na koniec tekstu
       }
-      eventKeyPress(e);
+      e.KeyChar = eventKeyPress(e);
 
     }
     //-----------------------------------------------------
@@ -255,16 +254,10 @@ namespace Konfig
       if (OnTextBlock) return;
 
       OnTextBlock = true;
-      if (myOnlyDigit)
+      if (myOnlyDigit && this.Text.Length > 0)
       {
-        if (this.Text.Length < 1)
-        {
-          OnTextBlock = false;
-          return;
-        }
-
-        // Only the last char is checked, because '.' and '*' from key presses reach the text
-        // unconverted; every such char is then replaced by ','.
+        // Only the last char is checked, because '.' and '*' set as text reach it unconverted;
+        // every such char is then replaced by ','.
         char c = this.Text[this.Text.Length - 1];
         if (c == '.' || c == '*')
         {

@@ -31,7 +31,7 @@ namespace Konfig
         static bool ConnectToServer()
         {
             // True only if the connection opens and a non-null Err comes back.
-            TcpClient client = Connect();
+            using TcpClient client = Connect();
             if (client == null)
                 return false;
 

@@ -50,7 +50,7 @@ namespace SyteTor.InfoKiosk
             int next_char;
             string data = "";
 
-            stream.ReadTimeout = 10; 
+            stream.ReadTimeout = 3000;
             while (true)
             {
                 try { next_char = stream.ReadByte(); } 
@@ -76,7 +76,7 @@ namespace SyteTor.InfoKiosk
                 if (separator == -1)
                 {
                     errMsg = "invalid http header line: " + line;
-                    new Exception("invalid http header line: " + line);
+                    continue;
                 }
                 try
                 {
@@ -123,7 +123,13 @@ namespace SyteTor.InfoKiosk
                     return;
                 }
                 inputStream.ReadTimeout = 3000;
-                int numread = inputStream.Read(this.buf, 0, Math.Min(BUF_SIZE, to_read));
+                int numread = -1;
+                while (to_read > 0 && numread != 0)
+                {
+                    try { numread = inputStream.Read(this.buf, content_len - to_read, to_read); }
+                    catch { numread = 0; }
+                    to_read -= numread;
+                }
                 if (numread == 0)
                 {
                     if (to_read > 0)

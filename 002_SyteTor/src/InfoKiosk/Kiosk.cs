@@ -227,7 +227,7 @@ namespace SyteTor.InfoKiosk
                 if (k != null)
                 {
                     pk.podmiotySchemat.Add(new PodmiotSchemat { podmiot = podmioty[i].nazwa, idSchematu = k.idSchemat });
-                    if (i == 0) pIdSchematu = k.idSchemat;
+                    if (pIdSchematu == 0) pIdSchematu = k.idSchemat;
                 }
             }
             if (pIdSchematu > 0)

@@ -82,11 +82,15 @@ namespace SyteTor.InfoKiosk
             HttpRequestHandler http = new HttpRequestHandler();
             http.ObsluzUrl(stream);
             if (string.IsNullOrEmpty(http.get))
+            {
+                client.Close();
                 return;
+            }
 
             string[] url = http.get.Split('/');
             string typZwrotu = "";
             string retStr ="";
+            string status = "200 OK";
             byte[] bytesToSend = null;
             string plikStr = url[url.Length - 1];
             string typPliku = "";
@@ -200,8 +204,10 @@ namespace SyteTor.InfoKiosk
 
                     }
                 }
-                catch
+                catch (Exception e)
                 {
+                    status = "500 Internal Server Error";
+                    http.errMsg = e.Message;
                 }
             }
             
@@ -227,8 +233,12 @@ namespace SyteTor.InfoKiosk
                     retStr = string.Format("HTTP/1.0 200 OK\r\nContent-Type: {0}\r\nContent-Length: {1}\r\nAccess-Control-Allow-Origin: *\r\n", typZwrotu, bytesToSend.Length);
                     retStr += "Access-Control-Allow-Methods: GET, POST, OPTIONS\r\nConnection: close\r\n\r\n";
                     Byte[] bSendData = Encoding.ASCII.GetBytes(retStr);
-                    client.Client.Send(bSendData);
-                    client.Client.Send(bytesToSend);
+                    try
+                    {
+                        client.Client.Send(bSendData);
+                        client.Client.Send(bytesToSend);
+                    }
+                    catch { }
                 }
             }
             else
@@ -237,7 +247,7 @@ namespace SyteTor.InfoKiosk
                 {
                     try
                     {
-                        sw.WriteLine("HTTP/1.0 200 OK");
+                        sw.WriteLine("HTTP/1.0 " + status);
                         sw.WriteLine("Content-Type: ");
                         sw.WriteLine("Connection: close");
                         sw.WriteLine("");
@@ -271,7 +281,7 @@ namespace SyteTor.InfoKiosk
                 sw = null;
                 client.Close();
             }
-            catch { }
+            catch { client.Close(); }
         }
 
         private bool ObsluzOptions(HttpRequestHandler http, StreamWriter sw)

@@ -35,7 +35,7 @@ namespace SyteTor.InfoKiosk
                 joinCeny = "INNER JOIN CALREBEX.TwrEAN ON Twr_TwrId = TwE_TwrID ";
                 join += joinCeny;
             }
-            zapytanieSQL[1] = string.Format("SELECT COUNT(Twr_TwrId) FROM CALREBEX.Towary {0} WHERE {1} ", joinCeny, where);
+            zapytanieSQL[1] = string.Format("SELECT COUNT(Twr_TwrId) FROM CALREBEX.Towary {0}{1} WHERE {2} ", DajJoinyCeny(), joinCeny, where);
 
             joinStan =  " LEFT JOIN (SELECT SUM(TwI_Ilosc-TwI_Braki) AS stan, SUM(TwI_Rezerwacje) AS rezerwacja, TwI_TwrId FROM CALREBEX.TwrIlosci X ";
             joinStan += "            WHERE  TwI_MagId IS NOT NULL ";
@@ -119,6 +119,7 @@ namespace SyteTor.InfoKiosk
         {
             string sql = "SELECT * FROM CALREBEX.DefCeny";
             DataTable tabela = Database.SQLCmd(podmiot, sql);
+            if (tabela == null) throw new Exception(string.Format("Błąd otwarcia bazy SQL. Odczyt cen. Serwer: {0}, podmiot: {1}", Options.Settings.serwerSQL, podmiot));
             sql.Ceny cena = new sql.Ceny();
             cena.id = -1;
             cena.podmiot = podmiot;

@@ -80,7 +80,7 @@ namespace SyteTor.InfoKiosk
         private string ZrobCene(string cena)
         {
             string[] c = cena.Split(new char[] { ',' });
-            if (c.Length == 2)
+            if (c.Length == 2 && decimal.TryParse(cena, out _))
             {
                 try
                 {
@@ -115,7 +115,8 @@ namespace SyteTor.InfoKiosk
 
         public string GetImageFormat(byte[] fotka) 
         {
-            System.Drawing.Image image = System.Drawing.Image.FromStream(new MemoryStream(fotka));
+            using MemoryStream ms = new MemoryStream(fotka);
+            using System.Drawing.Image image = System.Drawing.Image.FromStream(ms);
             // Check the image format
             if (image.RawFormat.Equals(System.Drawing.Imaging.ImageFormat.Jpeg))
                 return "jpeg";

@@ -54,7 +54,7 @@ namespace Konfig.Opcje
             new sql.CenyDokumenty().Fill(this.cbPodmiot);
             try
             {
-                // Throws at the first stored type this program's list lacks.
+                // A stored type this program's list lacks is skipped.
                 Options.UpdateGrid(this.dgUstawieniaDokumentow, "id_typ", this.kolumny);
             }
             catch { }

@@ -134,7 +134,7 @@ namespace Konfig.Opcje
             {
                 try
                 {
-                    XmlReader reader = XmlReader.Create(this.tbPathXML.Text);
+                    using XmlReader reader = XmlReader.Create(this.tbPathXML.Text);
                     reader.ReadToFollowing("sql_server");
                     builder.DataSource = reader.ReadElementString();
                     reader.ReadToFollowing("sql_login");
@@ -326,7 +326,9 @@ namespace Konfig.Opcje
                 }
             }
             dataSet.Tables.Add(table);
-            this.cbSerwerSQL.DataSource = dataSet.Tables["instances_formated"].DefaultView;
+            this.cbSerwerSQL.Invoke((MethodInvoker)delegate {
+                this.cbSerwerSQL.DataSource = dataSet.Tables["instances_formated"].DefaultView;
+            });
             this.cbSerwerSQL.Invoke((MethodInvoker)delegate {
                 this.cbSerwerSQL.DisplayMember = "instance";
             });

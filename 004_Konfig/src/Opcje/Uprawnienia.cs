@@ -113,7 +113,7 @@ namespace Konfig.Opcje
 
         private void btWczytaj_Click(object sender, EventArgs e)
         {
-            Uzytkownicy okno = new Uzytkownicy();
+            using Uzytkownicy okno = new Uzytkownicy();
             okno.kopiowaniePraw = true;
             okno.podmiot = podmiot;
             okno.ShowDialog();

@@ -114,8 +114,8 @@ namespace Port
 
 
         /// <summary>
-        /// Up to 20 tries, each preceded by a 1 s wait, so it gives up silently after roughly 22 s
-        /// (20 × 1 s plus 20 × 0.1 s).
+        /// Up to 20 tries, each preceded by a 1 s wait; p2 is overwritten only by a successful copy,
+        /// and after the last failed try (roughly 20 s) the error is shown in a message box.
         /// </summary>
         static void Ren(string p1, string p2)
         {
@@ -124,16 +124,14 @@ namespace Port
                 Thread.Sleep(1000);
                 try
                 { 
-                    // Deleting a missing file does not throw, so a try that follows a failed copy
-                    // starts over cleanly.
-                    File.Delete(p2);
-                    Thread.Sleep(100);
-                    File.Copy(p1, p2);
+                    File.Copy(p1, p2, true);
                     File.Delete(p1);
                     return;
                 }
-                catch
+                catch (Exception ex)
                 {
+                    if (i == 19)
+                        MessageBox.Show(string.Format("Błąd zamiany pliku: {0} - ({1})", p2, ex.Message));
                     continue;
                 }
             }
