@@ -415,7 +415,7 @@ namespace SyteTor
 											return false;
 										}
 										sc.Send<threadServer.Err>(err);
-										new sql.Terminale().SetLoginStatus(1, login.device_id, string.IsNullOrEmpty(login.nip) ? ts.ErpGateway.GetNIP() : login.nip);
+										new sql.Terminale().SetLoginStatus(1, login.device_id, ts.DajNipTerminala(login));
 										LogStart.WriteLogGT(login.nazwa_terminala, "Zalogowany", null);
 										ts.loginTask = 1;
 										ts.idTask = Interlocked.Increment(ref this.lastID) - 1;
@@ -444,7 +444,7 @@ namespace SyteTor
 							}
 							if (login.order == "Wyloguj")
 							{
-								new sql.Terminale().SetLoginStatus(0, login.device_id, string.IsNullOrEmpty(login.nip) ? ts.ErpGateway.GetNIP() : login.nip);
+								new sql.Terminale().SetLoginStatus(0, login.device_id, ts.DajNipTerminala(login));
 								LogStart.WriteLogGT(login.nazwa_terminala, "Wylogowany", null);
 								flag = false;
 							}

@@ -325,18 +325,22 @@ namespace SyteTor
             return value == null ? null : value.Replace("'", "''");
         }
 
+        /// <summary>
+        /// The NIP a terminal's row is stored and found with: a NIP sent by the terminal takes
+        /// precedence over the one from the ERP.
+        /// </summary>
+        public string DajNipTerminala(orders.Login login)
+        {
+            return String.IsNullOrEmpty(login.nip) ? ErpGateway.GetNIP() : login.nip;
+        }
+
         public void AppendToTerminals(orders.Login login)
         {
             if (String.IsNullOrEmpty(login.device_id))
                 return;
 
-            String nip = "";
-            // A NIP sent by the terminal takes precedence over the one from the ERP. Without any
-            // NIP the terminal is not recorded.
-            if (String.IsNullOrEmpty(login.nip))
-                nip = ErpGateway.GetNIP();
-            else
-                nip = login.nip;
+            // Without any NIP the terminal is not recorded.
+            String nip = DajNipTerminala(login);
 
             if (String.IsNullOrEmpty(nip))
             {
@@ -431,8 +435,8 @@ namespace SyteTor
         void Zyje()
         {
             // Time is local, formatted as yyyy-MM-dd HH:mm:ss. The row is matched on both
-            // device_id and the NIP it was stored with (the terminal's own, else the ERP's).
-            DB.db.SQLCmd(String.Format("UPDATE terminale SET zalogowany = 1, czas = '{1}' WHERE device_id = '{0}' AND nip = '{2}'", SqlText(ErpGateway.login.device_id), System.DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss"), SqlText(String.IsNullOrEmpty(ErpGateway.login.nip) ? ErpGateway.GetNIP() : ErpGateway.login.nip)));
+            // device_id and the NIP it was stored with.
+            DB.db.SQLCmd(String.Format("UPDATE terminale SET zalogowany = 1, czas = '{1}' WHERE device_id = '{0}' AND nip = '{2}'", SqlText(ErpGateway.login.device_id), System.DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss"), SqlText(DajNipTerminala(ErpGateway.login))));
         }
     }
 }
