@@ -1,5 +1,5 @@
 // Plain stand-in for the ERP's interop namespace ICDNHlmn, which these machines lack: the
-// 002_SyteTor files only import it and call nothing from it.
+// SyteTor files only import it and call nothing from it.
 namespace ICDNHlmn
 {
     internal static class Znacznik { }

@@ -1,5 +1,5 @@
 // Plain stand-in for the ERP's (Optima) COM library CALREBEXTwrb1 (products, attachments) and the
-// interop namespace ICDNTwrb1, which these machines lack. Only the members that 002_SyteTor
+// interop namespace ICDNTwrb1, which these machines lack. Only the members that SyteTor
 // calls. They come from an Optima session, whose start (optimaStatic.Login) fails here saying
 // that the ERP is not installed on this machine.
 using System.Collections;
