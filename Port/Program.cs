@@ -114,24 +114,24 @@ namespace Port
 
 
         /// <summary>
-        /// Up to 20 tries, each preceded by a 1 s wait; p2 is overwritten only by a successful copy,
+        /// Up to 20 tries, each preceded by a 1 s wait; target is overwritten only by a successful copy,
         /// and after the last failed try (roughly 20 s) the error is shown in a message box.
         /// </summary>
-        static void Ren(string p1, string p2)
+        static void Ren(string source, string target)
         {
             for (int i = 0; i < 20; i++)
             {
                 Thread.Sleep(1000);
                 try
                 { 
-                    File.Copy(p1, p2, true);
-                    File.Delete(p1);
+                    File.Copy(source, target, true);
+                    File.Delete(source);
                     return;
                 }
                 catch (Exception ex)
                 {
                     if (i == 19)
-                        MessageBox.Show(string.Format("Błąd zamiany pliku: {0} - ({1})", p2, ex.Message));
+                        MessageBox.Show(string.Format("Błąd zamiany pliku: {0} - ({1})", target, ex.Message));
                     continue;
                 }
             }
@@ -140,14 +140,14 @@ namespace Port
         /// Same retry pattern as Ren; a file that is already gone counts as deleted on the first
         /// try.
         /// </summary>
-        static void Del(string p1)
+        static void Del(string path)
         {
             for (int i = 0; i < 20; i++)
             {
                 Thread.Sleep(1000);
                 try
                 {
-                    File.Delete(p1);
+                    File.Delete(path);
                     return;
                 }
                 catch
