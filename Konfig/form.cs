@@ -6,7 +6,7 @@ namespace Konfig
     /// <summary>
     /// The colours of every Konfig window: grids take fore for headers and text, foreOff when disabled.
     /// </summary>
-    public static class item
+    public static class kolory
     {
         public static Color back = Color.FromArgb(64, 64, 64);
         public static Color fore = Color.FromArgb(0, 192, 192);
@@ -19,12 +19,12 @@ namespace Konfig
     public class form : Form
     {
         /// <summary>
-        /// Gives c and all its child controls the colours of item.
+        /// Gives c and all its child controls the colours of kolory.
         /// </summary>
         public void SetColor(Control c)
         {
-            c.BackColor = item.back;
-            c.ForeColor = item.fore;
+            c.BackColor = kolory.back;
+            c.ForeColor = kolory.fore;
             foreach (Control k in c.Controls)
                 SetColor(k);
         }

@@ -74,49 +74,49 @@ namespace Konfig
             if (dg.Enabled)
             {
                 //---------------------
-                dg.BackgroundColor = item.back;
-                dg.ForeColor = item.fore;
+                dg.BackgroundColor = kolory.back;
+                dg.ForeColor = kolory.fore;
                 //---------------------
                 System.Drawing.Font f = dg.ColumnHeadersDefaultCellStyle.Font;
                 dg.ColumnHeadersDefaultCellStyle.Font = new System.Drawing.Font(f.Name, f.Size, System.Drawing.FontStyle.Bold);
-                dg.ColumnHeadersDefaultCellStyle.BackColor = item.fore;
+                dg.ColumnHeadersDefaultCellStyle.BackColor = kolory.fore;
                 dg.ColumnHeadersDefaultCellStyle.ForeColor = System.Drawing.Color.Black;
-                dg.ColumnHeadersDefaultCellStyle.SelectionForeColor = item.back;
+                dg.ColumnHeadersDefaultCellStyle.SelectionForeColor = kolory.back;
                 // Without this, the header colours set above are ignored in favour of the visual
                 // style.
                 dg.EnableHeadersVisualStyles = false;
                 //---------------------
                 for (int i = 0; i < dg.Rows.Count; i++)
                 {
-                    dg.Rows[i].DefaultCellStyle.ForeColor = item.fore;
-                    dg.Rows[i].DefaultCellStyle.BackColor = item.back;
+                    dg.Rows[i].DefaultCellStyle.ForeColor = kolory.fore;
+                    dg.Rows[i].DefaultCellStyle.BackColor = kolory.back;
                     // Selection colours match the normal ones, so selected rows look unselected.
-                    dg.Rows[i].DefaultCellStyle.SelectionBackColor = item.back;
-                    dg.Rows[i].DefaultCellStyle.SelectionForeColor = item.fore;
+                    dg.Rows[i].DefaultCellStyle.SelectionBackColor = kolory.back;
+                    dg.Rows[i].DefaultCellStyle.SelectionForeColor = kolory.fore;
                 }
                 //---------------------
             }
             else
             {
                 //---------------------
-                dg.BackgroundColor = item.back;
-                dg.ForeColor = item.fore;
+                dg.BackgroundColor = kolory.back;
+                dg.ForeColor = kolory.fore;
                 //---------------------
                 System.Drawing.Font f = dg.ColumnHeadersDefaultCellStyle.Font;
                 dg.ColumnHeadersDefaultCellStyle.Font = new System.Drawing.Font(f.Name, f.Size, System.Drawing.FontStyle.Regular);
                 // A disabled grid uses foreOff for the header background and row text, with a
                 // regular header font.
-                dg.ColumnHeadersDefaultCellStyle.BackColor = item.foreOff;
+                dg.ColumnHeadersDefaultCellStyle.BackColor = kolory.foreOff;
                 dg.ColumnHeadersDefaultCellStyle.ForeColor = System.Drawing.Color.Black;
-                dg.ColumnHeadersDefaultCellStyle.SelectionForeColor = item.back;
+                dg.ColumnHeadersDefaultCellStyle.SelectionForeColor = kolory.back;
                 dg.EnableHeadersVisualStyles = false;
                 //---------------------
                 for (int i = 0; i < dg.Rows.Count; i++)
                 {
-                    dg.Rows[i].DefaultCellStyle.ForeColor = item.foreOff;
-                    dg.Rows[i].DefaultCellStyle.BackColor = item.back;
-                    dg.Rows[i].DefaultCellStyle.SelectionBackColor = item.back;
-                    dg.Rows[i].DefaultCellStyle.SelectionForeColor = item.foreOff;
+                    dg.Rows[i].DefaultCellStyle.ForeColor = kolory.foreOff;
+                    dg.Rows[i].DefaultCellStyle.BackColor = kolory.back;
+                    dg.Rows[i].DefaultCellStyle.SelectionBackColor = kolory.back;
+                    dg.Rows[i].DefaultCellStyle.SelectionForeColor = kolory.foreOff;
                 }
                 //---------------------
             }
