@@ -27,7 +27,7 @@ namespace Konfig
             }
         }
 
-        //Wysy³am zapytanie o Login
+        //Wysyłam zapytanie o Login
         static bool ConnectToServer()
         {
             // True only if the connection opens and a non-null Err comes back.
@@ -54,7 +54,7 @@ namespace Konfig
         }
 
         /// <summary>
-        /// Tworzy gotowy kod SetColorGrid + Hook'a na zmianê koloru
+        /// Tworzy gotowy kod SetColorGrid + Hook'a na zmianę koloru
         /// </summary>
         public static void SetColorGrid(DataGridView dg, Action a)
         {
