@@ -17,7 +17,7 @@ namespace Konfig
     /// Static, so shared by every myTextBox: it stops the Focus() calls below from re-entering this
     /// handler, because a nested call returns at once.
     /// </summary>
-    private static bool is2 = false;
+    private static bool inGotFocus = false;
 
     /// <summary>
     /// True only on the editable box in the parent that last got focus; read-only boxes hand focus
@@ -181,8 +181,8 @@ namespace Konfig
         }
         if (this.myCommaAllowed)
         {
-          int temp = U.OkFormat(this.Text, ',');
-          if (temp == 1 && c == ',')
+          int commas = U.OkFormat(this.Text, ',');
+          if (commas == 1 && c == ',')
           {
             e.Handled = true;
 
@@ -238,11 +238,11 @@ namespace Konfig
           ((System.Char.IsLetterOrDigit(e.KeyChar) || e.KeyChar == '.') ||
           (e.KeyChar == ',')))
       {
-        int status;
-        status = this.SelectionStart;
+        int caret;
+        caret = this.SelectionStart;
         this.Text = this.Text.Remove(this.SelectionStart, this.SelectionLength);
 
-        this.SelectionStart = status;//Jeśli nie to przeskakuje kursor na koniec tekstu
+        this.SelectionStart = caret;//Jeśli nie to przeskakuje kursor na koniec tekstu
       }
       e.KeyChar = eventKeyPress(e);
 
@@ -275,9 +275,9 @@ namespace Konfig
     {
       base.OnGotFocus(e);
 
-      if (!is2)
+      if (!inGotFocus)
       {
-        is2 = true;
+        inGotFocus = true;
       }
       else return;
 
@@ -285,7 +285,7 @@ namespace Konfig
       // otherwise to the parent.
       if (this.ReadOnly == true)
       {
-        bool s = false;
+        bool refocused = false;
         foreach (Control p in this.Parent.Controls)
         {
 
@@ -296,10 +296,10 @@ namespace Konfig
             int sl = (p as myTextBox).SelectionLength;
             p.Focus();
             (p as myTextBox).Select(ss, sl);
-            s = true;
+            refocused = true;
           }
         }
-        if (s == false) Parent.Focus();
+        if (refocused == false) Parent.Focus();
       }
       else
       {
@@ -310,7 +310,7 @@ namespace Konfig
         }
         focused = true;
       }
-      is2 = false;
+      inGotFocus = false;
     }
     //-----------------------------------
     protected override void OnLeave(EventArgs e)
