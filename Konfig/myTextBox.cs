@@ -81,9 +81,7 @@ namespace Konfig
       base.OnCreateControl();
       if (sizeable)
       {
-        float foSi = Font.Size;
-
-        Font = new Font(Font.Name, foSi);
+        Font = new Font(Font.Name, Font.Size);
       }
     }
 
