@@ -58,10 +58,10 @@ namespace Konfig
                 // closing '>' is never checked.
                 if (closedtag)
                 {
-                    string tt = new string(tag.ToArray());
-                    if (!tagi.Contains(tt))
-                        if (tt != "<XXXX>")
-                            return "Nie ma takiego tagu: " + tt + "\n\n" + "Lista dozwolonych tagów:\n" + DajListeTagow();
+                    string tagText = new string(tag.ToArray());
+                    if (!tagi.Contains(tagText))
+                        if (tagText != "<XXXX>")
+                            return "Nie ma takiego tagu: " + tagText + "\n\n" + "Lista dozwolonych tagów:\n" + DajListeTagow();
                     closedtag = false;
                     tag.Clear();
                 }
@@ -72,13 +72,13 @@ namespace Konfig
         string DajListeTagow()
         {
             // Each tag is preceded by a newline, so the list starts with a blank line.
-            string t = "";
-            foreach (string tt in tagi)
+            string list = "";
+            foreach (string tagText in tagi)
             {
-                t += "\n";
-                t += tt;
+                list += "\n";
+                list += tagText;
             }
-            return t;
+            return list;
         }
 
         String ByteArrayToString(byte[] ba)
