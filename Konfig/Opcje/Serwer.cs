@@ -124,7 +124,7 @@ namespace Konfig.Opcje
 
         private void btTest_Click(object sender, EventArgs e)
         {
-            string str = "";
+            string komunikat = "";
             SqlConnectionStringBuilder builder = new SqlConnectionStringBuilder {
                 IntegratedSecurity = this.cbAutentykacja.Checked
             };
@@ -147,7 +147,7 @@ namespace Konfig.Opcje
                 {
                     // Reading errors are reported, but the connection attempt below still runs
                     // with whatever the builder holds.
-                    str = str + "Błędna ścieżka do pliku .xml: " + this.tbPathXML.Text + "\n";
+                    komunikat = komunikat + "Błędna ścieżka do pliku .xml: " + this.tbPathXML.Text + "\n";
                 }
             }
             else
@@ -164,7 +164,7 @@ namespace Konfig.Opcje
                 using (SqlConnection connection = new SqlConnection(builder.ConnectionString))
                 {
                     connection.Open();
-                    str = str + "Prawidłowo połączono z bazą danych \n";
+                    komunikat = komunikat + "Prawidłowo połączono z bazą danych \n";
                 }
                 Cursor.Current = Cursors.Default;
             }
@@ -176,18 +176,18 @@ namespace Konfig.Opcje
                 // hides it.
                 if (exception.Number == -1)
                 {
-                    str = str + "Błędny adres serwera SQL. Sprawdź jego poprawność: " + this.cbSerwerSQL.Text + "\n";
+                    komunikat = komunikat + "Błędny adres serwera SQL. Sprawdź jego poprawność: " + this.cbSerwerSQL.Text + "\n";
                 }
                 else if (exception.Number == 0x4818)
                 {
-                    str = str + "Błędne logowanie dla użytkownika: " + this.tbUserSql.Text + "\n\nWprowadź poprawną nazwę użytkownika i hasło.\n";
+                    komunikat = komunikat + "Błędne logowanie dla użytkownika: " + this.tbUserSql.Text + "\n\nWprowadź poprawną nazwę użytkownika i hasło.\n";
                 }
-                else if (string.IsNullOrEmpty(str))
+                else if (string.IsNullOrEmpty(komunikat))
                 {
-                    str = exception.Message;
+                    komunikat = exception.Message;
                 }
             }
-            MessageBox.Show(str, "garrenix");
+            MessageBox.Show(komunikat, "garrenix");
         }
 
         private void btZapisz_Click(object sender, EventArgs e)
