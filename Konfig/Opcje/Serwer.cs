@@ -834,10 +834,10 @@ namespace Konfig.Opcje
                 this.cbPokazHaslo.Location = new Point(115, 187);
                 this.btTest.Location = new Point(351, 112);
             }
-            // For the other products, test() then overrides the positions set above.
+            // For the other products, UlozPola() then overrides the positions set above.
             if (Program.jakiGM != LogStart.JakiGM.Subiekt)
             {
-                this.test();
+                this.UlozPola();
             }
             // Windows authentication hides the user and password fields. The unchecked branch does
             // not show the user fields again, so XML mode keeps them hidden.
@@ -868,20 +868,20 @@ namespace Konfig.Opcje
             if (Program.navireo)
             {
                 this.btSciezka.Visible = this.tbPathXML.Visible = this.lbPath.Visible = this.radioButton1.Visible = this.radioButton2.Visible = this.label1.Visible = false;
-                this.test();
+                this.UlozPola();
             }
             if (Program.jakiGM == SyteTor.LogStart.JakiGM.Optima)
             {
                 this.groupBox2.Text = "Serwer Optima";
                 this.btSciezka.Visible = this.tbPathXML.Visible = this.lbPath.Visible = this.radioButton1.Visible = this.radioButton2.Visible = this.label1.Visible = false;
                 this.lbCALREBEX_Konfig.Visible = this.tbCALREBEX_Konfig.Visible = true;
-                this.test();
+                this.UlozPola();
             }
             if (Program.jakiGM == SyteTor.LogStart.JakiGM.Nexo)
             {
                 this.groupBox2.Text = "Serwer Nexo";
                 this.btSciezka.Visible = this.tbPathXML.Visible = this.lbPath.Visible = this.radioButton1.Visible = this.radioButton2.Visible = this.label1.Visible = false;
-                this.test();
+                this.UlozPola();
             }
             // At most three addresses are shown and the rest are ignored. With none, lbIP1 keeps
             // its designer text.
@@ -969,7 +969,7 @@ namespace Konfig.Opcje
         /// Sets the field layout for Nexo and for the other products. The non-Nexo layout leaves
         /// room at y 76 to 93 for the configuration database fields.
         /// </summary>
-        private void test()
+        private void UlozPola()
         {
             if (Program.jakiGM == SyteTor.LogStart.JakiGM.Nexo)
             {
