@@ -135,7 +135,7 @@ namespace Konfig
             {
                 // Rows[0] throws on an empty table, which creates a default schema so at least one
                 // always exists.
-                var ddd = sql_schematy.Fill().Rows[0];
+                var pierwszy = sql_schematy.Fill().Rows[0];
             }
             catch
             {
@@ -454,21 +454,21 @@ namespace Konfig
         private void IP()
         {
             List<string> ips = system.GetIP();
-            string landb = "";
+            string nazwaGM = "";
             switch (Program.jakiGM)
             {
                 case JakiGM.Subiekt:
-                    landb = "Subiekt";
+                    nazwaGM = "Subiekt";
                     break;
                 case JakiGM.Optima:
-                    landb = "Optima";
+                    nazwaGM = "Optima";
                     break;
                 case JakiGM.Nexo:
-                    landb = "Nexo";
+                    nazwaGM = "Nexo";
                     break;
             }
             // The text is rebuilt from this base on every tick, so addresses do not pile up.
-            notifyIcon1.Text = "Serwer GARRENIX-" + (Program.navireo ? "Navireo" : landb);
+            notifyIcon1.Text = "Serwer GARRENIX-" + (Program.navireo ? "Navireo" : nazwaGM);
             foreach (var ip in ips)
             {
                 string s = ip;
