@@ -17,9 +17,7 @@ namespace Konfig
         {
             try
             {
-                TcpClient client = new TcpClient("", 8080);
-
-                return client;
+                return new TcpClient("", 8080);
             }
             catch
             {
