@@ -1,14 +1,14 @@
 namespace MelnoRio {
     /// <summary>
     /// Calls never run managed code. Each call goes to a COM object that must expose the interface
-    /// with this GUID, so the GUID must not change. TypeLibType 4160 is 0x1000 (dispatchable) plus
-    /// 0x40 (dual). Early-bound callers therefore reach members through vtable slots taken from
+    /// with this GUID, so the GUID must not change. The interface is dispatchable and dual.
+    /// Early-bound callers therefore reach members through vtable slots taken from
     /// declaration order, and reordering, inserting or removing a member sends them to the wrong
     /// method.
     /// </summary>
     [System.Runtime.InteropServices.ComImportAttribute()]
     [System.Runtime.InteropServices.GuidAttribute("426F5F3C-0602-48EA-92D2-EDA5E967C0BA")]
-    [System.Runtime.InteropServices.TypeLibTypeAttribute(((short)(4160)))]
+    [System.Runtime.InteropServices.TypeLibTypeAttribute(System.Runtime.InteropServices.TypeLibTypeFlags.FDual | System.Runtime.InteropServices.TypeLibTypeFlags.FDispatchable)]
     [System.Reflection.DefaultMemberAttribute("Name")]
     public interface IFirm : MelnoRio.IFirm_2010 {
         
