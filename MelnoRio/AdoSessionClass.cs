@@ -59,12 +59,12 @@ namespace MelnoRio
         {
             _ICollectionEvents_SinkHelper SinkHelper;
             int cookie;
-            bool flag = false;
+            bool lockTaken = false;
             try
             {
                 // The lock on this serializes every add and remove across all three events,
                 // because they share the connection point and the sink list.
-                System.Threading.Monitor.Enter(this, ref flag);
+                System.Threading.Monitor.Enter(this, ref lockTaken);
                 if (m_ConnectionPoint == null)
                 {
                     Init();
@@ -86,9 +86,9 @@ namespace MelnoRio
             }
             finally
             {
-                // flag becomes true only if Monitor.Enter actually took the lock, so Exit is never
-                // called on a lock that is not held.
-                if (flag)
+                // lockTaken becomes true only if Monitor.Enter actually took the lock, so Exit is
+                // never called on a lock that is not held.
+                if (lockTaken)
                 {
                     System.Threading.Monitor.Exit(this);
                 }
@@ -103,10 +103,10 @@ namespace MelnoRio
             int count;
             int i;
             _ICollectionEvents_SinkHelper SinkHelper;
-            bool flag = false;
+            bool lockTaken = false;
             try
             {
-                System.Threading.Monitor.Enter(this, ref flag);
+                System.Threading.Monitor.Enter(this, ref lockTaken);
                 // Null here means nothing is subscribed, or the last subscription was removed, so
                 // there is nothing to do.
                 if (m_aEventSinkHelpers != null)
@@ -142,7 +142,7 @@ namespace MelnoRio
             }
             finally
             {
-                if (flag)
+                if (lockTaken)
                 {
                     System.Threading.Monitor.Exit(this);
                 }
@@ -156,10 +156,10 @@ namespace MelnoRio
         {
             _ICollectionEvents_SinkHelper SinkHelper;
             int cookie;
-            bool flag = false;
+            bool lockTaken = false;
             try
             {
-                System.Threading.Monitor.Enter(this, ref flag);
+                System.Threading.Monitor.Enter(this, ref lockTaken);
                 if (m_ConnectionPoint == null)
                 {
                     Init();
@@ -173,7 +173,7 @@ namespace MelnoRio
             }
             finally
             {
-                if (flag)
+                if (lockTaken)
                 {
                     System.Threading.Monitor.Exit(this);
                 }
@@ -188,10 +188,10 @@ namespace MelnoRio
             int count;
             int i;
             _ICollectionEvents_SinkHelper SinkHelper;
-            bool flag = false;
+            bool lockTaken = false;
             try
             {
-                System.Threading.Monitor.Enter(this, ref flag);
+                System.Threading.Monitor.Enter(this, ref lockTaken);
                 if (m_aEventSinkHelpers != null)
                 {
                     count = m_aEventSinkHelpers.Count;
@@ -217,7 +217,7 @@ namespace MelnoRio
             }
             finally
             {
-                if (flag)
+                if (lockTaken)
                 {
                     System.Threading.Monitor.Exit(this);
                 }
@@ -231,10 +231,10 @@ namespace MelnoRio
         {
             _ICollectionEvents_SinkHelper SinkHelper;
             int cookie;
-            bool flag = false;
+            bool lockTaken = false;
             try
             {
-                System.Threading.Monitor.Enter(this, ref flag);
+                System.Threading.Monitor.Enter(this, ref lockTaken);
                 if (m_ConnectionPoint == null)
                 {
                     Init();
@@ -248,7 +248,7 @@ namespace MelnoRio
             }
             finally
             {
-                if (flag)
+                if (lockTaken)
                 {
                     System.Threading.Monitor.Exit(this);
                 }
@@ -263,10 +263,10 @@ namespace MelnoRio
             int count;
             int i;
             _ICollectionEvents_SinkHelper SinkHelper;
-            bool flag = false;
+            bool lockTaken = false;
             try
             {
-                System.Threading.Monitor.Enter(this, ref flag);
+                System.Threading.Monitor.Enter(this, ref lockTaken);
                 if (m_aEventSinkHelpers != null)
                 {
                     count = m_aEventSinkHelpers.Count;
@@ -290,7 +290,7 @@ namespace MelnoRio
             }
             finally
             {
-                if (flag)
+                if (lockTaken)
                 {
                     System.Threading.Monitor.Exit(this);
                 }
