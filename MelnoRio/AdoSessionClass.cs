@@ -46,7 +46,7 @@ namespace MelnoRio
             };
             uuid = new Guid(b);
             ((System.Runtime.InteropServices.ComTypes.IConnectionPointContainer)m_wkConnectionPointContainer.Target).FindConnectionPoint(ref uuid, out connectionPoint);
-            m_ConnectionPoint = (System.Runtime.InteropServices.ComTypes.IConnectionPoint)connectionPoint;
+            m_ConnectionPoint = connectionPoint;
             // Created here rather than in the constructor, so a null list means nothing is
             // subscribed.
             m_aEventSinkHelpers = new System.Collections.ArrayList();
@@ -119,7 +119,7 @@ namespace MelnoRio
                         SinkHelper = (_ICollectionEvents_SinkHelper)m_aEventSinkHelpers[i];
                         // Sinks created for the other two events leave this field null, so they
                         // are skipped here.
-                        if (SinkHelper.m_UpdateCollectionDelegate != null && SinkHelper.m_UpdateCollectionDelegate.Equals((object)handler) != false)
+                        if (SinkHelper.m_UpdateCollectionDelegate != null && SinkHelper.m_UpdateCollectionDelegate.Equals(handler))
                         {
                             // The sink leaves the list before Unadvise; if Unadvise throws, the
                             // sink is already gone and its connection stays advised.
@@ -198,7 +198,7 @@ namespace MelnoRio
                     for (i = 0; i < count; i++)
                     {
                         SinkHelper = (_ICollectionEvents_SinkHelper)m_aEventSinkHelpers[i];
-                        if (SinkHelper.m_ObjectDeletedDelegate != null && SinkHelper.m_ObjectDeletedDelegate.Equals((object)handler) != false)
+                        if (SinkHelper.m_ObjectDeletedDelegate != null && SinkHelper.m_ObjectDeletedDelegate.Equals(handler))
                         {
                             m_aEventSinkHelpers.RemoveAt(i);
                             m_ConnectionPoint.Unadvise(SinkHelper.m_dwCookie);
@@ -273,7 +273,7 @@ namespace MelnoRio
                     for (i = 0; i < count; i++)
                     {
                         SinkHelper = (_ICollectionEvents_SinkHelper)m_aEventSinkHelpers[i];
-                        if (SinkHelper.m_ObjectAddedDelegate != null && SinkHelper.m_ObjectAddedDelegate.Equals((object)handler) != false)
+                        if (SinkHelper.m_ObjectAddedDelegate != null && SinkHelper.m_ObjectAddedDelegate.Equals(handler))
                         {
                             m_aEventSinkHelpers.RemoveAt(i);
                             m_ConnectionPoint.Unadvise(SinkHelper.m_dwCookie);

@@ -155,7 +155,7 @@ namespace MelnoRio
             // connection point for it, or the lookup fails.
             System.Guid tmpUuid = new System.Guid(new byte[16] { 145, 102, 173, 173, 53, 73, 143, 65, 181, 53, 205, 94, 198, 105, 24, 107 });
             ((System.Runtime.InteropServices.ComTypes.IConnectionPointContainer)(this.m_wkConnectionPointContainer.Target)).FindConnectionPoint(ref tmpUuid, out connectionPoint);
-            this.m_ConnectionPoint = (System.Runtime.InteropServices.ComTypes.IConnectionPoint)connectionPoint;
+            this.m_ConnectionPoint = connectionPoint;
             this.m_aEventSinkHelpers = new System.Collections.ArrayList();
         }
         /// <summary>
