@@ -166,7 +166,7 @@ namespace MelnoRio
         {
             add
             {
-                MelnoRio._IProgressEvents_SinkHelper _IProgressEvents_SinkHelper;
+                MelnoRio._IProgressEvents_SinkHelper sinkHelper;
                 int cookie;
                 try
                 {
@@ -180,15 +180,15 @@ namespace MelnoRio
                     {
                         this.Init();
                     }
-                    _IProgressEvents_SinkHelper = new MelnoRio._IProgressEvents_SinkHelper();
+                    sinkHelper = new MelnoRio._IProgressEvents_SinkHelper();
                     cookie = 0;
                     // If Advise throws, the helper is never added to the list and the finally
                     // still releases the lock. A callback that arrives before the delegate is set
                     // below finds it null and is ignored.
-                    this.m_ConnectionPoint.Advise(_IProgressEvents_SinkHelper, out cookie);
-                    _IProgressEvents_SinkHelper.m_dwCookie = cookie;
-                    _IProgressEvents_SinkHelper.m_WillActionDelegate = value;
-                    this.m_aEventSinkHelpers.Add(_IProgressEvents_SinkHelper);
+                    this.m_ConnectionPoint.Advise(sinkHelper, out cookie);
+                    sinkHelper.m_dwCookie = cookie;
+                    sinkHelper.m_WillActionDelegate = value;
+                    this.m_aEventSinkHelpers.Add(sinkHelper);
                 }
                 finally
                 {
@@ -212,18 +212,18 @@ namespace MelnoRio
                         {
                             do
                             {
-                                MelnoRio._IProgressEvents_SinkHelper _IProgressEvents_SinkHelper = (MelnoRio._IProgressEvents_SinkHelper)(this.m_aEventSinkHelpers[index]);
+                                MelnoRio._IProgressEvents_SinkHelper sinkHelper = (MelnoRio._IProgressEvents_SinkHelper)(this.m_aEventSinkHelpers[index]);
                                 // Only helpers created by this event's add have this field set, so
                                 // an equal delegate subscribed to another event is never matched.
                                 // Delegate equality compares target and method, so a new delegate
                                 // over the same method and target removes an earlier subscription.
                                 // Only the first match goes.
-                                if ((_IProgressEvents_SinkHelper.m_WillActionDelegate != null) && (_IProgressEvents_SinkHelper.m_WillActionDelegate.Equals(value)))
+                                if ((sinkHelper.m_WillActionDelegate != null) && (sinkHelper.m_WillActionDelegate.Equals(value)))
                                 {
                                     this.m_aEventSinkHelpers.RemoveAt(index);
                                     // Disconnects only this helper, using the cookie saved when it
                                     // was advised.
-                                    this.m_ConnectionPoint.Unadvise(_IProgressEvents_SinkHelper.m_dwCookie);
+                                    this.m_ConnectionPoint.Unadvise(sinkHelper.m_dwCookie);
                                     // count <= 1 means the list held only this helper and is now
                                     // empty. The provider returns to its unconnected state, so the
                                     // next add calls Init again.
@@ -258,7 +258,7 @@ namespace MelnoRio
         {
             add
             {
-                MelnoRio._IProgressEvents_SinkHelper _IProgressEvents_SinkHelper;
+                MelnoRio._IProgressEvents_SinkHelper sinkHelper;
                 int cookie;
                 try
                 {
@@ -267,12 +267,12 @@ namespace MelnoRio
                     {
                         this.Init();
                     }
-                    _IProgressEvents_SinkHelper = new MelnoRio._IProgressEvents_SinkHelper();
+                    sinkHelper = new MelnoRio._IProgressEvents_SinkHelper();
                     cookie = 0;
-                    this.m_ConnectionPoint.Advise(_IProgressEvents_SinkHelper, out cookie);
-                    _IProgressEvents_SinkHelper.m_dwCookie = cookie;
-                    _IProgressEvents_SinkHelper.m_ActionCompletedDelegate = value;
-                    this.m_aEventSinkHelpers.Add(_IProgressEvents_SinkHelper);
+                    this.m_ConnectionPoint.Advise(sinkHelper, out cookie);
+                    sinkHelper.m_dwCookie = cookie;
+                    sinkHelper.m_ActionCompletedDelegate = value;
+                    this.m_aEventSinkHelpers.Add(sinkHelper);
                 }
                 finally
                 {
@@ -292,13 +292,13 @@ namespace MelnoRio
                         {
                             do
                             {
-                                MelnoRio._IProgressEvents_SinkHelper _IProgressEvents_SinkHelper = (MelnoRio._IProgressEvents_SinkHelper)(this.m_aEventSinkHelpers[index]);
+                                MelnoRio._IProgressEvents_SinkHelper sinkHelper = (MelnoRio._IProgressEvents_SinkHelper)(this.m_aEventSinkHelpers[index]);
                                 // Matches only helpers created for ActionCompleted; the first
                                 // equal delegate found is removed.
-                                if ((_IProgressEvents_SinkHelper.m_ActionCompletedDelegate != null) && (_IProgressEvents_SinkHelper.m_ActionCompletedDelegate.Equals(value)))
+                                if ((sinkHelper.m_ActionCompletedDelegate != null) && (sinkHelper.m_ActionCompletedDelegate.Equals(value)))
                                 {
                                     this.m_aEventSinkHelpers.RemoveAt(index);
-                                    this.m_ConnectionPoint.Unadvise(_IProgressEvents_SinkHelper.m_dwCookie);
+                                    this.m_ConnectionPoint.Unadvise(sinkHelper.m_dwCookie);
                                     // Removing the last helper of any event releases the shared
                                     // connection point for all of them.
                                     if (count <= 1)
@@ -327,7 +327,7 @@ namespace MelnoRio
         {
             add
             {
-                MelnoRio._IProgressEvents_SinkHelper _IProgressEvents_SinkHelper;
+                MelnoRio._IProgressEvents_SinkHelper sinkHelper;
                 int cookie;
                 try
                 {
@@ -336,12 +336,12 @@ namespace MelnoRio
                     {
                         this.Init();
                     }
-                    _IProgressEvents_SinkHelper = new MelnoRio._IProgressEvents_SinkHelper();
+                    sinkHelper = new MelnoRio._IProgressEvents_SinkHelper();
                     cookie = 0;
-                    this.m_ConnectionPoint.Advise(_IProgressEvents_SinkHelper, out cookie);
-                    _IProgressEvents_SinkHelper.m_dwCookie = cookie;
-                    _IProgressEvents_SinkHelper.m_ActionFailedDelegate = value;
-                    this.m_aEventSinkHelpers.Add(_IProgressEvents_SinkHelper);
+                    this.m_ConnectionPoint.Advise(sinkHelper, out cookie);
+                    sinkHelper.m_dwCookie = cookie;
+                    sinkHelper.m_ActionFailedDelegate = value;
+                    this.m_aEventSinkHelpers.Add(sinkHelper);
                 }
                 finally
                 {
@@ -361,11 +361,11 @@ namespace MelnoRio
                         {
                             do
                             {
-                                MelnoRio._IProgressEvents_SinkHelper _IProgressEvents_SinkHelper = (MelnoRio._IProgressEvents_SinkHelper)(this.m_aEventSinkHelpers[index]);
-                                if ((_IProgressEvents_SinkHelper.m_ActionFailedDelegate != null) && (_IProgressEvents_SinkHelper.m_ActionFailedDelegate.Equals(value)))
+                                MelnoRio._IProgressEvents_SinkHelper sinkHelper = (MelnoRio._IProgressEvents_SinkHelper)(this.m_aEventSinkHelpers[index]);
+                                if ((sinkHelper.m_ActionFailedDelegate != null) && (sinkHelper.m_ActionFailedDelegate.Equals(value)))
                                 {
                                     this.m_aEventSinkHelpers.RemoveAt(index);
-                                    this.m_ConnectionPoint.Unadvise(_IProgressEvents_SinkHelper.m_dwCookie);
+                                    this.m_ConnectionPoint.Unadvise(sinkHelper.m_dwCookie);
                                     if (count <= 1)
                                     {
                                         System.Runtime.InteropServices.Marshal.ReleaseComObject(this.m_ConnectionPoint);
@@ -393,7 +393,7 @@ namespace MelnoRio
         {
             add
             {
-                MelnoRio._IProgressEvents_SinkHelper _IProgressEvents_SinkHelper;
+                MelnoRio._IProgressEvents_SinkHelper sinkHelper;
                 int cookie;
                 try
                 {
@@ -402,12 +402,12 @@ namespace MelnoRio
                     {
                         this.Init();
                     }
-                    _IProgressEvents_SinkHelper = new MelnoRio._IProgressEvents_SinkHelper();
+                    sinkHelper = new MelnoRio._IProgressEvents_SinkHelper();
                     cookie = 0;
-                    this.m_ConnectionPoint.Advise(_IProgressEvents_SinkHelper, out cookie);
-                    _IProgressEvents_SinkHelper.m_dwCookie = cookie;
-                    _IProgressEvents_SinkHelper.m_SendMessageDelegate = value;
-                    this.m_aEventSinkHelpers.Add(_IProgressEvents_SinkHelper);
+                    this.m_ConnectionPoint.Advise(sinkHelper, out cookie);
+                    sinkHelper.m_dwCookie = cookie;
+                    sinkHelper.m_SendMessageDelegate = value;
+                    this.m_aEventSinkHelpers.Add(sinkHelper);
                 }
                 finally
                 {
@@ -427,11 +427,11 @@ namespace MelnoRio
                         {
                             do
                             {
-                                MelnoRio._IProgressEvents_SinkHelper _IProgressEvents_SinkHelper = (MelnoRio._IProgressEvents_SinkHelper)(this.m_aEventSinkHelpers[index]);
-                                if ((_IProgressEvents_SinkHelper.m_SendMessageDelegate != null) && (_IProgressEvents_SinkHelper.m_SendMessageDelegate.Equals(value)))
+                                MelnoRio._IProgressEvents_SinkHelper sinkHelper = (MelnoRio._IProgressEvents_SinkHelper)(this.m_aEventSinkHelpers[index]);
+                                if ((sinkHelper.m_SendMessageDelegate != null) && (sinkHelper.m_SendMessageDelegate.Equals(value)))
                                 {
                                     this.m_aEventSinkHelpers.RemoveAt(index);
-                                    this.m_ConnectionPoint.Unadvise(_IProgressEvents_SinkHelper.m_dwCookie);
+                                    this.m_ConnectionPoint.Unadvise(sinkHelper.m_dwCookie);
                                     if (count <= 1)
                                     {
                                         System.Runtime.InteropServices.Marshal.ReleaseComObject(this.m_ConnectionPoint);
@@ -459,7 +459,7 @@ namespace MelnoRio
         {
             add
             {
-                MelnoRio._IProgressEvents_SinkHelper _IProgressEvents_SinkHelper;
+                MelnoRio._IProgressEvents_SinkHelper sinkHelper;
                 int cookie;
                 try
                 {
@@ -468,12 +468,12 @@ namespace MelnoRio
                     {
                         this.Init();
                     }
-                    _IProgressEvents_SinkHelper = new MelnoRio._IProgressEvents_SinkHelper();
+                    sinkHelper = new MelnoRio._IProgressEvents_SinkHelper();
                     cookie = 0;
-                    this.m_ConnectionPoint.Advise(_IProgressEvents_SinkHelper, out cookie);
-                    _IProgressEvents_SinkHelper.m_dwCookie = cookie;
-                    _IProgressEvents_SinkHelper.m_WillActionIdDelegate = value;
-                    this.m_aEventSinkHelpers.Add(_IProgressEvents_SinkHelper);
+                    this.m_ConnectionPoint.Advise(sinkHelper, out cookie);
+                    sinkHelper.m_dwCookie = cookie;
+                    sinkHelper.m_WillActionIdDelegate = value;
+                    this.m_aEventSinkHelpers.Add(sinkHelper);
                 }
                 finally
                 {
@@ -493,11 +493,11 @@ namespace MelnoRio
                         {
                             do
                             {
-                                MelnoRio._IProgressEvents_SinkHelper _IProgressEvents_SinkHelper = (MelnoRio._IProgressEvents_SinkHelper)(this.m_aEventSinkHelpers[index]);
-                                if ((_IProgressEvents_SinkHelper.m_WillActionIdDelegate != null) && (_IProgressEvents_SinkHelper.m_WillActionIdDelegate.Equals(value)))
+                                MelnoRio._IProgressEvents_SinkHelper sinkHelper = (MelnoRio._IProgressEvents_SinkHelper)(this.m_aEventSinkHelpers[index]);
+                                if ((sinkHelper.m_WillActionIdDelegate != null) && (sinkHelper.m_WillActionIdDelegate.Equals(value)))
                                 {
                                     this.m_aEventSinkHelpers.RemoveAt(index);
-                                    this.m_ConnectionPoint.Unadvise(_IProgressEvents_SinkHelper.m_dwCookie);
+                                    this.m_ConnectionPoint.Unadvise(sinkHelper.m_dwCookie);
                                     if (count <= 1)
                                     {
                                         System.Runtime.InteropServices.Marshal.ReleaseComObject(this.m_ConnectionPoint);
@@ -524,7 +524,7 @@ namespace MelnoRio
         {
             add
             {
-                MelnoRio._IProgressEvents_SinkHelper _IProgressEvents_SinkHelper;
+                MelnoRio._IProgressEvents_SinkHelper sinkHelper;
                 int cookie;
                 try
                 {
@@ -533,12 +533,12 @@ namespace MelnoRio
                     {
                         this.Init();
                     }
-                    _IProgressEvents_SinkHelper = new MelnoRio._IProgressEvents_SinkHelper();
+                    sinkHelper = new MelnoRio._IProgressEvents_SinkHelper();
                     cookie = 0;
-                    this.m_ConnectionPoint.Advise(_IProgressEvents_SinkHelper, out cookie);
-                    _IProgressEvents_SinkHelper.m_dwCookie = cookie;
-                    _IProgressEvents_SinkHelper.m_ActionCompletedIdDelegate = value;
-                    this.m_aEventSinkHelpers.Add(_IProgressEvents_SinkHelper);
+                    this.m_ConnectionPoint.Advise(sinkHelper, out cookie);
+                    sinkHelper.m_dwCookie = cookie;
+                    sinkHelper.m_ActionCompletedIdDelegate = value;
+                    this.m_aEventSinkHelpers.Add(sinkHelper);
                 }
                 finally
                 {
@@ -558,11 +558,11 @@ namespace MelnoRio
                         {
                             do
                             {
-                                MelnoRio._IProgressEvents_SinkHelper _IProgressEvents_SinkHelper = (MelnoRio._IProgressEvents_SinkHelper)(this.m_aEventSinkHelpers[index]);
-                                if ((_IProgressEvents_SinkHelper.m_ActionCompletedIdDelegate != null) && (_IProgressEvents_SinkHelper.m_ActionCompletedIdDelegate.Equals(value)))
+                                MelnoRio._IProgressEvents_SinkHelper sinkHelper = (MelnoRio._IProgressEvents_SinkHelper)(this.m_aEventSinkHelpers[index]);
+                                if ((sinkHelper.m_ActionCompletedIdDelegate != null) && (sinkHelper.m_ActionCompletedIdDelegate.Equals(value)))
                                 {
                                     this.m_aEventSinkHelpers.RemoveAt(index);
-                                    this.m_ConnectionPoint.Unadvise(_IProgressEvents_SinkHelper.m_dwCookie);
+                                    this.m_ConnectionPoint.Unadvise(sinkHelper.m_dwCookie);
                                     if (count <= 1)
                                     {
                                         System.Runtime.InteropServices.Marshal.ReleaseComObject(this.m_ConnectionPoint);
@@ -589,7 +589,7 @@ namespace MelnoRio
         {
             add
             {
-                MelnoRio._IProgressEvents_SinkHelper _IProgressEvents_SinkHelper;
+                MelnoRio._IProgressEvents_SinkHelper sinkHelper;
                 int cookie;
                 try
                 {
@@ -598,12 +598,12 @@ namespace MelnoRio
                     {
                         this.Init();
                     }
-                    _IProgressEvents_SinkHelper = new MelnoRio._IProgressEvents_SinkHelper();
+                    sinkHelper = new MelnoRio._IProgressEvents_SinkHelper();
                     cookie = 0;
-                    this.m_ConnectionPoint.Advise(_IProgressEvents_SinkHelper, out cookie);
-                    _IProgressEvents_SinkHelper.m_dwCookie = cookie;
-                    _IProgressEvents_SinkHelper.m_ActionFailedIdDelegate = value;
-                    this.m_aEventSinkHelpers.Add(_IProgressEvents_SinkHelper);
+                    this.m_ConnectionPoint.Advise(sinkHelper, out cookie);
+                    sinkHelper.m_dwCookie = cookie;
+                    sinkHelper.m_ActionFailedIdDelegate = value;
+                    this.m_aEventSinkHelpers.Add(sinkHelper);
                 }
                 finally
                 {
@@ -623,11 +623,11 @@ namespace MelnoRio
                         {
                             do
                             {
-                                MelnoRio._IProgressEvents_SinkHelper _IProgressEvents_SinkHelper = (MelnoRio._IProgressEvents_SinkHelper)(this.m_aEventSinkHelpers[index]);
-                                if ((_IProgressEvents_SinkHelper.m_ActionFailedIdDelegate != null) && (_IProgressEvents_SinkHelper.m_ActionFailedIdDelegate.Equals(value)))
+                                MelnoRio._IProgressEvents_SinkHelper sinkHelper = (MelnoRio._IProgressEvents_SinkHelper)(this.m_aEventSinkHelpers[index]);
+                                if ((sinkHelper.m_ActionFailedIdDelegate != null) && (sinkHelper.m_ActionFailedIdDelegate.Equals(value)))
                                 {
                                     this.m_aEventSinkHelpers.RemoveAt(index);
-                                    this.m_ConnectionPoint.Unadvise(_IProgressEvents_SinkHelper.m_dwCookie);
+                                    this.m_ConnectionPoint.Unadvise(sinkHelper.m_dwCookie);
                                     if (count <= 1)
                                     {
                                         System.Runtime.InteropServices.Marshal.ReleaseComObject(this.m_ConnectionPoint);
@@ -655,7 +655,7 @@ namespace MelnoRio
         {
             add
             {
-                MelnoRio._IProgressEvents_SinkHelper _IProgressEvents_SinkHelper;
+                MelnoRio._IProgressEvents_SinkHelper sinkHelper;
                 int cookie;
                 try
                 {
@@ -664,12 +664,12 @@ namespace MelnoRio
                     {
                         this.Init();
                     }
-                    _IProgressEvents_SinkHelper = new MelnoRio._IProgressEvents_SinkHelper();
+                    sinkHelper = new MelnoRio._IProgressEvents_SinkHelper();
                     cookie = 0;
-                    this.m_ConnectionPoint.Advise(_IProgressEvents_SinkHelper, out cookie);
-                    _IProgressEvents_SinkHelper.m_dwCookie = cookie;
-                    _IProgressEvents_SinkHelper.m_SendMessageIdDelegate = value;
-                    this.m_aEventSinkHelpers.Add(_IProgressEvents_SinkHelper);
+                    this.m_ConnectionPoint.Advise(sinkHelper, out cookie);
+                    sinkHelper.m_dwCookie = cookie;
+                    sinkHelper.m_SendMessageIdDelegate = value;
+                    this.m_aEventSinkHelpers.Add(sinkHelper);
                 }
                 finally
                 {
@@ -689,11 +689,11 @@ namespace MelnoRio
                         {
                             do
                             {
-                                MelnoRio._IProgressEvents_SinkHelper _IProgressEvents_SinkHelper = (MelnoRio._IProgressEvents_SinkHelper)(this.m_aEventSinkHelpers[index]);
-                                if ((_IProgressEvents_SinkHelper.m_SendMessageIdDelegate != null) && (_IProgressEvents_SinkHelper.m_SendMessageIdDelegate.Equals(value)))
+                                MelnoRio._IProgressEvents_SinkHelper sinkHelper = (MelnoRio._IProgressEvents_SinkHelper)(this.m_aEventSinkHelpers[index]);
+                                if ((sinkHelper.m_SendMessageIdDelegate != null) && (sinkHelper.m_SendMessageIdDelegate.Equals(value)))
                                 {
                                     this.m_aEventSinkHelpers.RemoveAt(index);
-                                    this.m_ConnectionPoint.Unadvise(_IProgressEvents_SinkHelper.m_dwCookie);
+                                    this.m_ConnectionPoint.Unadvise(sinkHelper.m_dwCookie);
                                     if (count <= 1)
                                     {
                                         System.Runtime.InteropServices.Marshal.ReleaseComObject(this.m_ConnectionPoint);
@@ -721,7 +721,7 @@ namespace MelnoRio
         {
             add
             {
-                MelnoRio._IProgressEvents_SinkHelper _IProgressEvents_SinkHelper;
+                MelnoRio._IProgressEvents_SinkHelper sinkHelper;
                 int cookie;
                 try
                 {
@@ -730,12 +730,12 @@ namespace MelnoRio
                     {
                         this.Init();
                     }
-                    _IProgressEvents_SinkHelper = new MelnoRio._IProgressEvents_SinkHelper();
+                    sinkHelper = new MelnoRio._IProgressEvents_SinkHelper();
                     cookie = 0;
-                    this.m_ConnectionPoint.Advise(_IProgressEvents_SinkHelper, out cookie);
-                    _IProgressEvents_SinkHelper.m_dwCookie = cookie;
-                    _IProgressEvents_SinkHelper.m_ProgressDelegate = value;
-                    this.m_aEventSinkHelpers.Add(_IProgressEvents_SinkHelper);
+                    this.m_ConnectionPoint.Advise(sinkHelper, out cookie);
+                    sinkHelper.m_dwCookie = cookie;
+                    sinkHelper.m_ProgressDelegate = value;
+                    this.m_aEventSinkHelpers.Add(sinkHelper);
                 }
                 finally
                 {
@@ -755,13 +755,13 @@ namespace MelnoRio
                         {
                             do
                             {
-                                MelnoRio._IProgressEvents_SinkHelper _IProgressEvents_SinkHelper = (MelnoRio._IProgressEvents_SinkHelper)(this.m_aEventSinkHelpers[index]);
+                                MelnoRio._IProgressEvents_SinkHelper sinkHelper = (MelnoRio._IProgressEvents_SinkHelper)(this.m_aEventSinkHelpers[index]);
                                 // Matching again uses delegate equality, so a handler subscribed
                                 // twice is removed one helper at a time.
-                                if ((_IProgressEvents_SinkHelper.m_ProgressDelegate != null) && (_IProgressEvents_SinkHelper.m_ProgressDelegate.Equals(value)))
+                                if ((sinkHelper.m_ProgressDelegate != null) && (sinkHelper.m_ProgressDelegate.Equals(value)))
                                 {
                                     this.m_aEventSinkHelpers.RemoveAt(index);
-                                    this.m_ConnectionPoint.Unadvise(_IProgressEvents_SinkHelper.m_dwCookie);
+                                    this.m_ConnectionPoint.Unadvise(sinkHelper.m_dwCookie);
                                     if (count <= 1)
                                     {
                                         System.Runtime.InteropServices.Marshal.ReleaseComObject(this.m_ConnectionPoint);
@@ -788,7 +788,7 @@ namespace MelnoRio
         {
             add
             {
-                MelnoRio._IProgressEvents_SinkHelper _IProgressEvents_SinkHelper;
+                MelnoRio._IProgressEvents_SinkHelper sinkHelper;
                 int cookie;
                 try
                 {
@@ -797,12 +797,12 @@ namespace MelnoRio
                     {
                         this.Init();
                     }
-                    _IProgressEvents_SinkHelper = new MelnoRio._IProgressEvents_SinkHelper();
+                    sinkHelper = new MelnoRio._IProgressEvents_SinkHelper();
                     cookie = 0;
-                    this.m_ConnectionPoint.Advise(_IProgressEvents_SinkHelper, out cookie);
-                    _IProgressEvents_SinkHelper.m_dwCookie = cookie;
-                    _IProgressEvents_SinkHelper.m_SetOptionDelegate = value;
-                    this.m_aEventSinkHelpers.Add(_IProgressEvents_SinkHelper);
+                    this.m_ConnectionPoint.Advise(sinkHelper, out cookie);
+                    sinkHelper.m_dwCookie = cookie;
+                    sinkHelper.m_SetOptionDelegate = value;
+                    this.m_aEventSinkHelpers.Add(sinkHelper);
                 }
                 finally
                 {
@@ -822,11 +822,11 @@ namespace MelnoRio
                         {
                             do
                             {
-                                MelnoRio._IProgressEvents_SinkHelper _IProgressEvents_SinkHelper = (MelnoRio._IProgressEvents_SinkHelper)(this.m_aEventSinkHelpers[index]);
-                                if ((_IProgressEvents_SinkHelper.m_SetOptionDelegate != null) && (_IProgressEvents_SinkHelper.m_SetOptionDelegate.Equals(value)))
+                                MelnoRio._IProgressEvents_SinkHelper sinkHelper = (MelnoRio._IProgressEvents_SinkHelper)(this.m_aEventSinkHelpers[index]);
+                                if ((sinkHelper.m_SetOptionDelegate != null) && (sinkHelper.m_SetOptionDelegate.Equals(value)))
                                 {
                                     this.m_aEventSinkHelpers.RemoveAt(index);
-                                    this.m_ConnectionPoint.Unadvise(_IProgressEvents_SinkHelper.m_dwCookie);
+                                    this.m_ConnectionPoint.Unadvise(sinkHelper.m_dwCookie);
                                     if (count <= 1)
                                     {
                                         System.Runtime.InteropServices.Marshal.ReleaseComObject(this.m_ConnectionPoint);
