@@ -57,7 +57,7 @@ namespace MelnoRio
         /// </summary>
         public void add_UpdateCollection(_ICollectionEvents_UpdateCollectionEventHandler handler)
         {
-            _ICollectionEvents_SinkHelper SinkHelper;
+            _ICollectionEvents_SinkHelper sinkHelper;
             int cookie;
             bool lockTaken = false;
             try
@@ -71,18 +71,18 @@ namespace MelnoRio
                 }
                 // A fresh sink is used even when other sinks exist, so that removing this handler
                 // can unadvise exactly its connection.
-                SinkHelper = new _ICollectionEvents_SinkHelper();
+                sinkHelper = new _ICollectionEvents_SinkHelper();
                 cookie = 0;
                 // Advise comes before the delegate is attached; if it throws, nothing is added to
                 // the list and the lock is still released.
-                m_ConnectionPoint.Advise(SinkHelper, out cookie);
+                m_ConnectionPoint.Advise(sinkHelper, out cookie);
                 // The cookie is the only key Unadvise accepts, so it must be kept with the sink
                 // that owns the connection.
-                SinkHelper.m_dwCookie = cookie;
+                sinkHelper.m_dwCookie = cookie;
                 // Combining with the null field just yields the handler itself, so each sink holds
                 // exactly one handler.
-                SinkHelper.m_UpdateCollectionDelegate = (_ICollectionEvents_UpdateCollectionEventHandler)System.Delegate.Combine(SinkHelper.m_UpdateCollectionDelegate, handler);
-                m_aEventSinkHelpers.Add(SinkHelper);
+                sinkHelper.m_UpdateCollectionDelegate = (_ICollectionEvents_UpdateCollectionEventHandler)System.Delegate.Combine(sinkHelper.m_UpdateCollectionDelegate, handler);
+                m_aEventSinkHelpers.Add(sinkHelper);
             }
             finally
             {
@@ -102,7 +102,7 @@ namespace MelnoRio
         {
             int count;
             int i;
-            _ICollectionEvents_SinkHelper SinkHelper;
+            _ICollectionEvents_SinkHelper sinkHelper;
             bool lockTaken = false;
             try
             {
@@ -116,15 +116,15 @@ namespace MelnoRio
                     count = m_aEventSinkHelpers.Count;
                     for (i = 0; i < count; i++)
                     {
-                        SinkHelper = (_ICollectionEvents_SinkHelper)m_aEventSinkHelpers[i];
+                        sinkHelper = (_ICollectionEvents_SinkHelper)m_aEventSinkHelpers[i];
                         // Sinks created for the other two events leave this field null, so they
                         // are skipped here.
-                        if (SinkHelper.m_UpdateCollectionDelegate != null && SinkHelper.m_UpdateCollectionDelegate.Equals(handler))
+                        if (sinkHelper.m_UpdateCollectionDelegate != null && sinkHelper.m_UpdateCollectionDelegate.Equals(handler))
                         {
                             // The sink leaves the list before Unadvise; if Unadvise throws, the
                             // sink is already gone and its connection stays advised.
                             m_aEventSinkHelpers.RemoveAt(i);
-                            m_ConnectionPoint.Unadvise(SinkHelper.m_dwCookie);
+                            m_ConnectionPoint.Unadvise(sinkHelper.m_dwCookie);
                             // count of 1 means this was the last sink for any of the events, so
                             // the shared connection point can be released.
                             if (count == 1)
@@ -154,7 +154,7 @@ namespace MelnoRio
         /// </summary>
         public void add_ObjectDeleted(_ICollectionEvents_ObjectDeletedEventHandler handler)
         {
-            _ICollectionEvents_SinkHelper SinkHelper;
+            _ICollectionEvents_SinkHelper sinkHelper;
             int cookie;
             bool lockTaken = false;
             try
@@ -164,12 +164,12 @@ namespace MelnoRio
                 {
                     Init();
                 }
-                SinkHelper = new _ICollectionEvents_SinkHelper();
+                sinkHelper = new _ICollectionEvents_SinkHelper();
                 cookie = 0;
-                m_ConnectionPoint.Advise(SinkHelper, out cookie);
-                SinkHelper.m_dwCookie = cookie;
-                SinkHelper.m_ObjectDeletedDelegate = (_ICollectionEvents_ObjectDeletedEventHandler)System.Delegate.Combine(SinkHelper.m_ObjectDeletedDelegate, handler);
-                m_aEventSinkHelpers.Add(SinkHelper);
+                m_ConnectionPoint.Advise(sinkHelper, out cookie);
+                sinkHelper.m_dwCookie = cookie;
+                sinkHelper.m_ObjectDeletedDelegate = (_ICollectionEvents_ObjectDeletedEventHandler)System.Delegate.Combine(sinkHelper.m_ObjectDeletedDelegate, handler);
+                m_aEventSinkHelpers.Add(sinkHelper);
             }
             finally
             {
@@ -187,7 +187,7 @@ namespace MelnoRio
         {
             int count;
             int i;
-            _ICollectionEvents_SinkHelper SinkHelper;
+            _ICollectionEvents_SinkHelper sinkHelper;
             bool lockTaken = false;
             try
             {
@@ -197,11 +197,11 @@ namespace MelnoRio
                     count = m_aEventSinkHelpers.Count;
                     for (i = 0; i < count; i++)
                     {
-                        SinkHelper = (_ICollectionEvents_SinkHelper)m_aEventSinkHelpers[i];
-                        if (SinkHelper.m_ObjectDeletedDelegate != null && SinkHelper.m_ObjectDeletedDelegate.Equals(handler))
+                        sinkHelper = (_ICollectionEvents_SinkHelper)m_aEventSinkHelpers[i];
+                        if (sinkHelper.m_ObjectDeletedDelegate != null && sinkHelper.m_ObjectDeletedDelegate.Equals(handler))
                         {
                             m_aEventSinkHelpers.RemoveAt(i);
-                            m_ConnectionPoint.Unadvise(SinkHelper.m_dwCookie);
+                            m_ConnectionPoint.Unadvise(sinkHelper.m_dwCookie);
                             // count was taken before removal, so 1 means the list is now empty for
                             // every event, not just this one.
                             if (count == 1)
@@ -229,7 +229,7 @@ namespace MelnoRio
         /// </summary>
         public void add_ObjectAdded(_ICollectionEvents_ObjectAddedEventHandler handler)
         {
-            _ICollectionEvents_SinkHelper SinkHelper;
+            _ICollectionEvents_SinkHelper sinkHelper;
             int cookie;
             bool lockTaken = false;
             try
@@ -239,12 +239,12 @@ namespace MelnoRio
                 {
                     Init();
                 }
-                SinkHelper = new _ICollectionEvents_SinkHelper();
+                sinkHelper = new _ICollectionEvents_SinkHelper();
                 cookie = 0;
-                m_ConnectionPoint.Advise(SinkHelper, out cookie);
-                SinkHelper.m_dwCookie = cookie;
-                SinkHelper.m_ObjectAddedDelegate = (_ICollectionEvents_ObjectAddedEventHandler)System.Delegate.Combine(SinkHelper.m_ObjectAddedDelegate, handler);
-                m_aEventSinkHelpers.Add(SinkHelper);
+                m_ConnectionPoint.Advise(sinkHelper, out cookie);
+                sinkHelper.m_dwCookie = cookie;
+                sinkHelper.m_ObjectAddedDelegate = (_ICollectionEvents_ObjectAddedEventHandler)System.Delegate.Combine(sinkHelper.m_ObjectAddedDelegate, handler);
+                m_aEventSinkHelpers.Add(sinkHelper);
             }
             finally
             {
@@ -262,7 +262,7 @@ namespace MelnoRio
         {
             int count;
             int i;
-            _ICollectionEvents_SinkHelper SinkHelper;
+            _ICollectionEvents_SinkHelper sinkHelper;
             bool lockTaken = false;
             try
             {
@@ -272,11 +272,11 @@ namespace MelnoRio
                     count = m_aEventSinkHelpers.Count;
                     for (i = 0; i < count; i++)
                     {
-                        SinkHelper = (_ICollectionEvents_SinkHelper)m_aEventSinkHelpers[i];
-                        if (SinkHelper.m_ObjectAddedDelegate != null && SinkHelper.m_ObjectAddedDelegate.Equals(handler))
+                        sinkHelper = (_ICollectionEvents_SinkHelper)m_aEventSinkHelpers[i];
+                        if (sinkHelper.m_ObjectAddedDelegate != null && sinkHelper.m_ObjectAddedDelegate.Equals(handler))
                         {
                             m_aEventSinkHelpers.RemoveAt(i);
-                            m_ConnectionPoint.Unadvise(SinkHelper.m_dwCookie);
+                            m_ConnectionPoint.Unadvise(sinkHelper.m_dwCookie);
                             if (count == 1)
                             {
                                 System.Runtime.InteropServices.Marshal.ReleaseComObject(m_ConnectionPoint);
