@@ -88,7 +88,7 @@ namespace MelnoRio
 		[MethodImpl(MethodImplOptions.InternalCall)]
 		void ClearState();
 		/// <summary>
-		/// The session's open ADO connection (read at S/dokument.cs:67); no DispId is given for it.
+		/// The session's open ADO connection (read in SyteTor/dokument.cs); no DispId is given for it.
 		/// </summary>
 		ADODB.Connection Connection { [MethodImpl(MethodImplOptions.InternalCall)] [return: MarshalAs(UnmanagedType.Interface)] get; }
 	}
