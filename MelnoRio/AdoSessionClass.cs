@@ -46,7 +46,7 @@ namespace MelnoRio
             };
             uuid = new Guid(b);
             ((System.Runtime.InteropServices.ComTypes.IConnectionPointContainer)m_wkConnectionPointContainer.Target).FindConnectionPoint(ref uuid, out connectionPoint);
-            m_ConnectionPoint = (System.Runtime.InteropServices.ComTypes.IConnectionPoint)connectionPoint;
+            m_ConnectionPoint = connectionPoint;
             // Created here rather than in the constructor, so a null list means nothing is
             // subscribed.
             m_aEventSinkHelpers = new System.Collections.ArrayList();
@@ -57,38 +57,38 @@ namespace MelnoRio
         /// </summary>
         public void add_UpdateCollection(_ICollectionEvents_UpdateCollectionEventHandler handler)
         {
-            _ICollectionEvents_SinkHelper SinkHelper;
+            _ICollectionEvents_SinkHelper sinkHelper;
             int cookie;
-            bool flag = false;
+            bool lockTaken = false;
             try
             {
                 // The lock on this serializes every add and remove across all three events,
                 // because they share the connection point and the sink list.
-                System.Threading.Monitor.Enter(this, ref flag);
+                System.Threading.Monitor.Enter(this, ref lockTaken);
                 if (m_ConnectionPoint == null)
                 {
                     Init();
                 }
                 // A fresh sink is used even when other sinks exist, so that removing this handler
                 // can unadvise exactly its connection.
-                SinkHelper = new _ICollectionEvents_SinkHelper();
+                sinkHelper = new _ICollectionEvents_SinkHelper();
                 cookie = 0;
                 // Advise comes before the delegate is attached; if it throws, nothing is added to
                 // the list and the lock is still released.
-                m_ConnectionPoint.Advise(SinkHelper, out cookie);
+                m_ConnectionPoint.Advise(sinkHelper, out cookie);
                 // The cookie is the only key Unadvise accepts, so it must be kept with the sink
                 // that owns the connection.
-                SinkHelper.m_dwCookie = cookie;
+                sinkHelper.m_dwCookie = cookie;
                 // Combining with the null field just yields the handler itself, so each sink holds
                 // exactly one handler.
-                SinkHelper.m_UpdateCollectionDelegate = (_ICollectionEvents_UpdateCollectionEventHandler)System.Delegate.Combine(SinkHelper.m_UpdateCollectionDelegate, handler);
-                m_aEventSinkHelpers.Add(SinkHelper);
+                sinkHelper.m_UpdateCollectionDelegate = (_ICollectionEvents_UpdateCollectionEventHandler)System.Delegate.Combine(sinkHelper.m_UpdateCollectionDelegate, handler);
+                m_aEventSinkHelpers.Add(sinkHelper);
             }
             finally
             {
-                // flag becomes true only if Monitor.Enter actually took the lock, so Exit is never
-                // called on a lock that is not held.
-                if (flag)
+                // lockTaken becomes true only if Monitor.Enter actually took the lock, so Exit is
+                // never called on a lock that is not held.
+                if (lockTaken)
                 {
                     System.Threading.Monitor.Exit(this);
                 }
@@ -102,11 +102,11 @@ namespace MelnoRio
         {
             int count;
             int i;
-            _ICollectionEvents_SinkHelper SinkHelper;
-            bool flag = false;
+            _ICollectionEvents_SinkHelper sinkHelper;
+            bool lockTaken = false;
             try
             {
-                System.Threading.Monitor.Enter(this, ref flag);
+                System.Threading.Monitor.Enter(this, ref lockTaken);
                 // Null here means nothing is subscribed, or the last subscription was removed, so
                 // there is nothing to do.
                 if (m_aEventSinkHelpers != null)
@@ -116,15 +116,15 @@ namespace MelnoRio
                     count = m_aEventSinkHelpers.Count;
                     for (i = 0; i < count; i++)
                     {
-                        SinkHelper = (_ICollectionEvents_SinkHelper)m_aEventSinkHelpers[i];
+                        sinkHelper = (_ICollectionEvents_SinkHelper)m_aEventSinkHelpers[i];
                         // Sinks created for the other two events leave this field null, so they
                         // are skipped here.
-                        if (SinkHelper.m_UpdateCollectionDelegate != null && SinkHelper.m_UpdateCollectionDelegate.Equals((object)handler) != false)
+                        if (sinkHelper.m_UpdateCollectionDelegate != null && sinkHelper.m_UpdateCollectionDelegate.Equals(handler))
                         {
                             // The sink leaves the list before Unadvise; if Unadvise throws, the
                             // sink is already gone and its connection stays advised.
                             m_aEventSinkHelpers.RemoveAt(i);
-                            m_ConnectionPoint.Unadvise(SinkHelper.m_dwCookie);
+                            m_ConnectionPoint.Unadvise(sinkHelper.m_dwCookie);
                             // count of 1 means this was the last sink for any of the events, so
                             // the shared connection point can be released.
                             if (count == 1)
@@ -142,7 +142,7 @@ namespace MelnoRio
             }
             finally
             {
-                if (flag)
+                if (lockTaken)
                 {
                     System.Threading.Monitor.Exit(this);
                 }
@@ -154,26 +154,26 @@ namespace MelnoRio
         /// </summary>
         public void add_ObjectDeleted(_ICollectionEvents_ObjectDeletedEventHandler handler)
         {
-            _ICollectionEvents_SinkHelper SinkHelper;
+            _ICollectionEvents_SinkHelper sinkHelper;
             int cookie;
-            bool flag = false;
+            bool lockTaken = false;
             try
             {
-                System.Threading.Monitor.Enter(this, ref flag);
+                System.Threading.Monitor.Enter(this, ref lockTaken);
                 if (m_ConnectionPoint == null)
                 {
                     Init();
                 }
-                SinkHelper = new _ICollectionEvents_SinkHelper();
+                sinkHelper = new _ICollectionEvents_SinkHelper();
                 cookie = 0;
-                m_ConnectionPoint.Advise(SinkHelper, out cookie);
-                SinkHelper.m_dwCookie = cookie;
-                SinkHelper.m_ObjectDeletedDelegate = (_ICollectionEvents_ObjectDeletedEventHandler)System.Delegate.Combine(SinkHelper.m_ObjectDeletedDelegate, handler);
-                m_aEventSinkHelpers.Add(SinkHelper);
+                m_ConnectionPoint.Advise(sinkHelper, out cookie);
+                sinkHelper.m_dwCookie = cookie;
+                sinkHelper.m_ObjectDeletedDelegate = (_ICollectionEvents_ObjectDeletedEventHandler)System.Delegate.Combine(sinkHelper.m_ObjectDeletedDelegate, handler);
+                m_aEventSinkHelpers.Add(sinkHelper);
             }
             finally
             {
-                if (flag)
+                if (lockTaken)
                 {
                     System.Threading.Monitor.Exit(this);
                 }
@@ -187,21 +187,21 @@ namespace MelnoRio
         {
             int count;
             int i;
-            _ICollectionEvents_SinkHelper SinkHelper;
-            bool flag = false;
+            _ICollectionEvents_SinkHelper sinkHelper;
+            bool lockTaken = false;
             try
             {
-                System.Threading.Monitor.Enter(this, ref flag);
+                System.Threading.Monitor.Enter(this, ref lockTaken);
                 if (m_aEventSinkHelpers != null)
                 {
                     count = m_aEventSinkHelpers.Count;
                     for (i = 0; i < count; i++)
                     {
-                        SinkHelper = (_ICollectionEvents_SinkHelper)m_aEventSinkHelpers[i];
-                        if (SinkHelper.m_ObjectDeletedDelegate != null && SinkHelper.m_ObjectDeletedDelegate.Equals((object)handler) != false)
+                        sinkHelper = (_ICollectionEvents_SinkHelper)m_aEventSinkHelpers[i];
+                        if (sinkHelper.m_ObjectDeletedDelegate != null && sinkHelper.m_ObjectDeletedDelegate.Equals(handler))
                         {
                             m_aEventSinkHelpers.RemoveAt(i);
-                            m_ConnectionPoint.Unadvise(SinkHelper.m_dwCookie);
+                            m_ConnectionPoint.Unadvise(sinkHelper.m_dwCookie);
                             // count was taken before removal, so 1 means the list is now empty for
                             // every event, not just this one.
                             if (count == 1)
@@ -217,7 +217,7 @@ namespace MelnoRio
             }
             finally
             {
-                if (flag)
+                if (lockTaken)
                 {
                     System.Threading.Monitor.Exit(this);
                 }
@@ -229,26 +229,26 @@ namespace MelnoRio
         /// </summary>
         public void add_ObjectAdded(_ICollectionEvents_ObjectAddedEventHandler handler)
         {
-            _ICollectionEvents_SinkHelper SinkHelper;
+            _ICollectionEvents_SinkHelper sinkHelper;
             int cookie;
-            bool flag = false;
+            bool lockTaken = false;
             try
             {
-                System.Threading.Monitor.Enter(this, ref flag);
+                System.Threading.Monitor.Enter(this, ref lockTaken);
                 if (m_ConnectionPoint == null)
                 {
                     Init();
                 }
-                SinkHelper = new _ICollectionEvents_SinkHelper();
+                sinkHelper = new _ICollectionEvents_SinkHelper();
                 cookie = 0;
-                m_ConnectionPoint.Advise(SinkHelper, out cookie);
-                SinkHelper.m_dwCookie = cookie;
-                SinkHelper.m_ObjectAddedDelegate = (_ICollectionEvents_ObjectAddedEventHandler)System.Delegate.Combine(SinkHelper.m_ObjectAddedDelegate, handler);
-                m_aEventSinkHelpers.Add(SinkHelper);
+                m_ConnectionPoint.Advise(sinkHelper, out cookie);
+                sinkHelper.m_dwCookie = cookie;
+                sinkHelper.m_ObjectAddedDelegate = (_ICollectionEvents_ObjectAddedEventHandler)System.Delegate.Combine(sinkHelper.m_ObjectAddedDelegate, handler);
+                m_aEventSinkHelpers.Add(sinkHelper);
             }
             finally
             {
-                if (flag)
+                if (lockTaken)
                 {
                     System.Threading.Monitor.Exit(this);
                 }
@@ -262,21 +262,21 @@ namespace MelnoRio
         {
             int count;
             int i;
-            _ICollectionEvents_SinkHelper SinkHelper;
-            bool flag = false;
+            _ICollectionEvents_SinkHelper sinkHelper;
+            bool lockTaken = false;
             try
             {
-                System.Threading.Monitor.Enter(this, ref flag);
+                System.Threading.Monitor.Enter(this, ref lockTaken);
                 if (m_aEventSinkHelpers != null)
                 {
                     count = m_aEventSinkHelpers.Count;
                     for (i = 0; i < count; i++)
                     {
-                        SinkHelper = (_ICollectionEvents_SinkHelper)m_aEventSinkHelpers[i];
-                        if (SinkHelper.m_ObjectAddedDelegate != null && SinkHelper.m_ObjectAddedDelegate.Equals((object)handler) != false)
+                        sinkHelper = (_ICollectionEvents_SinkHelper)m_aEventSinkHelpers[i];
+                        if (sinkHelper.m_ObjectAddedDelegate != null && sinkHelper.m_ObjectAddedDelegate.Equals(handler))
                         {
                             m_aEventSinkHelpers.RemoveAt(i);
-                            m_ConnectionPoint.Unadvise(SinkHelper.m_dwCookie);
+                            m_ConnectionPoint.Unadvise(sinkHelper.m_dwCookie);
                             if (count == 1)
                             {
                                 System.Runtime.InteropServices.Marshal.ReleaseComObject(m_ConnectionPoint);
@@ -290,7 +290,7 @@ namespace MelnoRio
             }
             finally
             {
-                if (flag)
+                if (lockTaken)
                 {
                     System.Threading.Monitor.Exit(this);
                 }
