@@ -68,7 +68,7 @@ namespace RensaTo
 
 	/// <summary>
 	/// The .NET side of the three source interfaces: ComEventInterface joins each to its event
-	/// provider (ICDNLib.cs, _IDisplayEvents_EventProvider.cs), whose add_/remove_ methods the
+	/// provider (EventProviders.cs, _IDisplayEvents_EventProvider.cs), whose add_/remove_ methods the
 	/// events below call.
 	/// </summary>
 	[ComEventInterface(typeof(_IProgressEvents), typeof(_IProgressEvents_EventProvider))]
