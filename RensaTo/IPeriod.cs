@@ -5,7 +5,7 @@ using System.Runtime.InteropServices;
 namespace RensaTo
 {
 	/// <summary>
-	/// The interfaces of PeriodClass and PeriodsClass (ICDNLib_2024.3.1.1302.cs), with the members
+	/// The interfaces of PeriodClass and PeriodsClass (ICDNLib.cs), with the members
 	/// those classes implement. The files give no GUIDs for them: the ones below are made up.
 	/// IPeriod's DispIds are not given either, so its members carry none.
 	/// </summary>

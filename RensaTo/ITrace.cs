@@ -5,7 +5,7 @@ using System.Runtime.InteropServices;
 namespace RensaTo
 {
 	/// <summary>
-	/// The default interfaces of TraceClass and RecordsetStateClass (ICDNLib_2024.3.1.1302.cs).
+	/// The default interfaces of TraceClass and RecordsetStateClass (ICDNLib.cs).
 	/// </summary>
 	[ComImport]
 	[Guid("00000000-0000-0000-0000-00000000AA04")] // made up: the files give no GUID
