@@ -5,7 +5,7 @@ namespace RensaTo
 {
 	/// <summary>
 	/// The progress source interface: its GUID is the one _IProgressEvents_EventProvider.Init
-	/// looks up, its DispIds those of AdoSessionClass (003), its methods those of the sink helper.
+	/// looks up, its DispIds those of AdoSessionClass (MelnoRio), its methods those of the sink helper.
 	/// </summary>
 	[ComImport]
 	[Guid("ADAD6691-4935-418F-B535-CD5EC669186B")]
