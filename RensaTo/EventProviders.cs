@@ -46,74 +46,74 @@ namespace RensaTo
         /// The component calls every method of the event interface on every advised helper. A
         /// helper with no delegate for that event just returns.
         /// </summary>
-        public void WillAction(string a)
+        public void WillAction(string wsActionName)
         {
             if ((this.m_WillActionDelegate != null))
             {
-                this.m_WillActionDelegate(a);
+                this.m_WillActionDelegate(wsActionName);
                 return;
             }
         }
         
-        public void ActionCompleted(string a)
+        public void ActionCompleted(string wsActionName)
         {
             if ((this.m_ActionCompletedDelegate != null))
             {
-                this.m_ActionCompletedDelegate(a);
+                this.m_ActionCompletedDelegate(wsActionName);
                 return;
             }
         }
         
-        public void ActionFailed(string a)
+        public void ActionFailed(string sWhyFailed)
         {
             if ((this.m_ActionFailedDelegate != null))
             {
-                this.m_ActionFailedDelegate(a);
+                this.m_ActionFailedDelegate(sWhyFailed);
                 return;
             }
         }
         
-        public void SendMessage(ProgressMessageFlagsEnum a, string b)
+        public void SendMessage(ProgressMessageFlagsEnum eAction, string sMessage)
         {
             if ((this.m_SendMessageDelegate != null))
             {
-                this.m_SendMessageDelegate(a, b);
+                this.m_SendMessageDelegate(eAction, sMessage);
                 return;
             }
         }
         
-        public void WillActionId(int a, string b)
+        public void WillActionId(int MsgId, string MsgParam)
         {
             if ((this.m_WillActionIdDelegate != null))
             {
-                this.m_WillActionIdDelegate(a, b);
+                this.m_WillActionIdDelegate(MsgId, MsgParam);
                 return;
             }
         }
         
-        public void ActionCompletedId(int a, string b)
+        public void ActionCompletedId(int MsgId, string MsgParam)
         {
             if ((this.m_ActionCompletedIdDelegate != null))
             {
-                this.m_ActionCompletedIdDelegate(a, b);
+                this.m_ActionCompletedIdDelegate(MsgId, MsgParam);
                 return;
             }
         }
         
-        public void ActionFailedId(int a, string b)
+        public void ActionFailedId(int MsgId, string MsgParam)
         {
             if ((this.m_ActionFailedIdDelegate != null))
             {
-                this.m_ActionFailedIdDelegate(a, b);
+                this.m_ActionFailedIdDelegate(MsgId, MsgParam);
                 return;
             }
         }
         
-        public void SendMessageId(ProgressMessageFlagsEnum a, int b, string c)
+        public void SendMessageId(ProgressMessageFlagsEnum eAction, int MsgId, string MsgParam)
         {
             if ((this.m_SendMessageIdDelegate != null))
             {
-                this.m_SendMessageIdDelegate(a, b, c);
+                this.m_SendMessageIdDelegate(eAction, MsgId, MsgParam);
                 return;
             }
         }
@@ -123,20 +123,20 @@ namespace RensaTo
         /// Progress handler answers 0. Each Progress handler sits on its own helper, so with two
         /// handlers the component gets two separate answers.
         /// </summary>
-        public int Progress(int a)
+        public int Progress(int iPercentage)
         {
             if ((this.m_ProgressDelegate != null))
             {
-                return this.m_ProgressDelegate(a);
+                return this.m_ProgressDelegate(iPercentage);
             }
             return 0;
         }
         
-        public void SetOption(int a, string b)
+        public void SetOption(int _lOption, string _sValue)
         {
             if ((this.m_SetOptionDelegate != null))
             {
-                this.m_SetOptionDelegate(a, b);
+                this.m_SetOptionDelegate(_lOption, _sValue);
                 return;
             }
         }
@@ -1094,11 +1094,11 @@ namespace RensaTo
         /// <summary>
         /// With no handler on this helper, the action is ignored.
         /// </summary>
-        public void SendAction(InsectActionFlagEnum a, string b)
+        public void SendAction(InsectActionFlagEnum eAction, string sMessage)
         {
             if ((this.m_SendActionDelegate != null))
             {
-                this.m_SendActionDelegate(a, b);
+                this.m_SendActionDelegate(eAction, sMessage);
                 return;
             }
         }
@@ -1290,11 +1290,11 @@ namespace RensaTo
         /// <summary>
         /// With no handler on this helper, the field selection is ignored.
         /// </summary>
-        public void SelectField(string a)
+        public void SelectField(string _FieldName)
         {
             if ((this.m_SelectFieldDelegate != null))
             {
-                this.m_SelectFieldDelegate(a);
+                this.m_SelectFieldDelegate(_FieldName);
                 return;
             }
         }
