@@ -208,7 +208,7 @@ namespace RensaTo
                         24, 
                         107});
             ((System.Runtime.InteropServices.ComTypes.IConnectionPointContainer)(this.m_wkConnectionPointContainer.Target)).FindConnectionPoint(ref tempGuid, out tempConnectionPoint);
-            this.m_ConnectionPoint = ((System.Runtime.InteropServices.ComTypes.IConnectionPoint)(tempConnectionPoint));
+            this.m_ConnectionPoint = tempConnectionPoint;
             this.m_aEventSinkHelpers = new System.Collections.ArrayList();
         }
         
@@ -1156,7 +1156,7 @@ namespace RensaTo
                         63, 
                         135});
             ((System.Runtime.InteropServices.ComTypes.IConnectionPointContainer)(this.m_wkConnectionPointContainer.Target)).FindConnectionPoint(ref tempGuid, out tempConnectionPoint);
-            this.m_ConnectionPoint = ((System.Runtime.InteropServices.ComTypes.IConnectionPoint)(tempConnectionPoint));
+            this.m_ConnectionPoint = tempConnectionPoint;
             this.m_aEventSinkHelpers = new System.Collections.ArrayList();
         }
         
