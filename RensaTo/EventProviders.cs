@@ -190,23 +190,7 @@ namespace RensaTo
             System.Runtime.InteropServices.ComTypes.IConnectionPoint tempConnectionPoint = null;
             // This ID selects which connection point of the container is used. The helpers advised
             // on it implement _IProgressEvents.
-            System.Guid tempGuid = new System.Guid(new byte[] {
-                        145, 
-                        102, 
-                        173, 
-                        173, 
-                        53, 
-                        73, 
-                        143, 
-                        65, 
-                        181, 
-                        53, 
-                        205, 
-                        94, 
-                        198, 
-                        105, 
-                        24, 
-                        107});
+            System.Guid tempGuid = typeof(_IProgressEvents).GUID;
             ((System.Runtime.InteropServices.ComTypes.IConnectionPointContainer)(this.m_wkConnectionPointContainer.Target)).FindConnectionPoint(ref tempGuid, out tempConnectionPoint);
             this.m_ConnectionPoint = tempConnectionPoint;
             this.m_aEventSinkHelpers = new System.Collections.ArrayList();
@@ -1138,23 +1122,7 @@ namespace RensaTo
             System.Runtime.InteropServices.ComTypes.IConnectionPoint tempConnectionPoint = null;
             // This ID selects which connection point of the container receives the _IInsectEvents
             // helpers.
-            System.Guid tempGuid = new System.Guid(new byte[] {
-                        191, 
-                        41, 
-                        209, 
-                        254, 
-                        168, 
-                        77, 
-                        45, 
-                        75, 
-                        149, 
-                        50, 
-                        167, 
-                        177, 
-                        55, 
-                        228, 
-                        63, 
-                        135});
+            System.Guid tempGuid = typeof(_IInsectEvents).GUID;
             ((System.Runtime.InteropServices.ComTypes.IConnectionPointContainer)(this.m_wkConnectionPointContainer.Target)).FindConnectionPoint(ref tempGuid, out tempConnectionPoint);
             this.m_ConnectionPoint = tempConnectionPoint;
             this.m_aEventSinkHelpers = new System.Collections.ArrayList();

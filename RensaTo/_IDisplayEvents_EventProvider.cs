@@ -30,7 +30,7 @@ namespace RensaTo
 		{
 			IConnectionPoint pCP = null;
 			IConnectionPointContainer container = (IConnectionPointContainer)m_wkConnectionPointContainer.Target;
-			Guid _uuid = new Guid(0xce09eb87, 0x34b3, 0x47e8, 0xba, 0xda, 230, 0xa5, 0xf5, 0xb9, 0x6c, 0x43);
+			Guid _uuid = typeof(_IDisplayEvents).GUID;
 			container.FindConnectionPoint(ref _uuid, out pCP);
 			m_ConnectionPoint = pCP;
 			m_aEventSinkHelpers = new ArrayList();
