@@ -1,1313 +1,348 @@
-#pragma warning disable 1591
+# pragma warning disable 1591
+
+using System.Reflection;
+using System.Runtime.CompilerServices;
+using System.Runtime.InteropServices;
 
 namespace RensaTo
 {
-    
-    
     /// <summary>
-    /// _IProgressEvents_SinkHelper Class
+    /// The _Period coclass from ICDNLib.tlb.
     /// </summary>
-    [System.Runtime.InteropServices.TypeLibType(System.Runtime.InteropServices.TypeLibTypeFlags.FHidden)]
-    [System.Runtime.InteropServices.ClassInterface(System.Runtime.InteropServices.ClassInterfaceType.None)]
-    public sealed class _IProgressEvents_SinkHelper : _IProgressEvents
+    [ClassInterface(ClassInterfaceType.None)]
+    [ComImport()]
+    [DefaultMember("IsEmpty")]
+    [Guid("69590B45-3078-446F-957B-6D4255FEB8BA")]
+    [TypeLibType(TypeLibTypeFlags.FCanCreate)]
+    public class PeriodClass : IPeriodObj, Period, IPeriod, IProvideClassInfo, IProvideClassInfo2, ISupportErrorInfo
     {
-        
         /// <summary>
-        /// Only one of these delegates is set on any helper, by the add method that created it. The
-        /// rest stay null, so each helper answers just one kind of event.
+        /// DispIds must match the ones in the type library, because late-bound callers dispatch by
+        /// number, not by name. Reordering or renumbering these members breaks those callers
+        /// without a compile error.
         /// </summary>
-        public _IProgressEvents_WillActionEventHandler m_WillActionDelegate;
-        
-        public _IProgressEvents_ActionCompletedEventHandler m_ActionCompletedDelegate;
-        
-        public _IProgressEvents_ActionFailedEventHandler m_ActionFailedDelegate;
-        
-        public _IProgressEvents_SendMessageEventHandler m_SendMessageDelegate;
-        
-        public _IProgressEvents_WillActionIdEventHandler m_WillActionIdDelegate;
-        
-        public _IProgressEvents_ActionCompletedIdEventHandler m_ActionCompletedIdDelegate;
-        
-        public _IProgressEvents_ActionFailedIdEventHandler m_ActionFailedIdDelegate;
-        
-        public _IProgressEvents_SendMessageIdEventHandler m_SendMessageIdDelegate;
-        
-        public _IProgressEvents_ProgressEventHandler m_ProgressDelegate;
-        
-        public _IProgressEvents_SetOptionEventHandler m_SetOptionDelegate;
-        
+        [DispId(3)]
+        [return: MarshalAs(UnmanagedType.BStr)]
+        [MethodImpl(MethodImplOptions.InternalCall)]
+        public virtual extern string ToString([In, MarshalAs(UnmanagedType.BStr)] string _bstrFormat = "");
+        [DispId(4)]
+        [return: MarshalAs(UnmanagedType.Interface)]
+        [MethodImpl(MethodImplOptions.InternalCall)]
+        public virtual extern IPeriod Intersection([In, MarshalAs(UnmanagedType.Interface)] IPeriod pPer);
+        [DispId(5)]
+        [MethodImpl(MethodImplOptions.InternalCall)]
+        public virtual extern int Contain([In, MarshalAs(UnmanagedType.Interface)] IPeriod pPer);
+        [DispId(7)]
+        [return: MarshalAs(UnmanagedType.Interface)]
+        [MethodImpl(MethodImplOptions.InternalCall)]
+        public virtual extern Periods NewPeriods([In] int bFlat);
+        [DispId(8)]
+        [return: MarshalAs(UnmanagedType.BStr)]
+        [MethodImpl(MethodImplOptions.InternalCall)]
+        public virtual extern string AdoFilter([In, MarshalAs(UnmanagedType.BStr)] string sField);
+        [DispId(9)]
+        [MethodImpl(MethodImplOptions.InternalCall)]
+        public virtual extern int ContainDate([In] System.DateTime date);
+        [DispId(10)]
+        [MethodImpl(MethodImplOptions.InternalCall)]
+        public virtual extern void SetMonth([In] int iMonth, [In] int iYear);
+        [DispId(11)]
+        [MethodImpl(MethodImplOptions.InternalCall)]
+        public virtual extern void SetYear([In] int iYear);
+        [DispId(12)]
+        [MethodImpl(MethodImplOptions.InternalCall)]
+        public virtual extern void SetRange([In] System.DateTime _dOd, [In] System.DateTime _dDo);
+        [DispId(13)]
+        [MethodImpl(MethodImplOptions.InternalCall)]
+        public virtual extern void SetPeriod([In, MarshalAs(UnmanagedType.Interface)] IPeriod pPer);
+        [DispId(14)]
+        [MethodImpl(MethodImplOptions.InternalCall)]
+        public virtual extern void Empty();
+        [DispId(15)]
+        [return: MarshalAs(UnmanagedType.Interface)]
+        [MethodImpl(MethodImplOptions.InternalCall)]
+        public virtual extern IPeriod Copy();
         /// <summary>
-        /// This is the cookie that Advise returned for this helper. The matching remove method
-        /// passes it to Unadvise, so it must stay unchanged after registration.
+        /// The IPeriod members that are implemented explicitly can only be reached through an
+        /// IPeriod reference. IsEmpty, From, To, MonthYear and Dni are therefore not visible on a
+        /// PeriodClass variable until it is cast to IPeriod.
         /// </summary>
-        public int m_dwCookie;
-
+        extern int IPeriod.IsEmpty { [MethodImpl(MethodImplOptions.InternalCall)] get; }
         /// <summary>
-        /// The component calls every method of the event interface on every advised helper. A
-        /// helper with no delegate for that event just returns.
+        /// From and To are marshalled as System.DateTime. Any value the COM side stores outside the
+        /// DateTime range cannot be represented on this side.
         /// </summary>
-        public void WillAction(string a)
-        {
-            if ((this.m_WillActionDelegate != null))
-            {
-                this.m_WillActionDelegate(a);
-                return;
-            }
-        }
-        
-        public void ActionCompleted(string a)
-        {
-            if ((this.m_ActionCompletedDelegate != null))
-            {
-                this.m_ActionCompletedDelegate(a);
-                return;
-            }
-        }
-        
-        public void ActionFailed(string a)
-        {
-            if ((this.m_ActionFailedDelegate != null))
-            {
-                this.m_ActionFailedDelegate(a);
-                return;
-            }
-        }
-        
-        public void SendMessage(ProgressMessageFlagsEnum a, string b)
-        {
-            if ((this.m_SendMessageDelegate != null))
-            {
-                this.m_SendMessageDelegate(a, b);
-                return;
-            }
-        }
-        
-        public void WillActionId(int a, string b)
-        {
-            if ((this.m_WillActionIdDelegate != null))
-            {
-                this.m_WillActionIdDelegate(a, b);
-                return;
-            }
-        }
-        
-        public void ActionCompletedId(int a, string b)
-        {
-            if ((this.m_ActionCompletedIdDelegate != null))
-            {
-                this.m_ActionCompletedIdDelegate(a, b);
-                return;
-            }
-        }
-        
-        public void ActionFailedId(int a, string b)
-        {
-            if ((this.m_ActionFailedIdDelegate != null))
-            {
-                this.m_ActionFailedIdDelegate(a, b);
-                return;
-            }
-        }
-        
-        public void SendMessageId(ProgressMessageFlagsEnum a, int b, string c)
-        {
-            if ((this.m_SendMessageIdDelegate != null))
-            {
-                this.m_SendMessageIdDelegate(a, b, c);
-                return;
-            }
-        }
-        
+        extern System.DateTime IPeriod.From { [MethodImpl(MethodImplOptions.InternalCall)] get; }
+        extern System.DateTime IPeriod.To { [MethodImpl(MethodImplOptions.InternalCall)] get; }
+        [return: MarshalAs(UnmanagedType.BStr)]
+        [MethodImpl(MethodImplOptions.InternalCall)]
+        extern string IPeriod.ToString([In, MarshalAs(UnmanagedType.BStr)] string _bstrFormat = "");
+        [return: MarshalAs(UnmanagedType.Interface)]
+        [MethodImpl(MethodImplOptions.InternalCall)]
+        extern IPeriod IPeriod.Intersection([In, MarshalAs(UnmanagedType.Interface)] IPeriod pPer);
+        [MethodImpl(MethodImplOptions.InternalCall)]
+        extern int IPeriod.Contain([In, MarshalAs(UnmanagedType.Interface)] IPeriod pPer);
+        extern MonthYear IPeriod.MonthYear { [return: MarshalAs(UnmanagedType.Interface)] [MethodImpl(MethodImplOptions.InternalCall)] get; }
+        [return: MarshalAs(UnmanagedType.Interface)]
+        [MethodImpl(MethodImplOptions.InternalCall)]
+        extern Periods IPeriod.NewPeriods([In] int bFlat);
+        [return: MarshalAs(UnmanagedType.BStr)]
+        [MethodImpl(MethodImplOptions.InternalCall)]
+        extern string IPeriod.AdoFilter([In, MarshalAs(UnmanagedType.BStr)] string sField);
+        [MethodImpl(MethodImplOptions.InternalCall)]
+        extern int IPeriod.ContainDate([In] System.DateTime date);
         /// <summary>
-        /// This is the only event that hands a value back to the component. A helper with no
-        /// Progress handler answers 0. Each Progress handler sits on its own helper, so with two
-        /// handlers the component gets two separate answers.
+        /// Dni is exposed only as a read-only int through IPeriod. Nothing in this class sets it
+        /// directly, so it can only change as a result of SetMonth, SetYear, SetRange, SetPeriod or
+        /// Empty.
         /// </summary>
-        public int Progress(int a)
-        {
-            if ((this.m_ProgressDelegate != null))
-            {
-                return this.m_ProgressDelegate(a);
-            }
-            return 0;
-        }
-        
-        public void SetOption(int a, string b)
-        {
-            if ((this.m_SetOptionDelegate != null))
-            {
-                this.m_SetOptionDelegate(a, b);
-                return;
-            }
-        }
-        
+        extern int IPeriod.Dni { [MethodImpl(MethodImplOptions.InternalCall)] get; }
+        [MethodImpl(MethodImplOptions.InternalCall)]
+        public virtual extern void GetClassInfo([Out, MarshalAs(UnmanagedType.CustomMarshaler, MarshalType="System.Runtime.InteropServices.CustomMarshalers.TypeToTypeInfoMarshaler, CustomMarshalers, Version=4.0.0.0, Culture=neutral, PublicKeyToken=b03f5f7f11d50a3a")] out System.Type ppTI);
+        [MethodImpl(MethodImplOptions.InternalCall)]
+        extern void IProvideClassInfo2.GetClassInfo([Out, MarshalAs(UnmanagedType.CustomMarshaler, MarshalType="System.Runtime.InteropServices.CustomMarshalers.TypeToTypeInfoMarshaler, CustomMarshalers, Version=4.0.0.0, Culture=neutral, PublicKeyToken=b03f5f7f11d50a3a")] out System.Type ppTI);
         /// <summary>
-        /// Helpers are made only inside this assembly. The providers set the cookie and exactly one
-        /// delegate right after Advise.
+        /// GetGUID is the IProvideClassInfo2 member. The COM side decides which dwGuidKind values
+        /// it supports and what it returns for the others.
         /// </summary>
-        internal _IProgressEvents_SinkHelper()
-        {
-            this.m_dwCookie = 0;
-            this.m_WillActionDelegate = null;
-            this.m_ActionCompletedDelegate = null;
-            this.m_ActionFailedDelegate = null;
-            this.m_SendMessageDelegate = null;
-            this.m_WillActionIdDelegate = null;
-            this.m_ActionCompletedIdDelegate = null;
-            this.m_ActionFailedIdDelegate = null;
-            this.m_SendMessageIdDelegate = null;
-            this.m_ProgressDelegate = null;
-            this.m_SetOptionDelegate = null;
-        }
-    }
-    internal sealed partial class _IProgressEvents_EventProvider : _IProgressEvents_Event, System.IDisposable
-    {
-        
+        [MethodImpl(MethodImplOptions.InternalCall)]
+        public virtual extern void GetGUID([In] uint dwGuidKind, out System.Guid pGUID);
         /// <summary>
-        /// The reference is weak so the provider does not keep the component alive. The container
-        /// must still be alive when a handler is added while disconnected, because Init reads
-        /// Target then.
+        /// InterfaceSupportsErrorInfo comes from ISupportErrorInfo. It is declared as void here, so
+        /// any failing HRESULT reaches .NET as an exception rather than a return value.
         /// </summary>
-        private System.WeakReference m_wkConnectionPointContainer;
-        
-        /// <summary>
-        /// Holds one helper per added handler, in the order they were added. It is null before the
-        /// first add, and null again after the last handler is removed.
-        /// </summary>
-        private System.Collections.ArrayList m_aEventSinkHelpers;
-
-        /// <summary>
-        /// Null means not connected. Every add method calls Init whenever this is null.
-        /// </summary>
-        private System.Runtime.InteropServices.ComTypes.IConnectionPoint m_ConnectionPoint;
-
-        /// <summary>
-        /// This runs under the lock taken by an add method. It looks up the connection point and
-        /// starts an empty helper list, so reconnecting after the last removal starts clean.
-        /// </summary>
-        private void Init()
-        {
-            System.Runtime.InteropServices.ComTypes.IConnectionPoint tempConnectionPoint = null;
-            // This ID selects which connection point of the container is used. The helpers advised
-            // on it implement _IProgressEvents.
-            System.Guid tempGuid = new System.Guid(new byte[] {
-                        145, 
-                        102, 
-                        173, 
-                        173, 
-                        53, 
-                        73, 
-                        143, 
-                        65, 
-                        181, 
-                        53, 
-                        205, 
-                        94, 
-                        198, 
-                        105, 
-                        24, 
-                        107});
-            ((System.Runtime.InteropServices.ComTypes.IConnectionPointContainer)(this.m_wkConnectionPointContainer.Target)).FindConnectionPoint(ref tempGuid, out tempConnectionPoint);
-            this.m_ConnectionPoint = ((System.Runtime.InteropServices.ComTypes.IConnectionPoint)(tempConnectionPoint));
-            this.m_aEventSinkHelpers = new System.Collections.ArrayList();
-        }
-        
-        /// <summary>
-        /// Each call makes its own helper and its own Advise. Adding the same handler twice gives
-        /// two registrations: the handler then runs twice per event and must be removed twice.
-        /// </summary>
-        public void add_WillAction(_IProgressEvents_WillActionEventHandler handler)
-        {
-            _IProgressEvents_SinkHelper tempSinkHelper;
-            int cookie;
-            bool tempLockTaken = false;
-            try
-            {
-                // The lock is on the provider itself and is shared by every add and remove of this
-                // class. The flag makes sure Exit runs only if Enter actually took the lock.
-                System.Threading.Monitor.Enter(this, ref tempLockTaken);
-                if ((this.m_ConnectionPoint == null))
-                {
-                    this.Init();
-                }
-                tempSinkHelper = new _IProgressEvents_SinkHelper();
-                cookie = 0;
-                // Advise runs before the helper is stored. If it throws, nothing is added to the
-                // list and no cookie is kept.
-                this.m_ConnectionPoint.Advise(tempSinkHelper, out cookie);
-                tempSinkHelper.m_dwCookie = cookie;
-                // The delegate is set only after Advise returns. An event arriving in between
-                // reaches a helper with no delegate and is ignored.
-                tempSinkHelper.m_WillActionDelegate = handler;
-                this.m_aEventSinkHelpers.Add(tempSinkHelper);
-            }
-            finally
-            {
-                if (tempLockTaken)
-                {
-                    System.Threading.Monitor.Exit(this);
-                }
-            }
-        }
-        
-        /// <summary>
-        /// Removes at most one registration: the first helper whose WillAction delegate equals the
-        /// handler. Delegate equality compares target and method, so a separately created but equal
-        /// delegate also matches. Nothing happens if no handler was ever added or none matches.
-        /// </summary>
-        public void remove_WillAction(_IProgressEvents_WillActionEventHandler handler)
-        {
-            int index;
-            int count;
-            _IProgressEvents_SinkHelper tempSinkHelper;
-            bool tempLockTaken = false;
-            try
-            {
-                System.Threading.Monitor.Enter(this, ref tempLockTaken);
-                // The list is null before any add and after the last handler is gone, so removal
-                // then does nothing.
-                if ((this.m_aEventSinkHelpers != null))
-                {
-                    // The count is read before RemoveAt, so it still includes the helper about to
-                    // be removed.
-                    count = this.m_aEventSinkHelpers.Count;
-                    index = 0;
-                    if ((0 < count))
-                    {
-                        for (
-                        ; (index < count); 
-                        index = (index + 1))
-                        {
-                            tempSinkHelper = ((_IProgressEvents_SinkHelper)(this.m_aEventSinkHelpers[index]));
-                            // Helpers added for other events have null here and are skipped.
-                            if (((tempSinkHelper.m_WillActionDelegate != null) 
-                                        && tempSinkHelper.m_WillActionDelegate.Equals(handler)))
-                            {
-                                // The loop breaks right after this removal, so the shift of later
-                                // items never affects the iteration.
-                                this.m_aEventSinkHelpers.RemoveAt(index);
-                                // The cookie saved at add time detaches only this helper from the
-                                // connection point.
-                                this.m_ConnectionPoint.Unadvise(tempSinkHelper.m_dwCookie);
-                                // More than one helper before removal means others, of any event
-                                // kind, still use the connection point. For example, with 3
-                                // helpers the count is 3 and the connection stays. Only when the
-                                // count was 1 is the list now empty.
-                                if ((count > 1))
-                                {
-                                    break;
-                                }
-                                // The last helper is gone, so the connection point is released.
-                                // Both fields are reset so that the next add calls Init and
-                                // connects again.
-                                System.Runtime.InteropServices.Marshal.ReleaseComObject(this.m_ConnectionPoint);
-                                this.m_ConnectionPoint = null;
-                                this.m_aEventSinkHelpers = null;
-                                break;
-                            }
-                        }
-                    }
-                }
-            }
-            finally
-            {
-                if (tempLockTaken)
-                {
-                    System.Threading.Monitor.Exit(this);
-                }
-            }
-        }
-        
-        /// <summary>
-        /// Same steps as add_WillAction. This helper carries only the ActionCompleted delegate.
-        /// </summary>
-        public void add_ActionCompleted(_IProgressEvents_ActionCompletedEventHandler handler)
-        {
-            _IProgressEvents_SinkHelper tempSinkHelper;
-            int cookie;
-            bool tempLockTaken = false;
-            try
-            {
-                System.Threading.Monitor.Enter(this, ref tempLockTaken);
-                if ((this.m_ConnectionPoint == null))
-                {
-                    this.Init();
-                }
-                tempSinkHelper = new _IProgressEvents_SinkHelper();
-                cookie = 0;
-                this.m_ConnectionPoint.Advise(tempSinkHelper, out cookie);
-                tempSinkHelper.m_dwCookie = cookie;
-                tempSinkHelper.m_ActionCompletedDelegate = handler;
-                this.m_aEventSinkHelpers.Add(tempSinkHelper);
-            }
-            finally
-            {
-                if (tempLockTaken)
-                {
-                    System.Threading.Monitor.Exit(this);
-                }
-            }
-        }
-        
-        /// <summary>
-        /// Same as remove_WillAction, matching on the ActionCompleted delegate. The connection
-        /// point is released only when the removed helper was the last one of any kind.
-        /// </summary>
-        public void remove_ActionCompleted(_IProgressEvents_ActionCompletedEventHandler handler)
-        {
-            int index;
-            int count;
-            _IProgressEvents_SinkHelper tempSinkHelper;
-            bool tempLockTaken = false;
-            try
-            {
-                System.Threading.Monitor.Enter(this, ref tempLockTaken);
-                if ((this.m_aEventSinkHelpers != null))
-                {
-                    count = this.m_aEventSinkHelpers.Count;
-                    index = 0;
-                    if ((0 < count))
-                    {
-                        for (
-                        ; (index < count); 
-                        index = (index + 1))
-                        {
-                            tempSinkHelper = ((_IProgressEvents_SinkHelper)(this.m_aEventSinkHelpers[index]));
-                            if (((tempSinkHelper.m_ActionCompletedDelegate != null) 
-                                        && tempSinkHelper.m_ActionCompletedDelegate.Equals(handler)))
-                            {
-                                this.m_aEventSinkHelpers.RemoveAt(index);
-                                this.m_ConnectionPoint.Unadvise(tempSinkHelper.m_dwCookie);
-                                if ((count > 1))
-                                {
-                                    break;
-                                }
-                                System.Runtime.InteropServices.Marshal.ReleaseComObject(this.m_ConnectionPoint);
-                                this.m_ConnectionPoint = null;
-                                this.m_aEventSinkHelpers = null;
-                                break;
-                            }
-                        }
-                    }
-                }
-            }
-            finally
-            {
-                if (tempLockTaken)
-                {
-                    System.Threading.Monitor.Exit(this);
-                }
-            }
-        }
-
-        /// <summary>
-        /// Same steps as add_WillAction. This helper carries only the ActionFailed delegate, and
-        /// each call adds a separate registration.
-        /// </summary>
-        public void add_ActionFailed(_IProgressEvents_ActionFailedEventHandler handler)
-        {
-            _IProgressEvents_SinkHelper tempSinkHelper;
-            int cookie;
-            bool tempLockTaken = false;
-            try
-            {
-                System.Threading.Monitor.Enter(this, ref tempLockTaken);
-                if ((this.m_ConnectionPoint == null))
-                {
-                    this.Init();
-                }
-                tempSinkHelper = new _IProgressEvents_SinkHelper();
-                cookie = 0;
-                this.m_ConnectionPoint.Advise(tempSinkHelper, out cookie);
-                tempSinkHelper.m_dwCookie = cookie;
-                tempSinkHelper.m_ActionFailedDelegate = handler;
-                this.m_aEventSinkHelpers.Add(tempSinkHelper);
-            }
-            finally
-            {
-                if (tempLockTaken)
-                {
-                    System.Threading.Monitor.Exit(this);
-                }
-            }
-        }
-        
-        /// <summary>
-        /// Same as remove_WillAction, matching on the ActionFailed delegate. At most one
-        /// registration is removed per call.
-        /// </summary>
-        public void remove_ActionFailed(_IProgressEvents_ActionFailedEventHandler handler)
-        {
-            int index;
-            int count;
-            _IProgressEvents_SinkHelper tempSinkHelper;
-            bool tempLockTaken = false;
-            try
-            {
-                System.Threading.Monitor.Enter(this, ref tempLockTaken);
-                if ((this.m_aEventSinkHelpers != null))
-                {
-                    count = this.m_aEventSinkHelpers.Count;
-                    index = 0;
-                    if ((0 < count))
-                    {
-                        for (
-                        ; (index < count); 
-                        index = (index + 1))
-                        {
-                            tempSinkHelper = ((_IProgressEvents_SinkHelper)(this.m_aEventSinkHelpers[index]));
-                            if (((tempSinkHelper.m_ActionFailedDelegate != null) 
-                                        && tempSinkHelper.m_ActionFailedDelegate.Equals(handler)))
-                            {
-                                this.m_aEventSinkHelpers.RemoveAt(index);
-                                // The helper has already left the list at this point. The cookie
-                                // detaches it from the component.
-                                this.m_ConnectionPoint.Unadvise(tempSinkHelper.m_dwCookie);
-                                if ((count > 1))
-                                {
-                                    break;
-                                }
-                                System.Runtime.InteropServices.Marshal.ReleaseComObject(this.m_ConnectionPoint);
-                                this.m_ConnectionPoint = null;
-                                this.m_aEventSinkHelpers = null;
-                                break;
-                            }
-                        }
-                    }
-                }
-            }
-            finally
-            {
-                if (tempLockTaken)
-                {
-                    System.Threading.Monitor.Exit(this);
-                }
-            }
-        }
-        
-        /// <summary>
-        /// Same steps as add_WillAction. This helper carries only the SendMessage delegate.
-        /// </summary>
-        public void add_SendMessage(_IProgressEvents_SendMessageEventHandler handler)
-        {
-            _IProgressEvents_SinkHelper tempSinkHelper;
-            int cookie;
-            bool tempLockTaken = false;
-            try
-            {
-                System.Threading.Monitor.Enter(this, ref tempLockTaken);
-                if ((this.m_ConnectionPoint == null))
-                {
-                    this.Init();
-                }
-                tempSinkHelper = new _IProgressEvents_SinkHelper();
-                cookie = 0;
-                this.m_ConnectionPoint.Advise(tempSinkHelper, out cookie);
-                tempSinkHelper.m_dwCookie = cookie;
-                tempSinkHelper.m_SendMessageDelegate = handler;
-                this.m_aEventSinkHelpers.Add(tempSinkHelper);
-            }
-            finally
-            {
-                if (tempLockTaken)
-                {
-                    System.Threading.Monitor.Exit(this);
-                }
-            }
-        }
-        
-        /// <summary>
-        /// Same as remove_WillAction, matching on the SendMessage delegate. The connection is
-        /// dropped only when no helper of any kind remains.
-        /// </summary>
-        public void remove_SendMessage(_IProgressEvents_SendMessageEventHandler handler)
-        {
-            int index;
-            int count;
-            _IProgressEvents_SinkHelper tempSinkHelper;
-            bool tempLockTaken = false;
-            try
-            {
-                System.Threading.Monitor.Enter(this, ref tempLockTaken);
-                if ((this.m_aEventSinkHelpers != null))
-                {
-                    count = this.m_aEventSinkHelpers.Count;
-                    index = 0;
-                    if ((0 < count))
-                    {
-                        for (
-                        ; (index < count); 
-                        index = (index + 1))
-                        {
-                            tempSinkHelper = ((_IProgressEvents_SinkHelper)(this.m_aEventSinkHelpers[index]));
-                            if (((tempSinkHelper.m_SendMessageDelegate != null) 
-                                        && tempSinkHelper.m_SendMessageDelegate.Equals(handler)))
-                            {
-                                this.m_aEventSinkHelpers.RemoveAt(index);
-                                this.m_ConnectionPoint.Unadvise(tempSinkHelper.m_dwCookie);
-                                if ((count > 1))
-                                {
-                                    break;
-                                }
-                                System.Runtime.InteropServices.Marshal.ReleaseComObject(this.m_ConnectionPoint);
-                                this.m_ConnectionPoint = null;
-                                this.m_aEventSinkHelpers = null;
-                                break;
-                            }
-                        }
-                    }
-                }
-            }
-            finally
-            {
-                if (tempLockTaken)
-                {
-                    System.Threading.Monitor.Exit(this);
-                }
-            }
-        }
-        
-        /// <summary>
-        /// Same steps as add_WillAction. This helper carries only the WillActionId delegate.
-        /// </summary>
-        public void add_WillActionId(_IProgressEvents_WillActionIdEventHandler handler)
-        {
-            _IProgressEvents_SinkHelper tempSinkHelper;
-            int cookie;
-            bool tempLockTaken = false;
-            try
-            {
-                System.Threading.Monitor.Enter(this, ref tempLockTaken);
-                if ((this.m_ConnectionPoint == null))
-                {
-                    this.Init();
-                }
-                tempSinkHelper = new _IProgressEvents_SinkHelper();
-                cookie = 0;
-                this.m_ConnectionPoint.Advise(tempSinkHelper, out cookie);
-                tempSinkHelper.m_dwCookie = cookie;
-                tempSinkHelper.m_WillActionIdDelegate = handler;
-                this.m_aEventSinkHelpers.Add(tempSinkHelper);
-            }
-            finally
-            {
-                if (tempLockTaken)
-                {
-                    System.Threading.Monitor.Exit(this);
-                }
-            }
-        }
-        
-        /// <summary>
-        /// Same as remove_WillAction, matching on the WillActionId delegate. A handler that was
-        /// never added leaves everything unchanged.
-        /// </summary>
-        public void remove_WillActionId(_IProgressEvents_WillActionIdEventHandler handler)
-        {
-            int index;
-            int count;
-            _IProgressEvents_SinkHelper tempSinkHelper;
-            bool tempLockTaken = false;
-            try
-            {
-                System.Threading.Monitor.Enter(this, ref tempLockTaken);
-                if ((this.m_aEventSinkHelpers != null))
-                {
-                    count = this.m_aEventSinkHelpers.Count;
-                    index = 0;
-                    if ((0 < count))
-                    {
-                        for (
-                        ; (index < count); 
-                        index = (index + 1))
-                        {
-                            tempSinkHelper = ((_IProgressEvents_SinkHelper)(this.m_aEventSinkHelpers[index]));
-                            if (((tempSinkHelper.m_WillActionIdDelegate != null) 
-                                        && tempSinkHelper.m_WillActionIdDelegate.Equals(handler)))
-                            {
-                                this.m_aEventSinkHelpers.RemoveAt(index);
-                                this.m_ConnectionPoint.Unadvise(tempSinkHelper.m_dwCookie);
-                                if ((count > 1))
-                                {
-                                    break;
-                                }
-                                System.Runtime.InteropServices.Marshal.ReleaseComObject(this.m_ConnectionPoint);
-                                this.m_ConnectionPoint = null;
-                                this.m_aEventSinkHelpers = null;
-                                break;
-                            }
-                        }
-                    }
-                }
-            }
-            finally
-            {
-                if (tempLockTaken)
-                {
-                    System.Threading.Monitor.Exit(this);
-                }
-            }
-        }
-        
-        /// <summary>
-        /// Same steps as add_WillAction. This helper carries only the ActionCompletedId delegate.
-        /// </summary>
-        public void add_ActionCompletedId(_IProgressEvents_ActionCompletedIdEventHandler handler)
-        {
-            _IProgressEvents_SinkHelper tempSinkHelper;
-            int cookie;
-            bool tempLockTaken = false;
-            try
-            {
-                System.Threading.Monitor.Enter(this, ref tempLockTaken);
-                if ((this.m_ConnectionPoint == null))
-                {
-                    this.Init();
-                }
-                tempSinkHelper = new _IProgressEvents_SinkHelper();
-                cookie = 0;
-                this.m_ConnectionPoint.Advise(tempSinkHelper, out cookie);
-                tempSinkHelper.m_dwCookie = cookie;
-                tempSinkHelper.m_ActionCompletedIdDelegate = handler;
-                this.m_aEventSinkHelpers.Add(tempSinkHelper);
-            }
-            finally
-            {
-                if (tempLockTaken)
-                {
-                    System.Threading.Monitor.Exit(this);
-                }
-            }
-        }
-        
-        /// <summary>
-        /// Same as remove_WillAction, matching on the ActionCompletedId delegate.
-        /// </summary>
-        public void remove_ActionCompletedId(_IProgressEvents_ActionCompletedIdEventHandler handler)
-        {
-            int index;
-            int count;
-            _IProgressEvents_SinkHelper tempSinkHelper;
-            bool tempLockTaken = false;
-            try
-            {
-                System.Threading.Monitor.Enter(this, ref tempLockTaken);
-                if ((this.m_aEventSinkHelpers != null))
-                {
-                    count = this.m_aEventSinkHelpers.Count;
-                    index = 0;
-                    if ((0 < count))
-                    {
-                        for (
-                        ; (index < count); 
-                        index = (index + 1))
-                        {
-                            tempSinkHelper = ((_IProgressEvents_SinkHelper)(this.m_aEventSinkHelpers[index]));
-                            if (((tempSinkHelper.m_ActionCompletedIdDelegate != null) 
-                                        && tempSinkHelper.m_ActionCompletedIdDelegate.Equals(handler)))
-                            {
-                                this.m_aEventSinkHelpers.RemoveAt(index);
-                                this.m_ConnectionPoint.Unadvise(tempSinkHelper.m_dwCookie);
-                                if ((count > 1))
-                                {
-                                    break;
-                                }
-                                System.Runtime.InteropServices.Marshal.ReleaseComObject(this.m_ConnectionPoint);
-                                this.m_ConnectionPoint = null;
-                                this.m_aEventSinkHelpers = null;
-                                break;
-                            }
-                        }
-                    }
-                }
-            }
-            finally
-            {
-                if (tempLockTaken)
-                {
-                    System.Threading.Monitor.Exit(this);
-                }
-            }
-        }
-        
-        /// <summary>
-        /// Same steps as add_WillAction. This helper carries only the ActionFailedId delegate.
-        /// </summary>
-        public void add_ActionFailedId(_IProgressEvents_ActionFailedIdEventHandler handler)
-        {
-            _IProgressEvents_SinkHelper tempSinkHelper;
-            int cookie;
-            bool tempLockTaken = false;
-            try
-            {
-                System.Threading.Monitor.Enter(this, ref tempLockTaken);
-                if ((this.m_ConnectionPoint == null))
-                {
-                    this.Init();
-                }
-                tempSinkHelper = new _IProgressEvents_SinkHelper();
-                cookie = 0;
-                this.m_ConnectionPoint.Advise(tempSinkHelper, out cookie);
-                tempSinkHelper.m_dwCookie = cookie;
-                tempSinkHelper.m_ActionFailedIdDelegate = handler;
-                this.m_aEventSinkHelpers.Add(tempSinkHelper);
-            }
-            finally
-            {
-                if (tempLockTaken)
-                {
-                    System.Threading.Monitor.Exit(this);
-                }
-            }
-        }
-        
-        /// <summary>
-        /// Same as remove_WillAction, matching on the ActionFailedId delegate.
-        /// </summary>
-        public void remove_ActionFailedId(_IProgressEvents_ActionFailedIdEventHandler handler)
-        {
-            int index;
-            int count;
-            _IProgressEvents_SinkHelper tempSinkHelper;
-            bool tempLockTaken = false;
-            try
-            {
-                System.Threading.Monitor.Enter(this, ref tempLockTaken);
-                if ((this.m_aEventSinkHelpers != null))
-                {
-                    count = this.m_aEventSinkHelpers.Count;
-                    index = 0;
-                    if ((0 < count))
-                    {
-                        for (
-                        ; (index < count); 
-                        index = (index + 1))
-                        {
-                            tempSinkHelper = ((_IProgressEvents_SinkHelper)(this.m_aEventSinkHelpers[index]));
-                            if (((tempSinkHelper.m_ActionFailedIdDelegate != null) 
-                                        && tempSinkHelper.m_ActionFailedIdDelegate.Equals(handler)))
-                            {
-                                this.m_aEventSinkHelpers.RemoveAt(index);
-                                this.m_ConnectionPoint.Unadvise(tempSinkHelper.m_dwCookie);
-                                if ((count > 1))
-                                {
-                                    break;
-                                }
-                                System.Runtime.InteropServices.Marshal.ReleaseComObject(this.m_ConnectionPoint);
-                                this.m_ConnectionPoint = null;
-                                this.m_aEventSinkHelpers = null;
-                                break;
-                            }
-                        }
-                    }
-                }
-            }
-            finally
-            {
-                if (tempLockTaken)
-                {
-                    System.Threading.Monitor.Exit(this);
-                }
-            }
-        }
-        
-        /// <summary>
-        /// Same steps as add_WillAction. This helper carries only the SendMessageId delegate.
-        /// </summary>
-        public void add_SendMessageId(_IProgressEvents_SendMessageIdEventHandler handler)
-        {
-            _IProgressEvents_SinkHelper tempSinkHelper;
-            int cookie;
-            bool tempLockTaken = false;
-            try
-            {
-                System.Threading.Monitor.Enter(this, ref tempLockTaken);
-                if ((this.m_ConnectionPoint == null))
-                {
-                    this.Init();
-                }
-                tempSinkHelper = new _IProgressEvents_SinkHelper();
-                cookie = 0;
-                this.m_ConnectionPoint.Advise(tempSinkHelper, out cookie);
-                tempSinkHelper.m_dwCookie = cookie;
-                tempSinkHelper.m_SendMessageIdDelegate = handler;
-                this.m_aEventSinkHelpers.Add(tempSinkHelper);
-            }
-            finally
-            {
-                if (tempLockTaken)
-                {
-                    System.Threading.Monitor.Exit(this);
-                }
-            }
-        }
-        
-        /// <summary>
-        /// Same as remove_WillAction, matching on the SendMessageId delegate.
-        /// </summary>
-        public void remove_SendMessageId(_IProgressEvents_SendMessageIdEventHandler handler)
-        {
-            int index;
-            int count;
-            _IProgressEvents_SinkHelper tempSinkHelper;
-            bool tempLockTaken = false;
-            try
-            {
-                System.Threading.Monitor.Enter(this, ref tempLockTaken);
-                if ((this.m_aEventSinkHelpers != null))
-                {
-                    count = this.m_aEventSinkHelpers.Count;
-                    index = 0;
-                    if ((0 < count))
-                    {
-                        for (
-                        ; (index < count); 
-                        index = (index + 1))
-                        {
-                            tempSinkHelper = ((_IProgressEvents_SinkHelper)(this.m_aEventSinkHelpers[index]));
-                            if (((tempSinkHelper.m_SendMessageIdDelegate != null) 
-                                        && tempSinkHelper.m_SendMessageIdDelegate.Equals(handler)))
-                            {
-                                this.m_aEventSinkHelpers.RemoveAt(index);
-                                this.m_ConnectionPoint.Unadvise(tempSinkHelper.m_dwCookie);
-                                if ((count > 1))
-                                {
-                                    break;
-                                }
-                                System.Runtime.InteropServices.Marshal.ReleaseComObject(this.m_ConnectionPoint);
-                                this.m_ConnectionPoint = null;
-                                this.m_aEventSinkHelpers = null;
-                                break;
-                            }
-                        }
-                    }
-                }
-            }
-            finally
-            {
-                if (tempLockTaken)
-                {
-                    System.Threading.Monitor.Exit(this);
-                }
-            }
-        }
-        
-        /// <summary>
-        /// Same steps as add_WillAction. The handler's return value goes back to the component
-        /// through this helper's Progress method.
-        /// </summary>
-        public void add_Progress(_IProgressEvents_ProgressEventHandler handler)
-        {
-            _IProgressEvents_SinkHelper tempSinkHelper;
-            int cookie;
-            bool tempLockTaken = false;
-            try
-            {
-                System.Threading.Monitor.Enter(this, ref tempLockTaken);
-                if ((this.m_ConnectionPoint == null))
-                {
-                    this.Init();
-                }
-                tempSinkHelper = new _IProgressEvents_SinkHelper();
-                cookie = 0;
-                this.m_ConnectionPoint.Advise(tempSinkHelper, out cookie);
-                tempSinkHelper.m_dwCookie = cookie;
-                tempSinkHelper.m_ProgressDelegate = handler;
-                this.m_aEventSinkHelpers.Add(tempSinkHelper);
-            }
-            finally
-            {
-                if (tempLockTaken)
-                {
-                    System.Threading.Monitor.Exit(this);
-                }
-            }
-        }
-        
-        /// <summary>
-        /// Same as remove_WillAction, matching on the Progress delegate. Once removed, that helper
-        /// no longer answers Progress calls.
-        /// </summary>
-        public void remove_Progress(_IProgressEvents_ProgressEventHandler handler)
-        {
-            int index;
-            int count;
-            _IProgressEvents_SinkHelper tempSinkHelper;
-            bool tempLockTaken = false;
-            try
-            {
-                System.Threading.Monitor.Enter(this, ref tempLockTaken);
-                if ((this.m_aEventSinkHelpers != null))
-                {
-                    count = this.m_aEventSinkHelpers.Count;
-                    index = 0;
-                    if ((0 < count))
-                    {
-                        for (
-                        ; (index < count); 
-                        index = (index + 1))
-                        {
-                            tempSinkHelper = ((_IProgressEvents_SinkHelper)(this.m_aEventSinkHelpers[index]));
-                            if (((tempSinkHelper.m_ProgressDelegate != null) 
-                                        && tempSinkHelper.m_ProgressDelegate.Equals(handler)))
-                            {
-                                this.m_aEventSinkHelpers.RemoveAt(index);
-                                this.m_ConnectionPoint.Unadvise(tempSinkHelper.m_dwCookie);
-                                if ((count > 1))
-                                {
-                                    break;
-                                }
-                                System.Runtime.InteropServices.Marshal.ReleaseComObject(this.m_ConnectionPoint);
-                                this.m_ConnectionPoint = null;
-                                this.m_aEventSinkHelpers = null;
-                                break;
-                            }
-                        }
-                    }
-                }
-            }
-            finally
-            {
-                if (tempLockTaken)
-                {
-                    System.Threading.Monitor.Exit(this);
-                }
-            }
-        }
-        
-        /// <summary>
-        /// Same steps as add_WillAction. This helper carries only the SetOption delegate.
-        /// </summary>
-        public void add_SetOption(_IProgressEvents_SetOptionEventHandler handler)
-        {
-            _IProgressEvents_SinkHelper tempSinkHelper;
-            int cookie;
-            bool tempLockTaken = false;
-            try
-            {
-                System.Threading.Monitor.Enter(this, ref tempLockTaken);
-                if ((this.m_ConnectionPoint == null))
-                {
-                    this.Init();
-                }
-                tempSinkHelper = new _IProgressEvents_SinkHelper();
-                cookie = 0;
-                this.m_ConnectionPoint.Advise(tempSinkHelper, out cookie);
-                tempSinkHelper.m_dwCookie = cookie;
-                tempSinkHelper.m_SetOptionDelegate = handler;
-                this.m_aEventSinkHelpers.Add(tempSinkHelper);
-            }
-            finally
-            {
-                if (tempLockTaken)
-                {
-                    System.Threading.Monitor.Exit(this);
-                }
-            }
-        }
-        
-        /// <summary>
-        /// Same as remove_WillAction, matching on the SetOption delegate.
-        /// </summary>
-        public void remove_SetOption(_IProgressEvents_SetOptionEventHandler handler)
-        {
-            int index;
-            int count;
-            _IProgressEvents_SinkHelper tempSinkHelper;
-            bool tempLockTaken = false;
-            try
-            {
-                System.Threading.Monitor.Enter(this, ref tempLockTaken);
-                if ((this.m_aEventSinkHelpers != null))
-                {
-                    count = this.m_aEventSinkHelpers.Count;
-                    index = 0;
-                    if ((0 < count))
-                    {
-                        for (
-                        ; (index < count); 
-                        index = (index + 1))
-                        {
-                            tempSinkHelper = ((_IProgressEvents_SinkHelper)(this.m_aEventSinkHelpers[index]));
-                            if (((tempSinkHelper.m_SetOptionDelegate != null) 
-                                        && tempSinkHelper.m_SetOptionDelegate.Equals(handler)))
-                            {
-                                this.m_aEventSinkHelpers.RemoveAt(index);
-                                this.m_ConnectionPoint.Unadvise(tempSinkHelper.m_dwCookie);
-                                if ((count > 1))
-                                {
-                                    break;
-                                }
-                                System.Runtime.InteropServices.Marshal.ReleaseComObject(this.m_ConnectionPoint);
-                                this.m_ConnectionPoint = null;
-                                this.m_aEventSinkHelpers = null;
-                                break;
-                            }
-                        }
-                    }
-                }
-            }
-            finally
-            {
-                if (tempLockTaken)
-                {
-                    System.Threading.Monitor.Exit(this);
-                }
-            }
-        }
-        
-        /// <summary>
-        /// The container is cast here, so an object that is not an IConnectionPointContainer fails
-        /// at construction instead of at the first add. No connection is made until a handler is
-        /// added.
-        /// </summary>
-        public _IProgressEvents_EventProvider(object container)
-        {
-            this.m_wkConnectionPointContainer = new System.WeakReference(((System.Runtime.InteropServices.ComTypes.IConnectionPointContainer)(container)), false);
-        }
-
-        /// <summary>
-        /// Finalize is called directly first. SuppressFinalize then stops the garbage collector
-        /// from running it a second time.
-        /// </summary>
-        public void Dispose()
-        {
-            typeof(object).GetMethod("Finalize", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(this, null);
-            System.GC.SuppressFinalize(this);
-        }
+        [MethodImpl(MethodImplOptions.InternalCall)]
+        public virtual extern void InterfaceSupportsErrorInfo([In] ref System.Guid riid);
     }
     /// <summary>
-    /// _IInsectEvents_SinkHelper Class
+    /// The _Periods coclass from ICDNLib.tlb.
     /// </summary>
-    [System.Runtime.InteropServices.TypeLibType(System.Runtime.InteropServices.TypeLibTypeFlags.FHidden)]
-    [System.Runtime.InteropServices.ClassInterface(System.Runtime.InteropServices.ClassInterfaceType.None)]
-    public sealed class _IInsectEvents_SinkHelper : _IInsectEvents
+    [ClassInterface(ClassInterfaceType.None)]
+    [ComImport()]
+    [Guid("9AF2D39A-FFE9-4A6D-91C1-670EE9139A7D")]
+    [TypeLibType(TypeLibTypeFlags.FCanCreate)]
+    public class PeriodsClass : IPeriods, Periods, IProvideClassInfo, IProvideClassInfo2, System.Collections.IEnumerable
     {
-        
-        public _IInsectEvents_SendActionEventHandler m_SendActionDelegate;
-        
         /// <summary>
-        /// This is the cookie from Advise, which remove_SendAction passes to Unadvise.
+        /// DispId -4 is the standard DISPID_NEWENUM. The custom marshaler turns the COM
+        /// IEnumVARIANT into an IEnumerator, which is what lets foreach work on PeriodsClass.
+        /// Changing this id or the marshaler would break enumeration.
         /// </summary>
-        public int m_dwCookie;
-
+        [DispId(-4)]
+        [return: MarshalAs(UnmanagedType.CustomMarshaler, MarshalType="System.Runtime.InteropServices.CustomMarshalers.EnumeratorToEnumVariantMarshaler, CustomMarshalers, Version=4.0.0.0, Culture=neutral, PublicKeyToken=b03f5f7f11d50a3a")]
+        [MethodImpl(MethodImplOptions.InternalCall)]
+        public virtual extern System.Collections.IEnumerator GetEnumerator();
+        [DispId(10)]
+        [return: MarshalAs(UnmanagedType.Interface)]
+        [MethodImpl(MethodImplOptions.InternalCall)]
+        public virtual extern Period NewPeriod();
+        [DispId(11)]
+        [return: MarshalAs(UnmanagedType.Interface)]
+        [MethodImpl(MethodImplOptions.InternalCall)]
+        public virtual extern Periods Copy();
         /// <summary>
-        /// With no handler on this helper, the action is ignored.
+        /// Add, AddBreak, Remove and the set operations all return Periods. Whether that is the
+        /// same list or a new one is decided by the COM library, so callers should use the returned
+        /// reference.
         /// </summary>
-        public void SendAction(InsectActionFlagEnum a, string b)
-        {
-            if ((this.m_SendActionDelegate != null))
-            {
-                this.m_SendActionDelegate(a, b);
-                return;
-            }
-        }
-        
-        /// <summary>
-        /// Starts with no cookie and no delegate. The provider sets both right after Advise.
-        /// </summary>
-        internal _IInsectEvents_SinkHelper()
-        {
-            this.m_dwCookie = 0;
-            this.m_SendActionDelegate = null;
-        }
-    }
-    internal sealed partial class _IInsectEvents_EventProvider : _IInsectEvents_Event, System.IDisposable
-    {
-        
-        /// <summary>
-        /// The reference is weak so the provider does not keep the component alive. The container
-        /// must still be alive whenever Init runs.
-        /// </summary>
-        private System.WeakReference m_wkConnectionPointContainer;
-        
-        /// <summary>
-        /// Holds one helper per added SendAction handler. It is null before the first add and after
-        /// the last removal.
-        /// </summary>
-        private System.Collections.ArrayList m_aEventSinkHelpers;
-        
-        private System.Runtime.InteropServices.ComTypes.IConnectionPoint m_ConnectionPoint;
-        
-        /// <summary>
-        /// This runs under the lock of add_SendAction. It looks up the connection point and starts
-        /// an empty helper list.
-        /// </summary>
-        private void Init()
-        {
-            System.Runtime.InteropServices.ComTypes.IConnectionPoint tempConnectionPoint = null;
-            // This ID selects which connection point of the container receives the _IInsectEvents
-            // helpers.
-            System.Guid tempGuid = new System.Guid(new byte[] {
-                        191, 
-                        41, 
-                        209, 
-                        254, 
-                        168, 
-                        77, 
-                        45, 
-                        75, 
-                        149, 
-                        50, 
-                        167, 
-                        177, 
-                        55, 
-                        228, 
-                        63, 
-                        135});
-            ((System.Runtime.InteropServices.ComTypes.IConnectionPointContainer)(this.m_wkConnectionPointContainer.Target)).FindConnectionPoint(ref tempGuid, out tempConnectionPoint);
-            this.m_ConnectionPoint = ((System.Runtime.InteropServices.ComTypes.IConnectionPoint)(tempConnectionPoint));
-            this.m_aEventSinkHelpers = new System.Collections.ArrayList();
-        }
-        
-        /// <summary>
-        /// Each call advises a separate helper, so the same handler added twice runs twice per
-        /// event until it is removed twice.
-        /// </summary>
-        public void add_SendAction(_IInsectEvents_SendActionEventHandler handler)
-        {
-            _IInsectEvents_SinkHelper tempSinkHelper;
-            int cookie;
-            bool tempLockTaken = false;
-            try
-            {
-                // The flag makes sure Exit runs only if Enter took the lock.
-                System.Threading.Monitor.Enter(this, ref tempLockTaken);
-                if ((this.m_ConnectionPoint == null))
-                {
-                    this.Init();
-                }
-                tempSinkHelper = new _IInsectEvents_SinkHelper();
-                cookie = 0;
-                // Advise runs before the helper is stored, so a failed Advise leaves the list
-                // unchanged.
-                this.m_ConnectionPoint.Advise(tempSinkHelper, out cookie);
-                tempSinkHelper.m_dwCookie = cookie;
-                tempSinkHelper.m_SendActionDelegate = handler;
-                this.m_aEventSinkHelpers.Add(tempSinkHelper);
-            }
-            finally
-            {
-                if (tempLockTaken)
-                {
-                    System.Threading.Monitor.Exit(this);
-                }
-            }
-        }
-        
-        /// <summary>
-        /// Removes the first helper whose delegate equals the handler. It does nothing when the
-        /// list is null or no helper matches.
-        /// </summary>
-        public void remove_SendAction(_IInsectEvents_SendActionEventHandler handler)
-        {
-            int index;
-            int count;
-            _IInsectEvents_SinkHelper tempSinkHelper;
-            bool tempLockTaken = false;
-            try
-            {
-                System.Threading.Monitor.Enter(this, ref tempLockTaken);
-                if ((this.m_aEventSinkHelpers != null))
-                {
-                    // The count is read before RemoveAt, so a count of 1 means the list is empty
-                    // afterwards.
-                    count = this.m_aEventSinkHelpers.Count;
-                    index = 0;
-                    if ((0 < count))
-                    {
-                        for (
-                        ; (index < count); 
-                        index = (index + 1))
-                        {
-                            tempSinkHelper = ((_IInsectEvents_SinkHelper)(this.m_aEventSinkHelpers[index]));
-                            if (((tempSinkHelper.m_SendActionDelegate != null) 
-                                        && tempSinkHelper.m_SendActionDelegate.Equals(handler)))
-                            {
-                                // The loop breaks right after this, so shifted indices are never
-                                // read.
-                                this.m_aEventSinkHelpers.RemoveAt(index);
-                                this.m_ConnectionPoint.Unadvise(tempSinkHelper.m_dwCookie);
-                                // Other helpers remain, so the connection point stays in use.
-                                if ((count > 1))
-                                {
-                                    break;
-                                }
-                                // The last helper is gone. Releasing and nulling both fields makes
-                                // the next add reconnect through Init.
-                                System.Runtime.InteropServices.Marshal.ReleaseComObject(this.m_ConnectionPoint);
-                                this.m_ConnectionPoint = null;
-                                this.m_aEventSinkHelpers = null;
-                                break;
-                            }
-                        }
-                    }
-                }
-            }
-            finally
-            {
-                if (tempLockTaken)
-                {
-                    System.Threading.Monitor.Exit(this);
-                }
-            }
-        }
-        
-        /// <summary>
-        /// The cast fails here if the container does not expose connection points. Connecting waits
-        /// for the first add.
-        /// </summary>
-        public _IInsectEvents_EventProvider(object container)
-        {
-            this.m_wkConnectionPointContainer = new System.WeakReference(((System.Runtime.InteropServices.ComTypes.IConnectionPointContainer)(container)), false);
-        }
-        
-        /// <summary>
-        /// Finalize runs directly here. SuppressFinalize keeps the garbage collector from running
-        /// it again.
-        /// </summary>
-        public void Dispose()
-        {
-            typeof(object).GetMethod("Finalize", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(this, null);
-            System.GC.SuppressFinalize(this);
-        }
+        [DispId(12)]
+        [return: MarshalAs(UnmanagedType.Interface)]
+        [MethodImpl(MethodImplOptions.InternalCall)]
+        public virtual extern Periods Add([In, MarshalAs(UnmanagedType.Interface)] IPeriod pPer);
+        [DispId(13)]
+        [return: MarshalAs(UnmanagedType.Interface)]
+        [MethodImpl(MethodImplOptions.InternalCall)]
+        public virtual extern Periods AddBreak([In] System.DateTime _date);
+        [DispId(14)]
+        [return: MarshalAs(UnmanagedType.Interface)]
+        [MethodImpl(MethodImplOptions.InternalCall)]
+        public virtual extern Periods Remove([In] int iIndex);
+        [DispId(15)]
+        [return: MarshalAs(UnmanagedType.Interface)]
+        [MethodImpl(MethodImplOptions.InternalCall)]
+        public virtual extern Periods Delete([In, MarshalAs(UnmanagedType.IDispatch)] object pDisp);
+        [DispId(16)]
+        [return: MarshalAs(UnmanagedType.Interface)]
+        [MethodImpl(MethodImplOptions.InternalCall)]
+        public virtual extern Periods Union([In, MarshalAs(UnmanagedType.IDispatch)] object pDisp);
+        [DispId(17)]
+        [return: MarshalAs(UnmanagedType.Interface)]
+        [MethodImpl(MethodImplOptions.InternalCall)]
+        public virtual extern Periods Intersection([In, MarshalAs(UnmanagedType.IDispatch)] object pDisp);
+        [DispId(18)]
+        [MethodImpl(MethodImplOptions.InternalCall)]
+        public virtual extern int Contain([In, MarshalAs(UnmanagedType.Interface)] IPeriod pPer);
+        [DispId(19)]
+        [return: MarshalAs(UnmanagedType.Interface)]
+        [MethodImpl(MethodImplOptions.InternalCall)]
+        public virtual extern Periods Exclude([In, MarshalAs(UnmanagedType.IDispatch)] object pDisp);
+        [DispId(20)]
+        [return: MarshalAs(UnmanagedType.BStr)]
+        [MethodImpl(MethodImplOptions.InternalCall)]
+        public virtual extern string ToString([In, MarshalAs(UnmanagedType.BStr)] string _bstrFormat = "");
+        [DispId(21)]
+        [return: MarshalAs(UnmanagedType.Interface)]
+        [MethodImpl(MethodImplOptions.InternalCall)]
+        public virtual extern Periods BreakByMonths();
+        [DispId(23)]
+        [MethodImpl(MethodImplOptions.InternalCall)]
+        public virtual extern int ContainDate([In] System.DateTime date);
+        [MethodImpl(MethodImplOptions.InternalCall)]
+        public virtual extern void GetClassInfo([Out, MarshalAs(UnmanagedType.CustomMarshaler, MarshalType="System.Runtime.InteropServices.CustomMarshalers.TypeToTypeInfoMarshaler, CustomMarshalers, Version=4.0.0.0, Culture=neutral, PublicKeyToken=b03f5f7f11d50a3a")] out System.Type ppTI);
+        [MethodImpl(MethodImplOptions.InternalCall)]
+        extern void IProvideClassInfo2.GetClassInfo([Out, MarshalAs(UnmanagedType.CustomMarshaler, MarshalType="System.Runtime.InteropServices.CustomMarshalers.TypeToTypeInfoMarshaler, CustomMarshalers, Version=4.0.0.0, Culture=neutral, PublicKeyToken=b03f5f7f11d50a3a")] out System.Type ppTI);
+        [MethodImpl(MethodImplOptions.InternalCall)]
+        public virtual extern void GetGUID([In] uint dwGuidKind, out System.Guid pGUID);
     }
     /// <summary>
-    /// _IDisplayEvents_SinkHelper Class
+    /// The _ProgressAdapter coclass from ICDNLib.tlb.
     /// </summary>
-    [System.Runtime.InteropServices.TypeLibType(System.Runtime.InteropServices.TypeLibTypeFlags.FHidden)]
-    [System.Runtime.InteropServices.ClassInterface(System.Runtime.InteropServices.ClassInterfaceType.None)]
-    public sealed class _IDisplayEvents_SinkHelper : _IDisplayEvents
+    [ClassInterface(ClassInterfaceType.None)]
+    [ComImport()]
+    [ComSourceInterfaces("RensaTo._IProgressEvents\0\0")]
+    [Guid("55C111D9-787D-44F0-8CF3-504DF89C9D13")]
+    [TypeLibType(TypeLibTypeFlags.FCanCreate)]
+    public class ProgressAdapterClass : IProvideClassInfo, ProgressAdapter, _IProgressEvents_Event, IProvideClassInfo2
     {
-        
-        public _IDisplayEvents_SelectFieldEventHandler m_SelectFieldDelegate;
-        
-        /// <summary>
-        /// This is the cookie from Advise, kept for the later Unadvise of this helper.
-        /// </summary>
-        public int m_dwCookie;
-
-        /// <summary>
-        /// With no handler on this helper, the field selection is ignored.
-        /// </summary>
-        public void SelectField(string a)
-        {
-            if ((this.m_SelectFieldDelegate != null))
-            {
-                this.m_SelectFieldDelegate(a);
-                return;
-            }
-        }
-        
-        /// <summary>
-        /// Starts with no cookie and no delegate. Both are set after the helper is advised.
-        /// </summary>
-        internal _IDisplayEvents_SinkHelper()
-        {
-            this.m_dwCookie = 0;
-            this.m_SelectFieldDelegate = null;
-        }
+        [MethodImpl(MethodImplOptions.InternalCall)]
+        public virtual extern void GetClassInfo([Out, MarshalAs(UnmanagedType.CustomMarshaler, MarshalType="System.Runtime.InteropServices.CustomMarshalers.TypeToTypeInfoMarshaler, CustomMarshalers, Version=4.0.0.0, Culture=neutral, PublicKeyToken=b03f5f7f11d50a3a")] out System.Type ppTI);
+        [MethodImpl(MethodImplOptions.InternalCall)]
+        extern void IProvideClassInfo2.GetClassInfo([Out, MarshalAs(UnmanagedType.CustomMarshaler, MarshalType="System.Runtime.InteropServices.CustomMarshalers.TypeToTypeInfoMarshaler, CustomMarshalers, Version=4.0.0.0, Culture=neutral, PublicKeyToken=b03f5f7f11d50a3a")] out System.Type ppTI);
+        [MethodImpl(MethodImplOptions.InternalCall)]
+        public virtual extern void GetGUID([In] uint dwGuidKind, out System.Guid pGUID);
+        public virtual extern event _IProgressEvents_WillActionEventHandler WillAction;
+        public virtual extern event _IProgressEvents_ActionCompletedEventHandler ActionCompleted;
+        public virtual extern event _IProgressEvents_ActionFailedEventHandler ActionFailed;
+        public virtual extern event _IProgressEvents_SendMessageEventHandler SendMessage;
+        public virtual extern event _IProgressEvents_WillActionIdEventHandler WillActionId;
+        public virtual extern event _IProgressEvents_ActionCompletedIdEventHandler ActionCompletedId;
+        public virtual extern event _IProgressEvents_ActionFailedIdEventHandler ActionFailedId;
+        public virtual extern event _IProgressEvents_SendMessageIdEventHandler SendMessageId;
+        public virtual extern event _IProgressEvents_ProgressEventHandler Progress;
+        public virtual extern event _IProgressEvents_SetOptionEventHandler SetOption;
     }
+    /// <summary>
+    /// The ProgressMessageFlagsEnum enumeration from ICDNLib.tlb.
+    /// </summary>
+    public enum ProgressMessageFlagsEnum
+    {
+        /// <summary>
+        /// These values mirror the type library enumeration and start at 1, not 0. A
+        /// default(ProgressMessageFlagsEnum) of 0 therefore matches no defined flag.
+        /// </summary>
+        pmfGroup = 1,
+        pmfInformation = 2,
+        pmfWarning = 3,
+        pmfError = 4,
+        pmfProgress = 5,
+    }
+    /// <summary>
+    /// The _RecordsetState coclass from ICDNLib.tlb.
+    /// </summary>
+    [ClassInterface(ClassInterfaceType.None)]
+    [ComImport()]
+    [Guid("120E5763-D862-4624-87B6-9C715C73EF0E")]
+    [TypeLibType(TypeLibTypeFlags.FCanCreate)]
+    public class RecordsetStateClass : IRecordsetState, RecordsetState, IProvideClassInfo, IProvideClassInfo2, ISupportErrorInfo
+    {
+        /// <summary>
+        /// Store and Restore form a pair on the same RecordsetState instance. Restore can only
+        /// bring back what an earlier Store on this instance recorded.
+        /// </summary>
+        [DispId(1)]
+        [MethodImpl(MethodImplOptions.InternalCall)]
+        public virtual extern void Store([In, MarshalAs(UnmanagedType.Interface)] ADODB.Recordset rs);
+        [DispId(2)]
+        [MethodImpl(MethodImplOptions.InternalCall)]
+        public virtual extern void Restore([In, MarshalAs(UnmanagedType.Interface)] ADODB.Recordset rs);
+        [MethodImpl(MethodImplOptions.InternalCall)]
+        public virtual extern void GetClassInfo([Out, MarshalAs(UnmanagedType.CustomMarshaler, MarshalType="System.Runtime.InteropServices.CustomMarshalers.TypeToTypeInfoMarshaler, CustomMarshalers, Version=4.0.0.0, Culture=neutral, PublicKeyToken=b03f5f7f11d50a3a")] out System.Type ppTI);
+        [MethodImpl(MethodImplOptions.InternalCall)]
+        extern void IProvideClassInfo2.GetClassInfo([Out, MarshalAs(UnmanagedType.CustomMarshaler, MarshalType="System.Runtime.InteropServices.CustomMarshalers.TypeToTypeInfoMarshaler, CustomMarshalers, Version=4.0.0.0, Culture=neutral, PublicKeyToken=b03f5f7f11d50a3a")] out System.Type ppTI);
+        [MethodImpl(MethodImplOptions.InternalCall)]
+        public virtual extern void GetGUID([In] uint dwGuidKind, out System.Guid pGUID);
+        [MethodImpl(MethodImplOptions.InternalCall)]
+        public virtual extern void InterfaceSupportsErrorInfo([In] ref System.Guid riid);
+    }
+    /// <summary>
+    /// The _Trace coclass from ICDNLib.tlb.
+    /// </summary>
+    [ClassInterface(ClassInterfaceType.None)]
+    [ComImport()]
+    [Guid("258E8C77-1031-4C85-A697-FB07FE010A40")]
+    [TypeLibType(TypeLibTypeFlags.FCanCreate)]
+    public class TraceClass : ITrace, Trace, IProvideClassInfo, IProvideClassInfo2
+    {
+        [DispId(1)]
+        [MethodImpl(MethodImplOptions.InternalCall)]
+        public virtual extern void Open([In, MarshalAs(UnmanagedType.BStr)] string sFName);
+        /// <summary>
+        /// OpenFromKonfig takes a key name and a file name as separate arguments, unlike Open,
+        /// which takes only the file name.
+        /// </summary>
+        [DispId(2)]
+        [MethodImpl(MethodImplOptions.InternalCall)]
+        public virtual extern void OpenFromKonfig([In, MarshalAs(UnmanagedType.BStr)] string sKeyName, [In, MarshalAs(UnmanagedType.BStr)] string sFName);
+        [DispId(3)]
+        [MethodImpl(MethodImplOptions.InternalCall)]
+        public virtual extern void Write([In, MarshalAs(UnmanagedType.BStr)] string sLine);
+        [DispId(4)]
+        [MethodImpl(MethodImplOptions.InternalCall)]
+        public virtual extern void Clear();
+        /// <summary>
+        /// Save is listed separately from Write, so lines passed to Write are not known to be
+        /// persisted until Save is called.
+        /// </summary>
+        [DispId(7)]
+        [MethodImpl(MethodImplOptions.InternalCall)]
+        public virtual extern void Save();
+        [MethodImpl(MethodImplOptions.InternalCall)]
+        public virtual extern void GetClassInfo([Out, MarshalAs(UnmanagedType.CustomMarshaler, MarshalType="System.Runtime.InteropServices.CustomMarshalers.TypeToTypeInfoMarshaler, CustomMarshalers, Version=4.0.0.0, Culture=neutral, PublicKeyToken=b03f5f7f11d50a3a")] out System.Type ppTI);
+        [MethodImpl(MethodImplOptions.InternalCall)]
+        extern void IProvideClassInfo2.GetClassInfo([Out, MarshalAs(UnmanagedType.CustomMarshaler, MarshalType="System.Runtime.InteropServices.CustomMarshalers.TypeToTypeInfoMarshaler, CustomMarshalers, Version=4.0.0.0, Culture=neutral, PublicKeyToken=b03f5f7f11d50a3a")] out System.Type ppTI);
+        [MethodImpl(MethodImplOptions.InternalCall)]
+        public virtual extern void GetGUID([In] uint dwGuidKind, out System.Guid pGUID);
+    }
+    /// <summary>
+    /// The _IDisplayEvents dispinterface from ICDNLib.tlb.
+    /// </summary>
+    [ComImport()]
+    [Guid("CE09EB87-34B3-47E8-BADA-E6A5F5B96C43")]
+    [TypeLibType(TypeLibTypeFlags.FDispatchable)]
+    [InterfaceType(ComInterfaceType.InterfaceIsIDispatch)]
+    public interface _IDisplayEvents
+    {
+        /// <summary>
+        /// PreserveSig on a dispinterface sink means the event is delivered without translating a
+        /// failing HRESULT into an exception. A handler that throws will not surface a COM error to
+        /// the raising side.
+        /// </summary>
+        [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)]
+        [DispId(55)]
+        void SelectField([MarshalAs(UnmanagedType.BStr)] string _FieldName);
+    }
+    /// <summary>
+    /// The _IDisplayEvents_SelectFieldEventHandler event signature delegate from ICDNLib.tlb.
+    /// </summary>
+    [ComVisible(false)]
+    public delegate void _IDisplayEvents_SelectFieldEventHandler([MarshalAs(UnmanagedType.BStr)] string _FieldName);
+    /// <summary>
+    /// The _IInsectEvents dispinterface from ICDNLib.tlb.
+    /// </summary>
+    [ComImport()]
+    [Guid("FED129BF-4DA8-4B2D-9532-A7B137E43F87")]
+    [TypeLibType(TypeLibTypeFlags.FDispatchable)]
+    [InterfaceType(ComInterfaceType.InterfaceIsIDispatch)]
+    public interface _IInsectEvents
+    {
+        [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)]
+        [DispId(1649)]
+        void SendAction(InsectActionFlagEnum eAction, [MarshalAs(UnmanagedType.BStr)] string sMessage);
+    }
+    /// <summary>
+    /// The _IInsectEvents_SendActionEventHandler event signature delegate from ICDNLib.tlb.
+    /// </summary>
+    [ComVisible(false)]
+    public delegate void _IInsectEvents_SendActionEventHandler(InsectActionFlagEnum eAction, [MarshalAs(UnmanagedType.BStr)] string sMessage);
 }
-
-#pragma warning restore 1591
+# pragma warning restore 1591

@@ -5,7 +5,7 @@ namespace RensaTo
 {
 	/// <summary>
 	/// The progress source interface: its GUID is the one _IProgressEvents_EventProvider.Init
-	/// looks up, its DispIds those of AdoSessionClass (003), its methods those of the sink helper.
+	/// looks up, its DispIds those of AdoSessionClass (MelnoRio), its methods those of the sink helper.
 	/// </summary>
 	[ComImport]
 	[Guid("ADAD6691-4935-418F-B535-CD5EC669186B")]
@@ -68,7 +68,7 @@ namespace RensaTo
 
 	/// <summary>
 	/// The .NET side of the three source interfaces: ComEventInterface joins each to its event
-	/// provider (ICDNLib.cs, _IDisplayEvents_EventProvider.cs), whose add_/remove_ methods the
+	/// provider (EventProviders.cs, _IDisplayEvents_EventProvider.cs), whose add_/remove_ methods the
 	/// events below call.
 	/// </summary>
 	[ComEventInterface(typeof(_IProgressEvents), typeof(_IProgressEvents_EventProvider))]
