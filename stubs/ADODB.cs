@@ -1,5 +1,5 @@
 // Stand-in for ADODB (Microsoft ActiveX Data Objects), which these machines lack.
-// Only the types and members that 001, 002 and 003 use; no data: opening a recordset throws.
+// Only the types and members that RensaTo, SyteTor and MelnoRio use; no data: opening a recordset throws.
 using System;
 
 namespace ADODB
