@@ -83,7 +83,7 @@ namespace SyteTor
 
             ADODB.Recordset rs = new ADODB.RecordsetClass();
             string sql = "SELECT * FROM CALREBEX.Pieczatki WHERE PC_Aktualna=1";
-            rs.Open(sql, optimaStatic.Sesja.Connection, ADODB.CursorTypeEnum.adOpenStatic, ADODB.LockTypeEnum.adLockReadOnly, 1);
+            rs.Open(sql, optimaStatic.Sesja.Connection, ADODB.CursorTypeEnum.adOpenStatic, ADODB.LockTypeEnum.adLockReadOnly, (int)ADODB.CommandTypeEnum.adCmdText);
             System.Data.OleDb.OleDbDataAdapter da = new System.Data.OleDb.OleDbDataAdapter();
             DataTable dt = new DataTable();
             da.Fill(dt, rs);
@@ -308,7 +308,7 @@ namespace SyteTor
                     // Both timestamps use the yyyy-MM-dd HH:mm:ss.fff format. When the table is
                     // empty, MAX is NULL and the cast fails, so the fallback 2000-01-01
                     // 00:00:00.000 is sent instead.
-                    rs.Open("SELECT MAX(Twr_Ts_Mod) AS data FROM CALREBEX.Towary", optimaStatic.Sesja.Connection, ADODB.CursorTypeEnum.adOpenStatic, ADODB.LockTypeEnum.adLockReadOnly, 1);
+                    rs.Open("SELECT MAX(Twr_Ts_Mod) AS data FROM CALREBEX.Towary", optimaStatic.Sesja.Connection, ADODB.CursorTypeEnum.adOpenStatic, ADODB.LockTypeEnum.adLockReadOnly, (int)ADODB.CommandTypeEnum.adCmdText);
                     try
                     {
                         DateTime date = (DateTime)rs.Fields["data"].Value;
@@ -319,14 +319,14 @@ namespace SyteTor
                     catch { np.dataMaxTowar = "2000-01-01 00:00:00.000"; }
                     finally { rs.Close(); }
 
-                    rs.Open("SELECT COUNT(Twr_TwrId) AS ile FROM CALREBEX.Towary", optimaStatic.Sesja.Connection, ADODB.CursorTypeEnum.adOpenStatic, ADODB.LockTypeEnum.adLockReadOnly, 1);
+                    rs.Open("SELECT COUNT(Twr_TwrId) AS ile FROM CALREBEX.Towary", optimaStatic.Sesja.Connection, ADODB.CursorTypeEnum.adOpenStatic, ADODB.LockTypeEnum.adLockReadOnly, (int)ADODB.CommandTypeEnum.adCmdText);
                     // If the count cannot be read, ileTowarow keeps its previous value.
                     try { np.ileTowarow = (int)rs.Fields["ile"].Value; } catch { }
                     finally { rs.Close(); }
 
                     string sql = "SELECT MAX(K.d1) as dataMax FROM (SELECT MAX(Knt_TS_Zal) as d1 FROM CALREBEX.Kontrahenci WHERE Knt_Kod <> '!NIEOKREŚLONY!' " +
                         "UNION SELECT MAX(Knt_TS_Mod) as d1 FROM CALREBEX.Kontrahenci WHERE Knt_Kod <> '!NIEOKREŚLONY!' ) as K ";
-                    rs.Open(sql, optimaStatic.Sesja.Connection, ADODB.CursorTypeEnum.adOpenStatic, ADODB.LockTypeEnum.adLockReadOnly, 1);
+                    rs.Open(sql, optimaStatic.Sesja.Connection, ADODB.CursorTypeEnum.adOpenStatic, ADODB.LockTypeEnum.adLockReadOnly, (int)ADODB.CommandTypeEnum.adCmdText);
                     try
                     {
                         DateTime date = (DateTime)rs.Fields["dataMax"].Value;
@@ -732,29 +732,29 @@ namespace SyteTor
         {
             switch (id)
             {
-                case 311:
+                case (int)NormalniDokumenty.AI:
                     return "AI";
-                case 310:
+                case (int)NormalniDokumenty.BOM:
                     return "BOM";
-                case 302:
+                case (int)NormalniDokumenty.FS:
                     return "FS";
-                case 301:
+                case (int)NormalniDokumenty.FZ:
                     return "FZ";
-                case 312:
+                case (int)NormalniDokumenty.MM:
                     return "MM";
-                case 305:
+                case (int)NormalniDokumenty.PA:
                     return "PA";
-                case 303:
+                case (int)NormalniDokumenty.PW:
                     return "PW";
-                case 307:
+                case (int)NormalniDokumenty.PZ:
                     return "PZ";
-                case 308:
+                case (int)NormalniDokumenty.RO:
                     return "RO";
-                case 304:
+                case (int)NormalniDokumenty.RW:
                     return "RW";
-                case 306:
+                case (int)NormalniDokumenty.WZ:
                     return "WZ";
-                case 309:
+                case (int)NormalniDokumenty.ZD:
                     return "ZD";
             }
 
@@ -766,29 +766,29 @@ namespace SyteTor
             switch (typ)
             {
                 case "AI":
-                    return 311;
+                    return (int)NormalniDokumenty.AI;
                 case "BOM":
-                    return 310;
+                    return (int)NormalniDokumenty.BOM;
                 case "FS":
-                    return 302;
+                    return (int)NormalniDokumenty.FS;
                 case "FZ":
-                    return 301;
+                    return (int)NormalniDokumenty.FZ;
                 case "MM":
-                    return 312;
+                    return (int)NormalniDokumenty.MM;
                 case "PA":
-                    return 305;
+                    return (int)NormalniDokumenty.PA;
                 case "PW":
-                    return 303;
+                    return (int)NormalniDokumenty.PW;
                 case "PZ":
-                    return 307;
+                    return (int)NormalniDokumenty.PZ;
                 case "RO":
-                    return 308;
+                    return (int)NormalniDokumenty.RO;
                 case "RW":
-                    return 304;
+                    return (int)NormalniDokumenty.RW;
                 case "WZ":
-                    return 306;
+                    return (int)NormalniDokumenty.WZ;
                 case "ZD":
-                    return 309;
+                    return (int)NormalniDokumenty.ZD;
             }
 
             return 0;
