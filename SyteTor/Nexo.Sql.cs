@@ -24,12 +24,12 @@ namespace SyteTor
             // example, the first attribute goes into slot 6 and the eighth into slot 13.
             List<sql.AtrybutyTowaru> atrybuty = atrybut.Fill().OrderBy(q => q.id).ToList(); 
             // Only slots 6 to 13 are filled here. Other slots of polaDodatkowe are never touched.
-            for(int i =6;i<14;i++)
+            for(int i = (int)nxOrders.PolaDodatkowe.Pole1; i <= (int)nxOrders.PolaDodatkowe.Pole8; i++)
             {
                 string naz = "";
                 try
                 {
-                    naz = atrybuty[i - 6].nazwa;
+                    naz = atrybuty[i - (int)nxOrders.PolaDodatkowe.Pole1].nazwa;
                 }
                 catch { continue; }
                 // A blank attribute name also leaves the existing slot name in place.

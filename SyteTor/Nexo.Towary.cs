@@ -322,40 +322,40 @@ namespace SyteTor
             // nothing.
             switch (n)
             {
-                case 1:
+                case (int)nxOrders.PolaDodatkowe.Opis:
                     towar.Dane.Opis = value;
                     break;
-                case 0:
+                case (int)nxOrders.PolaDodatkowe.PkwiuCode:
                     towar.Dane.PKWiU = value;
                     break;
-                case 4:
+                case (int)nxOrders.PolaDodatkowe.Remarks:
                     towar.Dane.Uwagi = value;
                     break;
-                case 15:
+                case (int)nxOrders.PolaDodatkowe.Charakterystyka:
                     towar.Dane.PelnaCharakterystyka = value;
                     break;
-                case 6:
+                case (int)nxOrders.PolaDodatkowe.Pole1:
                     towar.Dane.PolaWlasne.PoleWlasne1 = value;
                     break;
-                case 7:
+                case (int)nxOrders.PolaDodatkowe.Pole2:
                     towar.Dane.PolaWlasne.PoleWlasne2 = value;
                     break;
-                case 8:
+                case (int)nxOrders.PolaDodatkowe.Pole3:
                     towar.Dane.PolaWlasne.PoleWlasne3 = value;
                     break;
-                case 9:
+                case (int)nxOrders.PolaDodatkowe.Pole4:
                     towar.Dane.PolaWlasne.PoleWlasne4 = value;
                     break;
-                case 10:
+                case (int)nxOrders.PolaDodatkowe.Pole5:
                     towar.Dane.PolaWlasne.PoleWlasne5 = value;
                     break;
-                case 11:
+                case (int)nxOrders.PolaDodatkowe.Pole6:
                     towar.Dane.PolaWlasne.PoleWlasne6 = value;
                     break;
-                case 12:
+                case (int)nxOrders.PolaDodatkowe.Pole7:
                     towar.Dane.PolaWlasne.PoleWlasne7 = value;
                     break;
-                case 13:
+                case (int)nxOrders.PolaDodatkowe.Pole8:
                     towar.Dane.PolaWlasne.PoleWlasne8 = value;
                     break;
 

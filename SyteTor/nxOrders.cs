@@ -35,7 +35,7 @@ namespace SyteTor {
         /// field.
         /// </summary>
         public static Dictionary<int, string> polaDodatkowe = new Dictionary<int, string>() {
-         {-1,""},
+         {(int)PolaDodatkowe.Zadne,""},
          {(int)PolaDodatkowe.PkwiuCode,"PKWiU"},
          {(int)PolaDodatkowe.Opis,"Opis"},
          {(int)PolaDodatkowe.Charakterystyka,"Charakterystyka"},

@@ -30,7 +30,7 @@ namespace SyteTor {
         /// </summary>
         public static Dictionary<int, string> polaDodatkowe = new Dictionary<int, string>()
         {
-            {-1, "" },
+            {(int)PolaDodatkowe.Zadne, "" },
             {(int)PolaDodatkowe.Nr_katalogowy, "Nr katalogowy" },
             {(int)PolaDodatkowe.Kategoria_sprzedazy, "Kategoria sprzedaży" },
             {(int)PolaDodatkowe.Kategoria_zakupu, "Kategoria zakupu" },

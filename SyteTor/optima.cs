@@ -801,7 +801,7 @@ namespace SyteTor
 
             foreach (KeyValuePair<int, string> pole in opOrders.polaDodatkowe)
             {
-                if (pole.Key == -1)
+                if (pole.Key == (int)opOrders.PolaDodatkowe.Zadne)
                     continue;
                 // Terminal field ids are the dictionary key plus one, so key 0 becomes id 1. Key
                 // -1 is skipped. Keys 1 and 2, which become ids 2 and 3, are read-only.
@@ -811,7 +811,7 @@ namespace SyteTor
                 vel.typ_pola = orders.TypyZmiennych.tekst;
                 vel.id = id;
                 vel.nazwa = pole.Value;
-                vel.tylko_odczyt = (pole.Key == 1 || pole.Key == 2);
+                vel.tylko_odczyt = (pole.Key == (int)opOrders.PolaDodatkowe.Kategoria_sprzedazy || pole.Key == (int)opOrders.PolaDodatkowe.Kategoria_zakupu);
                 pola.Add(vel);
             }
 
