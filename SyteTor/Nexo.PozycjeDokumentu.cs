@@ -21,14 +21,14 @@ namespace SyteTor
 			{
 				// The generic document is fetched first so its current category can be compared.
 				// First throws when no document has this Id, which lands in the catch below.
-				dok = Queryable.First(((IDane<Dokument>)((IObiektyBiznesowe<Dokument, IDokumentyDane>)sfera.PodajObiektTypu<IDokumenty>()).Dane).Wszystkie(Array.Empty<string>()), (Dokument q) => q.Id == dokument.id);
+				dok = sfera.PodajObiektTypu<IDokumenty>().Dane.Wszystkie().First(q => q.Id == dokument.id);
 				KategoriaDokumentu kat = null;
 				// A category is looked up only when one is given (id above zero) and it differs
 				// from the current one. With zero or the same id, kat stays null and the category
 				// is left untouched.
 				if (dokument.id_kategorii > 0 && dokument.id_kategorii != dok.KategoriaDokumentuId)
 				{
-					kat = Queryable.First(((IDane<KategoriaDokumentu>)((IObiektyBiznesowe<KategoriaDokumentu, IKategorieDokumentowDane>)sfera.PodajObiektTypu<IKategorieDokumentow>()).Dane).Wszystkie(Array.Empty<string>()), (KategoriaDokumentu q) => q.Id == dokument.id_kategorii);
+					kat = sfera.PodajObiektTypu<IKategorieDokumentow>().Dane.Wszystkie().First(q => q.Id == dokument.id_kategorii);
 				}
 				// Each type maps to its own business-object family. The typed row is fetched again
 				// and wrapped with Znajdz so changes go through that family's object, which is the
@@ -37,8 +37,8 @@ namespace SyteTor
 				{
 				case "PZ":
 				{
-					DokumentPZ dok2 = Queryable.First(((IDane<DokumentPZ>)((IObiektyBiznesowe<DokumentPZ, IPrzyjeciaZewnetrzneDane>)sfera.PodajObiektTypu<IPrzyjeciaZewnetrzne>()).Dane).Wszystkie(Array.Empty<string>()), (DokumentPZ p) => p.Id == dokument.id);
-					IObiektBiznesowy<DokumentPZ> pz = ((IObiektyBiznesowe<IPrzyjecieZewnetrzne, DokumentPZ, IPrzyjeciaZewnetrzneDane>)sfera.PodajObiektTypu<IPrzyjeciaZewnetrzne>()).Znajdz(dok2);
+					DokumentPZ wiersz = sfera.PodajObiektTypu<IPrzyjeciaZewnetrzne>().Dane.Wszystkie().First(p => p.Id == dokument.id);
+					IObiektBiznesowy<DokumentPZ> pz = sfera.PodajObiektTypu<IPrzyjeciaZewnetrzne>().Znajdz(wiersz);
 					// o is set before the category or custom fields change, so the caller receives
 					// the same object that holds those edits.
 					o = pz;
@@ -53,8 +53,8 @@ namespace SyteTor
 				// WV shares the WZ family and is handled exactly like WZ.
 				case "WZ":
 				{
-					DokumentWZ dok4 = Queryable.First(((IDane<DokumentWZ>)((IObiektyBiznesowe<DokumentWZ, IWydaniaZewnetrzneDane>)sfera.PodajObiektTypu<IWydaniaZewnetrzne>()).Dane).Wszystkie(Array.Empty<string>()), (DokumentWZ p) => p.Id == dokument.id);
-					IObiektBiznesowy<DokumentWZ> wz = ((IObiektyBiznesowe<IWydanieZewnetrzne, DokumentWZ, IWydaniaZewnetrzneDane>)sfera.PodajObiektTypu<IWydaniaZewnetrzne>()).Znajdz(dok4);
+					DokumentWZ wiersz = sfera.PodajObiektTypu<IWydaniaZewnetrzne>().Dane.Wszystkie().First(p => p.Id == dokument.id);
+					IObiektBiznesowy<DokumentWZ> wz = sfera.PodajObiektTypu<IWydaniaZewnetrzne>().Znajdz(wiersz);
 					o = wz;
 					if (kat != null)
 					{
@@ -65,8 +65,8 @@ namespace SyteTor
 				}
 				case "PW":
 				{
-					DokumentPW dok3 = Queryable.First(((IDane<DokumentPW>)((IObiektyBiznesowe<DokumentPW, IPrzychodyWewnetrzneDane>)sfera.PodajObiektTypu<IPrzychodyWewnetrzne>()).Dane).Wszystkie(Array.Empty<string>()), (DokumentPW p) => p.Id == dokument.id);
-					IObiektBiznesowy<DokumentPW> pw = ((IObiektyBiznesowe<IPrzychodWewnetrzny, DokumentPW, IPrzychodyWewnetrzneDane>)sfera.PodajObiektTypu<IPrzychodyWewnetrzne>()).Znajdz(dok3);
+					DokumentPW wiersz = sfera.PodajObiektTypu<IPrzychodyWewnetrzne>().Dane.Wszystkie().First(p => p.Id == dokument.id);
+					IObiektBiznesowy<DokumentPW> pw = sfera.PodajObiektTypu<IPrzychodyWewnetrzne>().Znajdz(wiersz);
 					o = pw;
 					if (kat != null)
 					{
@@ -77,8 +77,8 @@ namespace SyteTor
 				}
 				case "RW":
 				{
-					DokumentRW dok5 = Queryable.First(((IDane<DokumentRW>)((IObiektyBiznesowe<DokumentRW, IRozchodyWewnetrzneDane>)sfera.PodajObiektTypu<IRozchodyWewnetrzne>()).Dane).Wszystkie(Array.Empty<string>()), (DokumentRW p) => p.Id == dokument.id);
-					IObiektBiznesowy<DokumentRW> rw = ((IObiektyBiznesowe<IRozchodWewnetrzny, DokumentRW, IRozchodyWewnetrzneDane>)sfera.PodajObiektTypu<IRozchodyWewnetrzne>()).Znajdz(dok5);
+					DokumentRW wiersz = sfera.PodajObiektTypu<IRozchodyWewnetrzne>().Dane.Wszystkie().First(p => p.Id == dokument.id);
+					IObiektBiznesowy<DokumentRW> rw = sfera.PodajObiektTypu<IRozchodyWewnetrzne>().Znajdz(wiersz);
 					o = rw;
 					if (kat != null)
 					{
@@ -94,8 +94,8 @@ namespace SyteTor
 				case "PA":
 				case "PI":
 				{
-					DokumentDS dok7 = Queryable.First(((IDane<DokumentDS>)((IObiektyBiznesowe<DokumentDS, IDokumentySprzedazyDane>)sfera.PodajObiektTypu<IDokumentySprzedazy>()).Dane).Wszystkie(Array.Empty<string>()), (DokumentDS p) => p.Id == dokument.id);
-					IObiektBiznesowy<DokumentDS> fs = ((IObiektyBiznesowe<IDokumentSprzedazy, DokumentDS, IDokumentySprzedazyDane>)sfera.PodajObiektTypu<IDokumentySprzedazy>()).Znajdz(dok7);
+					DokumentDS wiersz = sfera.PodajObiektTypu<IDokumentySprzedazy>().Dane.Wszystkie().First(p => p.Id == dokument.id);
+					IObiektBiznesowy<DokumentDS> fs = sfera.PodajObiektTypu<IDokumentySprzedazy>().Znajdz(wiersz);
 					o = fs;
 					if (kat != null)
 					{
@@ -105,8 +105,8 @@ namespace SyteTor
 				}
 				case "FZ":
 				{
-					DokumentDZ dok6 = Queryable.First(((IDane<DokumentDZ>)((IObiektyBiznesowe<DokumentDZ, IDokumentyZakupuDane>)sfera.PodajObiektTypu<IDokumentyZakupu>()).Dane).Wszystkie(Array.Empty<string>()), (DokumentDZ p) => p.Id == dokument.id);
-					IObiektBiznesowy<DokumentDZ> fz = ((IObiektyBiznesowe<IDokumentZakupu, DokumentDZ, IDokumentyZakupuDane>)sfera.PodajObiektTypu<IDokumentyZakupu>()).Znajdz(dok6);
+					DokumentDZ wiersz = sfera.PodajObiektTypu<IDokumentyZakupu>().Dane.Wszystkie().First(p => p.Id == dokument.id);
+					IObiektBiznesowy<DokumentDZ> fz = sfera.PodajObiektTypu<IDokumentyZakupu>().Znajdz(wiersz);
 					o = fz;
 					if (kat != null)
 					{
@@ -116,8 +116,8 @@ namespace SyteTor
 				}
 				case "ZD":
 				{
-					DokumentZD dok8 = Queryable.First(((IDane<DokumentZD>)((IObiektyBiznesowe<DokumentZD, IZamowieniaDoDostawcowDane>)sfera.PodajObiektTypu<IZamowieniaDoDostawcow>()).Dane).Wszystkie(Array.Empty<string>()), (DokumentZD p) => p.Id == dokument.id);
-					IObiektBiznesowy<DokumentZD> zd = ((IObiektyBiznesowe<IZamowienieDoDostawcy, DokumentZD, IZamowieniaDoDostawcowDane>)sfera.PodajObiektTypu<IZamowieniaDoDostawcow>()).Znajdz(dok8);
+					DokumentZD wiersz = sfera.PodajObiektTypu<IZamowieniaDoDostawcow>().Dane.Wszystkie().First(p => p.Id == dokument.id);
+					IObiektBiznesowy<DokumentZD> zd = sfera.PodajObiektTypu<IZamowieniaDoDostawcow>().Znajdz(wiersz);
 					o = zd;
 					if (kat != null)
 					{
@@ -144,10 +144,8 @@ namespace SyteTor
 				}
 				case "ZK":
 				{
-					// This lookup calls Wszystkie() without the empty-array argument and without
-					// the IDane cast used in the other branches.
-					DokumentZK dok9 = Queryable.First(((IObiektyBiznesowe<DokumentZK, IZamowieniaOdKlientowDane>)sfera.PodajObiektTypu<IZamowieniaOdKlientow>()).Dane.Wszystkie(), (DokumentZK p) => p.Id == dokument.id);
-					IObiektBiznesowy<DokumentZK> zk = ((IObiektyBiznesowe<IZamowienieOdKlienta, DokumentZK, IZamowieniaOdKlientowDane>)sfera.PodajObiektTypu<IZamowieniaOdKlientow>()).Znajdz(dok9);
+					DokumentZK wiersz = sfera.PodajObiektTypu<IZamowieniaOdKlientow>().Dane.Wszystkie().First(p => p.Id == dokument.id);
+					IObiektBiznesowy<DokumentZK> zk = sfera.PodajObiektTypu<IZamowieniaOdKlientow>().Znajdz(wiersz);
 					o = zk;
 					if (kat != null)
 					{
@@ -169,8 +167,8 @@ namespace SyteTor
 				}
 				case "MP":
 				{
-					DokumentMMP dok10 = Queryable.First(((IDane<DokumentMMP>)((IObiektyBiznesowe<DokumentMMP, IPrzyjeciaMiedzymagazynoweDane>)sfera.PodajObiektTypu<IPrzyjeciaMiedzymagazynowe>()).Dane).Wszystkie(Array.Empty<string>()), (DokumentMMP p) => p.Id == dokument.id);
-					IObiektBiznesowy<DokumentMMP> mmp = ((IObiektyBiznesowe<IPrzyjecieMiedzymagazynowe, DokumentMMP, IPrzyjeciaMiedzymagazynoweDane>)sfera.PodajObiektTypu<IPrzyjeciaMiedzymagazynowe>()).Znajdz(dok10);
+					DokumentMMP wiersz = sfera.PodajObiektTypu<IPrzyjeciaMiedzymagazynowe>().Dane.Wszystkie().First(p => p.Id == dokument.id);
+					IObiektBiznesowy<DokumentMMP> mmp = sfera.PodajObiektTypu<IPrzyjeciaMiedzymagazynowe>().Znajdz(wiersz);
 					o = mmp;
 					if (kat != null)
 					{
@@ -180,8 +178,8 @@ namespace SyteTor
 				}
 				case "MW":
 				{
-					DokumentMMW dok11 = Queryable.First(((IDane<DokumentMMW>)((IObiektyBiznesowe<DokumentMMW, IWydaniaMiedzymagazynoweDane>)sfera.PodajObiektTypu<IWydaniaMiedzymagazynowe>()).Dane).Wszystkie(Array.Empty<string>()), (DokumentMMW p) => p.Id == dokument.id);
-					IObiektBiznesowy<DokumentMMW> mmw = ((IObiektyBiznesowe<IWydanieMiedzymagazynowe, DokumentMMW, IWydaniaMiedzymagazynoweDane>)sfera.PodajObiektTypu<IWydaniaMiedzymagazynowe>()).Znajdz(dok11);
+					DokumentMMW wiersz = sfera.PodajObiektTypu<IWydaniaMiedzymagazynowe>().Dane.Wszystkie().First(p => p.Id == dokument.id);
+					IObiektBiznesowy<DokumentMMW> mmw = sfera.PodajObiektTypu<IWydaniaMiedzymagazynowe>().Znajdz(wiersz);
 					o = mmw;
 					if (kat != null)
 					{
@@ -191,11 +189,11 @@ namespace SyteTor
 				}
 				}
 			}
-			catch (Exception ex2)
+			catch (Exception ex)
 			{
 				// Only the message is logged, with the type and order number for tracing. A null
 				// dokument would make this line itself throw.
-				LogStart.WriteLogGT(null, $"Błąd wyszukania dokumentu: {typ}/{dokument.nr}", ex2.Message);
+				LogStart.WriteLogGT(null, $"Błąd wyszukania dokumentu: {typ}/{dokument.nr}", ex.Message);
 			}
 			// Reached on a handled exception or an unlisted type. Both leave o and dok as they
 			// were at the moment of exit, so dok may already point at a found document.
