@@ -41,7 +41,7 @@ namespace SyteTor
                 switch (typ)
                 {
                     case "ZK":
-                        DokumentZK zk = (DokumentZK)sfera.PodajObiektTypu<IZamowieniaOdKlientow>().Dane.Wszystkie()
+                        DokumentZK zk = sfera.PodajObiektTypu<IZamowieniaOdKlientow>().Dane.Wszystkie()
                             .Where(p => p.Id == id).First();
 
                         // The row found above is reopened as an editable business object so that
@@ -55,7 +55,7 @@ namespace SyteTor
                         break;
 
                     case "ZD":
-                        DokumentZD zd = (DokumentZD)sfera.PodajObiektTypu<IZamowieniaDoDostawcow>().Dane.Wszystkie()
+                        DokumentZD zd = sfera.PodajObiektTypu<IZamowieniaDoDostawcow>().Dane.Wszystkie()
                             .Where(p => p.Id == id).First();
 
                         using (IZamowienieDoDostawcy dok = sfera.PodajObiektTypu<IZamowieniaDoDostawcow>().Znajdz(zd))
@@ -66,7 +66,7 @@ namespace SyteTor
                         break;
 
                     case "PZ":
-                        DokumentPZ pz = (DokumentPZ)sfera.PodajObiektTypu<IPrzyjeciaZewnetrzne>().Dane.Wszystkie()
+                        DokumentPZ pz = sfera.PodajObiektTypu<IPrzyjeciaZewnetrzne>().Dane.Wszystkie()
                             .Where(p => p.Id == id).First();
 
                         using (IPrzyjecieZewnetrzne dok = sfera.PodajObiektTypu<IPrzyjeciaZewnetrzne>().Znajdz(pz))
@@ -80,7 +80,7 @@ namespace SyteTor
                     // objects.
                     case "WV":
                     case "WZ":
-                        DokumentWZ wz = (DokumentWZ)sfera.PodajObiektTypu<IWydaniaZewnetrzne>().Dane.Wszystkie()
+                        DokumentWZ wz = sfera.PodajObiektTypu<IWydaniaZewnetrzne>().Dane.Wszystkie()
                             .Where(p => p.Id == id).First();
 
                         using (IWydanieZewnetrzne dok = sfera.PodajObiektTypu<IWydaniaZewnetrzne>().Znajdz(wz))
@@ -92,7 +92,7 @@ namespace SyteTor
                         break;
 
                     case "RW":
-                        DokumentRW rw = (DokumentRW)sfera.PodajObiektTypu<IRozchodyWewnetrzne>().Dane.Wszystkie()
+                        DokumentRW rw = sfera.PodajObiektTypu<IRozchodyWewnetrzne>().Dane.Wszystkie()
                             .Where(p => p.Id == id).First();
 
                         using (IRozchodWewnetrzny dok = sfera.PodajObiektTypu<IRozchodyWewnetrzne>().Znajdz(rw))
@@ -103,7 +103,7 @@ namespace SyteTor
                         break;
 
                     case "PW":
-                        DokumentPW pw = (DokumentPW)sfera.PodajObiektTypu<IPrzychodyWewnetrzne>().Dane.Wszystkie()
+                        DokumentPW pw = sfera.PodajObiektTypu<IPrzychodyWewnetrzne>().Dane.Wszystkie()
                             .Where(p => p.Id == id).First();
 
                         using (IPrzychodWewnetrzny dok = sfera.PodajObiektTypu<IPrzychodyWewnetrzne>().Znajdz(pw))
@@ -114,7 +114,7 @@ namespace SyteTor
                         break;
 
                     case "MW":
-                        DokumentMMW mmw = (DokumentMMW)sfera.PodajObiektTypu<IWydaniaMiedzymagazynowe>().Dane.Wszystkie()
+                        DokumentMMW mmw = sfera.PodajObiektTypu<IWydaniaMiedzymagazynowe>().Dane.Wszystkie()
                             .Where(p => p.Id == id).First();
 
                         using (IWydanieMiedzymagazynowe dok = sfera.PodajObiektTypu<IWydaniaMiedzymagazynowe>().Znajdz(mmw))
@@ -125,7 +125,7 @@ namespace SyteTor
                         break;
 
                     case "MP":
-                        DokumentMMP mmp = (DokumentMMP)sfera.PodajObiektTypu<IPrzyjeciaMiedzymagazynowe>().Dane.Wszystkie()
+                        DokumentMMP mmp = sfera.PodajObiektTypu<IPrzyjeciaMiedzymagazynowe>().Dane.Wszystkie()
                             .Where(p => p.Id == id).First();
 
                         using (IPrzyjecieMiedzymagazynowe dok = sfera.PodajObiektTypu<IPrzyjeciaMiedzymagazynowe>().Znajdz(mmp))

@@ -21,14 +21,14 @@ namespace SyteTor
                 switch (typ)
                 {
                     case "ZK":
-                        InsERT.Moria.ModelDanych.DokumentZK zk = ((InsERT.Moria.Dokumenty.Logistyka.IZamowieniaOdKlientow)sfera.PodajObiektTypu<InsERT.Moria.Dokumenty.Logistyka.IZamowieniaOdKlientow>()).Dane.Wszystkie().Where(q => q.Id == id).First();
+                        InsERT.Moria.ModelDanych.DokumentZK zk = sfera.PodajObiektTypu<InsERT.Moria.Dokumenty.Logistyka.IZamowieniaOdKlientow>().Dane.Wszystkie().Where(q => q.Id == id).First();
                         // Documents without a source are left untouched. Otherwise the flag goes
                         // on the source document, and the method then calls itself on that source,
                         // so the flag climbs the chain until it reaches a document with no source
                         // of its own.
                         if (zk.DokumentZrodlowy == null) return;
-                        InsERT.Moria.ModelDanych.DokumentZK zkdok = ((InsERT.Moria.Dokumenty.Logistyka.IZamowieniaOdKlientow)sfera.PodajObiektTypu<InsERT.Moria.Dokumenty.Logistyka.IZamowieniaOdKlientow>()).Dane.Wszystkie().Where(q => q.Id == zk.DokumentZrodlowy.Id).First();
-                        InsERT.Moria.Dokumenty.Logistyka.IZamowienieOdKlienta zkdok1 = ((InsERT.Moria.Dokumenty.Logistyka.IZamowieniaOdKlientow)sfera.PodajObiektTypu<InsERT.Moria.Dokumenty.Logistyka.IZamowieniaOdKlientow>()).Znajdz(zkdok);
+                        InsERT.Moria.ModelDanych.DokumentZK zkdok = sfera.PodajObiektTypu<InsERT.Moria.Dokumenty.Logistyka.IZamowieniaOdKlientow>().Dane.Wszystkie().Where(q => q.Id == zk.DokumentZrodlowy.Id).First();
+                        InsERT.Moria.Dokumenty.Logistyka.IZamowienieOdKlienta zkdok1 = sfera.PodajObiektTypu<InsERT.Moria.Dokumenty.Logistyka.IZamowieniaOdKlientow>().Znajdz(zkdok);
                         zkdok1.Dane.FlagaWlasna = flag;
                         zkdok1.Zapisz();
                         if (zkdok.DokumentZrodlowy != null) ZmienFlage3na4(zkdok.Id, typ);
@@ -37,7 +37,7 @@ namespace SyteTor
                         InsERT.Moria.ModelDanych.DokumentZD zd = sfera.PodajObiektTypu<InsERT.Moria.Dokumenty.Logistyka.IZamowieniaDoDostawcow>().Dane.Wszystkie().Where(q => q.Id == id).First();
                         if (zd.DokumentZrodlowy == null) return;
                         InsERT.Moria.ModelDanych.DokumentZD zddok = sfera.PodajObiektTypu<InsERT.Moria.Dokumenty.Logistyka.IZamowieniaDoDostawcow>().Dane.Wszystkie().Where(q => q.Id == zd.DokumentZrodlowy.Id).First();
-                        InsERT.Moria.Dokumenty.Logistyka.IZamowienieDoDostawcy zddok1 = ((InsERT.Moria.Dokumenty.Logistyka.IZamowieniaDoDostawcow)sfera.PodajObiektTypu<InsERT.Moria.Dokumenty.Logistyka.IZamowieniaDoDostawcow>()).Znajdz(zddok);
+                        InsERT.Moria.Dokumenty.Logistyka.IZamowienieDoDostawcy zddok1 = sfera.PodajObiektTypu<InsERT.Moria.Dokumenty.Logistyka.IZamowieniaDoDostawcow>().Znajdz(zddok);
                         zddok1.Dane.FlagaWlasna = flag;
                         zddok1.Zapisz();
                         if (zddok.DokumentZrodlowy != null) ZmienFlage3na4(zddok.Id, typ);
@@ -46,7 +46,7 @@ namespace SyteTor
                         InsERT.Moria.ModelDanych.DokumentPZ pz = sfera.PodajObiektTypu<InsERT.Moria.Dokumenty.Logistyka.IPrzyjeciaZewnetrzne>().Dane.Wszystkie().Where(q => q.Id == id).First();
                         if (pz.DokumentZrodlowy == null) return;
                         InsERT.Moria.ModelDanych.DokumentPZ pzdok = sfera.PodajObiektTypu<InsERT.Moria.Dokumenty.Logistyka.IPrzyjeciaZewnetrzne>().Dane.Wszystkie().Where(q => q.Id == pz.DokumentZrodlowy.Id).First();
-                        InsERT.Moria.Dokumenty.Logistyka.IPrzyjecieZewnetrzne pzdok1 = ((InsERT.Moria.Dokumenty.Logistyka.IPrzyjeciaZewnetrzne)sfera.PodajObiektTypu<InsERT.Moria.Dokumenty.Logistyka.IPrzyjeciaZewnetrzne>()).Znajdz(pzdok);
+                        InsERT.Moria.Dokumenty.Logistyka.IPrzyjecieZewnetrzne pzdok1 = sfera.PodajObiektTypu<InsERT.Moria.Dokumenty.Logistyka.IPrzyjeciaZewnetrzne>().Znajdz(pzdok);
                         pzdok1.Dane.FlagaWlasna = flag;
                         pzdok1.Zapisz();
                         if (pzdok.DokumentZrodlowy != null) ZmienFlage3na4(pzdok.Id, typ);
@@ -57,7 +57,7 @@ namespace SyteTor
                         InsERT.Moria.ModelDanych.DokumentWZ wz = sfera.PodajObiektTypu<InsERT.Moria.Dokumenty.Logistyka.IWydaniaZewnetrzne>().Dane.Wszystkie().Where(q => q.Id == id).First();
                         if (wz.DokumentZrodlowy == null) return;
                         InsERT.Moria.ModelDanych.DokumentWZ wzdok = sfera.PodajObiektTypu<InsERT.Moria.Dokumenty.Logistyka.IWydaniaZewnetrzne>().Dane.Wszystkie().Where(q => q.Id == wz.DokumentZrodlowy.Id).First();
-                        InsERT.Moria.Dokumenty.Logistyka.IWydanieZewnetrzne wzdok1 = ((InsERT.Moria.Dokumenty.Logistyka.IWydaniaZewnetrzne)sfera.PodajObiektTypu<InsERT.Moria.Dokumenty.Logistyka.IWydaniaZewnetrzne>()).Znajdz(wzdok);
+                        InsERT.Moria.Dokumenty.Logistyka.IWydanieZewnetrzne wzdok1 = sfera.PodajObiektTypu<InsERT.Moria.Dokumenty.Logistyka.IWydaniaZewnetrzne>().Znajdz(wzdok);
                         wzdok1.Dane.FlagaWlasna = flag;
                         wzdok1.Zapisz();
                         if (wzdok.DokumentZrodlowy != null) ZmienFlage3na4(wzdok.Id, typ);
