@@ -81,7 +81,7 @@ namespace SyteTor
                 }
                 catch (Exception ex)
                 {
-                    LogStart.WriteLogGT((string)null, "Błąd SQL: ", ex.Message);
+                    LogStart.WriteLogGT(null, "Błąd SQL: ", ex.Message);
                 }
             }
         }
@@ -202,7 +202,7 @@ namespace SyteTor
                 }
                 catch (Exception ex)
                 {
-                    LogStart.WriteLogGT((string)null, "Błąd SQL: ", ex.Message);
+                    LogStart.WriteLogGT(null, "Błąd SQL: ", ex.Message);
                     return output;
                 }
 

@@ -64,7 +64,7 @@ namespace SyteTor
             ADODB.Recordset rs = new ADODB.Recordset();
             try
             {
-                rs.Open(sql, ((MelnoRio.IAdoSession)optimaStatic.Sesja).Connection, ADODB.CursorTypeEnum.adOpenStatic, ADODB.LockTypeEnum.adLockReadOnly, (int)ADODB.CommandTypeEnum.adCmdText);
+                rs.Open(sql, optimaStatic.Sesja.Connection, ADODB.CursorTypeEnum.adOpenStatic, ADODB.LockTypeEnum.adLockReadOnly, (int)ADODB.CommandTypeEnum.adCmdText);
 
                 OleDbDataAdapter adapter = new OleDbDataAdapter();
                 DataTable dt = new DataTable();
