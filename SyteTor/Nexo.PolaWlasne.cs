@@ -154,13 +154,13 @@ namespace SyteTor
             else
             {
                 nazwaPola = WywalIndeksPolaWlasnego(nazwaPola);
-                var temp = defPolaWlasneGARRENIX.Where(a => (WywalIndeksPolaWlasnego(a.nazwa) == nazwaPola && a.komentarz == DajTypPoId(typDok) && a.idGrupy == (int) typPola)).FirstOrDefault();
-                if (temp != null)
+                var definicja = defPolaWlasneGARRENIX.Where(a => (WywalIndeksPolaWlasnego(a.nazwa) == nazwaPola && a.komentarz == DajTypPoId(typDok) && a.idGrupy == (int) typPola)).FirstOrDefault();
+                if (definicja != null)
                 {
                     // The index is replaced with the one from the definition that matched. Callers
                     // therefore use the configured column even when the caller's own index was
                     // different.
-                    indeksPola = DajIndeksPolaWlasnego(temp.nazwa);
+                    indeksPola = DajIndeksPolaWlasnego(definicja.nazwa);
                     return true;
                 }
                 else

@@ -22,7 +22,7 @@ namespace SyteTor
             try
             {
                 IJednostkiMiar jedn = sfera.PodajObiektTypu<IJednostkiMiar>();
-                IGrupyAsortymentu grypy = sfera.PodajObiektTypu<IGrupyAsortymentu>();
+                IGrupyAsortymentu grupy = sfera.PodajObiektTypu<IGrupyAsortymentu>();
                 IAsortymenty asort = sfera.PodajObiektTypu<IAsortymenty>();
                 JednostkaMiary jm;
 
@@ -46,7 +46,7 @@ namespace SyteTor
                         towar.Dane.StawkaVatSprzedaz = stawka;
                         towar.Dane.StawkaVatKupno = stawka;
 
-                        GrupaAsortymentu grupa = grypy.Dane.Wszystkie().Where(p => p.Id == t.id_grupy).FirstOrDefault();
+                        GrupaAsortymentu grupa = grupy.Dane.Wszystkie().Where(p => p.Id == t.id_grupy).FirstOrDefault();
                         if (grupa != null)
                             towar.Dane.Grupa = grupa;
 
@@ -136,7 +136,7 @@ namespace SyteTor
                         towar.Dane.StawkaVatSprzedaz = stawka;
                         towar.Dane.StawkaVatKupno = stawka;
 
-                        GrupaAsortymentu grupa = grypy.Dane.Wszystkie().Where(p => p.Id == t.id_grupy).FirstOrDefault();
+                        GrupaAsortymentu grupa = grupy.Dane.Wszystkie().Where(p => p.Id == t.id_grupy).FirstOrDefault();
                         if (grupa != null)
                             towar.Dane.Grupa = grupa;
 

@@ -14,8 +14,8 @@ namespace SyteTor
         public List<orders.Dokument> WypelnijDokumenty(string sql, orders.TypyZmiennych[] typyPolWlasnych)
         {
             DataTable dt = DajSql(sql);
-            var test = new List<orders.Dokument>();
-            if (dt == null) return test;
+            var dokumenty = new List<orders.Dokument>();
+            if (dt == null) return dokumenty;
             foreach (DataRow dr in dt.Rows)
             {
                 string termin = "";
@@ -51,9 +51,9 @@ namespace SyteTor
                     if (!string.IsNullOrEmpty(szablony.TemplateValues.pole3) && typyPolWlasnych[2] != orders.TypyZmiennych.none) dok.pola_wlasne.Add(new orders.PolaWlasneDokumentu { nazwa = szablony.TemplateValues.pole3, wartosc = dr["pole3"].ToString(), typ = typyPolWlasnych[2] });
                 }
 
-                test.Add(dok);
+                dokumenty.Add(dok);
             }
-            return test;
+            return dokumenty;
         }
 
         /// <summary>

@@ -767,12 +767,12 @@ namespace SyteTor
                             }
                             catch (Exception e)
                             {
-                                string test = "";
+                                string nazwy = "";
                                 try
                                 {
                                     foreach (var t in asortymenty2)
                                     {
-                                        test += t.Nazwa + ";";
+                                        nazwy += t.Nazwa + ";";
                                     }
                                 }
                                 catch(Exception e2)
@@ -780,7 +780,7 @@ namespace SyteTor
                                     ret = string.Format("(Doc2.2)Błąd zakładania dokumentu:({0}), ({1})",e.Message,e2.Message); return ret;
                                 }
                                 
-                                ret = "(Doc2.1)Błąd zakładania dokumentu: (" + e.Message + ")\n"+test; return ret;
+                                ret = "(Doc2.1)Błąd zakładania dokumentu: (" + e.Message + ")\n"+nazwy; return ret;
                             }
                             
                             

@@ -3,10 +3,10 @@ using System.Data;
 
 namespace SyteTor {
     class nxCeny : ceny {
-        public override DataTable CenyGM(insert nic, bool nic2) {
+        public override DataTable CenyGM(insert nic, bool doSzablonu) {
             return new SyteTor.Nexo().DajCeny();
         }
-        public override DataTable WszystkieCenyNaDokument(insert nic, string nic2) {
+        public override DataTable WszystkieCenyNaDokument(insert nic, string podmiot) {
             DataTable t = CenyGM(null, false);
             // Ids 2 and 3 are added here as collector-price entries, net then gross.
             t.Rows.Add(new object[] { 2, "Z kolektora (netto)" });

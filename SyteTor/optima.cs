@@ -40,10 +40,10 @@ namespace SyteTor
                 using (SqlConnection sqlConn = new SqlConnection(sql.ConnectionString))
                 {
                     sqlConn.Open();
-                    StringBuilder sb3 = new StringBuilder();
-                    string sql3 = "SELECT Baz_Nazwa FROM CALREBEX.Bazy WHERE Baz_Nieaktywna=0";
-                    sb3.Append(sql3);
-                    using (SqlCommand sqlComm = new SqlCommand(sb3.ToString(), sqlConn))
+                    StringBuilder sb = new StringBuilder();
+                    string zapytanie = "SELECT Baz_Nazwa FROM CALREBEX.Bazy WHERE Baz_Nieaktywna=0";
+                    sb.Append(zapytanie);
+                    using (SqlCommand sqlComm = new SqlCommand(sb.ToString(), sqlConn))
                     {
                         using (SqlDataAdapter da = new SqlDataAdapter(sqlComm))
                         {
