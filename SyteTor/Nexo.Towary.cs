@@ -124,8 +124,8 @@ namespace SyteTor
                 {
                     // First throws when no product has this id, and the catch below turns that
                     // into an error message.
-                    Asortyment asort2 = asort.Dane.Wszystkie().Where(q => q.Id == t.id).First();
-                    using (IAsortyment towar = asort.Znajdz(asort2))
+                    Asortyment wiersz = asort.Dane.Wszystkie().Where(q => q.Id == t.id).First();
+                    using (IAsortyment towar = asort.Znajdz(wiersz))
                     {
 
                         towar.Dane.Nazwa = t.nazwa;

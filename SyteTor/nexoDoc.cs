@@ -756,21 +756,21 @@ namespace SyteTor
 
 
                             IEnumerable<IUproszczonaPozycjaInwentaryzacji> dodane;
-                            IEnumerable<Asortyment> asortymenty2 = null;
+                            IEnumerable<Asortyment> asortymentyPozycji = null;
                             try
                             {
-                                asortymenty2 = asortymenty.Select(q => q.asortyment);
+                                asortymentyPozycji = asortymenty.Select(q => q.asortyment);
                                 // Products are added in one batch. Each added position is then
                                 // matched back by product Id to set its count, so the same product
                                 // listed twice takes the first quantity.
-                                dodane = dzialanie.Pozycje.Dodaj(asortymenty2);
+                                dodane = dzialanie.Pozycje.Dodaj(asortymentyPozycji);
                             }
                             catch (Exception e)
                             {
                                 string nazwy = "";
                                 try
                                 {
-                                    foreach (var t in asortymenty2)
+                                    foreach (var t in asortymentyPozycji)
                                     {
                                         nazwy += t.Nazwa + ";";
                                     }
@@ -839,7 +839,7 @@ namespace SyteTor
                             if (!String.IsNullOrEmpty(dokument.uwagi)) dzialanie.Dane.Uwagi = dokument.uwagi;
                             // Each count is recorded in the unit the terminal used, or in the
                             // product's base unit when the product has no unit of that symbol.
-                            foreach (var ale in asortymenty) dzialanie.Pozycje.Dodaj(ale.asortyment, ale.ilosc, ale.asortyment.JednostkiMiar.FirstOrDefault(q => q.JednostkaMiary.Symbol == ale.jm) ?? ale.asortyment.PodstawowaJednostkaMiaryAsortymentu);
+                            foreach (var pozycja in asortymenty) dzialanie.Pozycje.Dodaj(pozycja.asortyment, pozycja.ilosc, pozycja.asortyment.JednostkiMiar.FirstOrDefault(q => q.JednostkaMiary.Symbol == pozycja.jm) ?? pozycja.asortyment.PodstawowaJednostkaMiaryAsortymentu);
 
 
                             if (!dzialanie.Zapisz())
