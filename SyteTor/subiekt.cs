@@ -17,12 +17,12 @@ namespace SyteTor
         /// </summary>
         public void TestDokumentowMMiMontaz(subiekt su)
         {
-            threadServer.Err exp = new threadServer.Err();
+            threadServer.Err err = new threadServer.Err();
             string data = "2024-04-02";
 
             #region Dok MM
 
-            orders.Dokument pw = new orders.Dokument
+            orders.Dokument mm = new orders.Dokument
             {
                 data = data,
                 id_magazynu = 1,
@@ -34,7 +34,7 @@ namespace SyteTor
             // 44 lines of 1000 units at price 10 each.
             for (int i = 1; i <= 44; i++)
             {
-                pw.pozycje.Add(new orders.DocumentLine
+                mm.pozycje.Add(new orders.DocumentLine
                 {
                     id_towaru = i,
                     id_vat = 1,
@@ -44,7 +44,7 @@ namespace SyteTor
                 });
             }
 
-            new suDokument().ZrobDokument(pw, su, exp);
+            new suDokument().ZrobDokument(mm, su, err);
             #endregion
 
             #region Dok PZ
@@ -66,7 +66,7 @@ namespace SyteTor
                 jm = "szt."
             });
 
-            new suDokument().ZrobDokument(pz, su, exp);
+            new suDokument().ZrobDokument(pz, su, err);
             #endregion
 
             #region PZ rozchod
@@ -84,7 +84,7 @@ namespace SyteTor
             // The ADODB recordset is copied into a DataTable, so rows can be read by column alias.
             da.Fill(dt, rs);
             
-            orders.Dokument pwmm = new orders.Dokument
+            orders.Dokument rw = new orders.Dokument
             {
                 data = data,
                 id_magazynu = 2,
@@ -94,7 +94,7 @@ namespace SyteTor
             // A kit with no components gives a document with no lines.
             foreach (DataRow item in dt.Rows)
             {
-                pwmm.pozycje.Add(new orders.DocumentLine()
+                rw.pozycje.Add(new orders.DocumentLine()
                 {
                     id_towaru = (int)item["pid_skladnika"],
                     id_vat = 1,
@@ -103,7 +103,7 @@ namespace SyteTor
                     jm = "szt."
                 });
             }
-            new suDokument().ZrobDokument(pwmm, su, exp);
+            new suDokument().ZrobDokument(rw, su, err);
             #endregion
         }
     }
@@ -132,10 +132,8 @@ namespace SyteTor
             gt.UzytkownikHaslo = dodatki.Szyfruj(Options.Settings.hasloSQL ?? "");
             InsERT.UruchomDopasujEnum dopasuj = InsERT.UruchomDopasujEnum.gtaUruchomDopasujBazyISklepy;
             InsERT.UruchomEnum uruchom = InsERT.UruchomEnum.gtaUruchomOknoLogowania | InsERT.UruchomEnum.gtaUruchomAutoLogowanieModyfikacja;
-            InsERT.Subiekt su = null;
 
-            su = (InsERT.Subiekt)gt.Uruchom((int)dopasuj, (int)uruchom);
-            return su;
+            return (InsERT.Subiekt)gt.Uruchom((int)dopasuj, (int)uruchom);
         }
     }
 }
