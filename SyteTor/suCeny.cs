@@ -37,7 +37,7 @@ namespace SyteTor
             query_string = "SELECT twp_NazwaCeny1, twp_NazwaCeny2, twp_NazwaCeny3, twp_NazwaCeny4, twp_NazwaCeny5, twp_NazwaCeny6";
             query_string += ",twp_NazwaCeny7, twp_NazwaCeny8, twp_NazwaCeny9, twp_NazwaCeny10 FROM tw_Parametr";
 
-            DataTable dt2;
+            DataTable nazwyCen;
 
             if (mssql == null)
             {
@@ -46,13 +46,13 @@ namespace SyteTor
                 rs.Open(query_string, SubGT.Polaczenie, CursorTypeEnum.adOpenStatic, ADODB.LockTypeEnum.adLockUnspecified, 0);
 
                 OleDbDataAdapter da = new OleDbDataAdapter();
-                dt2 = new DataTable();
-                da.Fill(dt2, rs);
+                nazwyCen = new DataTable();
+                da.Fill(nazwyCen, rs);
                 rs.Close();
             }
             else
             {
-                dt2 = mssql.SQLCmd(podmiot, query_string);
+                nazwyCen = mssql.SQLCmd(podmiot, query_string);
             }
 
 
@@ -65,16 +65,16 @@ namespace SyteTor
             // skipped.
             while (pid < 9)
             {
-                string m_String = dt2.Rows[0][pid - 1].ToString();
-                if (m_String == "")
+                string nazwa = nazwyCen.Rows[0][pid - 1].ToString();
+                if (nazwa == "")
                 {
                 }
                 else
                 {
-                    DataRow dws = ret.NewRow();
-                    dws["pid"] = pid;
-                    dws["string"] = m_String + (doSzablonu ? " - brutto" : "");
-                    ret.Rows.Add(dws);
+                    DataRow wiersz = ret.NewRow();
+                    wiersz["pid"] = pid;
+                    wiersz["string"] = nazwa + (doSzablonu ? " - brutto" : "");
+                    ret.Rows.Add(wiersz);
                 }
                 ++pid;
             }
@@ -83,17 +83,17 @@ namespace SyteTor
             if (doSzablonu)
                 for (int i = 1; i < 9; ++i)
                 {
-                    string m_String = dt2.Rows[0][i - 1].ToString();
-                    if (m_String == "")
+                    string nazwa = nazwyCen.Rows[0][i - 1].ToString();
+                    if (nazwa == "")
                     {
                     }
                     else
                     {
-                        DataRow dws = ret.NewRow();
+                        DataRow wiersz = ret.NewRow();
                         // A net price takes pid i+10, so gross price 3 pairs with net price 13.
-                        dws["pid"] = i + 10;
-                        dws["string"] = m_String + "-netto";
-                        ret.Rows.Add(dws);
+                        wiersz["pid"] = i + 10;
+                        wiersz["string"] = nazwa + "-netto";
+                        ret.Rows.Add(wiersz);
                     }
                 }
 
