@@ -62,18 +62,18 @@ namespace SyteTor
             da.Fill(dt, rst);
             rst.Close();
 
-            int ttt2 = 0;
+            int licznik = 0;
             foreach (DataRow row in dt.Rows)
             {
                 // Every 5000 rows, pumps the message loop and logs progress, so a long export does
                 // not freeze the UI.
-                if (ttt2 % 5000 == 0 && ttt2 > 0)
+                if (licznik % 5000 == 0 && licznik > 0)
                 {
                     Application.DoEvents();
-                    LogStart.WriteLogGT("", $"Wysłałem {ttt2} towarów ...","");
+                    LogStart.WriteLogGT("", $"Wysłałem {licznik} towarów ...","");
                 }
 
-                ttt2++;
+                licznik++;
                 try
                 {
                     // Equal or lower ids are treated as continuation rows of the current item. An
@@ -616,30 +616,30 @@ namespace SyteTor
                 return null;
             }
 
-            string[] polaa = pola.Split(',');
-            int ile = polaa.Length;
+            string[] nazwyPol = pola.Split(',');
+            int ile = nazwyPol.Length;
 
-            int tt2 = 0;
+            int licznik = 0;
             while (!rst.EOF)
             {
                 try
                 {
-                    object[] paramatry = new object[ile];
+                    object[] parametry = new object[ile];
 
                     for (int i = 0; i < ile; i++)
                     {
-                        paramatry[i] = rst.Fields[polaa[i].Trim()].Value;
+                        parametry[i] = rst.Fields[nazwyPol[i].Trim()].Value;
 
                         // ktoreInt lists positions in pola. An empty value at one of those
                         // positions is replaced with 0, so an int constructor parameter still
                         // matches.
                         if (ktoreInt != null)
-                            if (paramatry[i].ToString() == "")
+                            if (parametry[i].ToString() == "")
                                 if (ktoreInt.Where(p => p == i).Any())
-                                    paramatry[i] = 0;
+                                    parametry[i] = 0;
                     }
 
-                    T t = (T)Activator.CreateInstance(typeof(T), paramatry);
+                    T t = (T)Activator.CreateInstance(typeof(T), parametry);
 
                     list.Add(t);
                 }
@@ -650,8 +650,8 @@ namespace SyteTor
 
                 rst.MoveNext();
 
-                if (tt2 % 1000 == 0) Application.DoEvents();
-                tt2++;
+                if (licznik % 1000 == 0) Application.DoEvents();
+                licznik++;
             }
             rst.Close();
 
