@@ -77,7 +77,7 @@ namespace SyteTor
                 $"WHERE kpl_IdKomplet=45 ";
 
             ADODB.Recordset rs = new Recordset();
-            rs.Open(sql, su.insert.Polaczenie, CursorTypeEnum.adOpenStatic, LockTypeEnum.adLockOptimistic, 1);
+            rs.Open(sql, su.insert.Polaczenie, CursorTypeEnum.adOpenStatic, LockTypeEnum.adLockOptimistic, (int)CommandTypeEnum.adCmdText);
 
             OleDbDataAdapter da = new OleDbDataAdapter();
             DataTable dt = new DataTable();

@@ -246,10 +246,10 @@ namespace SyteTor
             ADODB.Recordset rs = new ADODB.Recordset();
             try
             {
-                rs.Open("SELECT MAX(twz_CzasModyf) AS data FROM tw_ZmianaTw", insert.Polaczenie, ADODB.CursorTypeEnum.adOpenStatic, ADODB.LockTypeEnum.adLockReadOnly, 1);
+                rs.Open("SELECT MAX(twz_CzasModyf) AS data FROM tw_ZmianaTw", insert.Polaczenie, ADODB.CursorTypeEnum.adOpenStatic, ADODB.LockTypeEnum.adLockReadOnly, (int)ADODB.CommandTypeEnum.adCmdText);
                 np.dataMaxTowar = ((DateTime)rs.Fields["data"].Value).ToString("yyyy-MM-dd HH:mm:ss.fff");
                 rs.Close();
-                rs.Open("SELECT COUNT(tw_Id) AS ile FROM tw__Towar", insert.Polaczenie, ADODB.CursorTypeEnum.adOpenStatic, ADODB.LockTypeEnum.adLockReadOnly, 1);
+                rs.Open("SELECT COUNT(tw_Id) AS ile FROM tw__Towar", insert.Polaczenie, ADODB.CursorTypeEnum.adOpenStatic, ADODB.LockTypeEnum.adLockReadOnly, (int)ADODB.CommandTypeEnum.adCmdText);
                 np.ileTowarow = Convert.ToInt32(rs.Fields["ile"].Value);
                 rs.Close();
             }

@@ -101,7 +101,7 @@ namespace SyteTor
                         // recordset is reused for this per-item query.
                         if (towar.rodzaj == 8)
                         {
-                            rst.Open("SELECT * FROM tw_Komplet WHERE kpl_IdKomplet = " + towar.id, conn, CursorTypeEnum.adOpenStatic, LockTypeEnum.adLockOptimistic, 1);
+                            rst.Open("SELECT * FROM tw_Komplet WHERE kpl_IdKomplet = " + towar.id, conn, CursorTypeEnum.adOpenStatic, LockTypeEnum.adLockOptimistic, (int)CommandTypeEnum.adCmdText);
 
                             DataTable dtkpl = new DataTable();
                             da.Fill(dtkpl, rst);
@@ -582,7 +582,7 @@ namespace SyteTor
             ADODB.Recordset rst = new Recordset();
             try
             {
-                rst.Open(sql, conn, CursorTypeEnum.adOpenStatic, LockTypeEnum.adLockOptimistic, 1);
+                rst.Open(sql, conn, CursorTypeEnum.adOpenStatic, LockTypeEnum.adLockOptimistic, (int)CommandTypeEnum.adCmdText);
 
                 return rst;
             }
@@ -609,7 +609,7 @@ namespace SyteTor
             List<T> list = new List<T>();
             try
             {
-                rst.Open(sql, conn, CursorTypeEnum.adOpenStatic, LockTypeEnum.adLockOptimistic, 1);
+                rst.Open(sql, conn, CursorTypeEnum.adOpenStatic, LockTypeEnum.adLockOptimistic, (int)CommandTypeEnum.adCmdText);
             }
             catch
             {
