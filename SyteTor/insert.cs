@@ -74,7 +74,7 @@ namespace SyteTor
 			if (LogStart.navireo == false)
 				throw new Exception();
 
-			AutentykacjaEnum Autentykacja = Options.Settings.autentykacja ? AutentykacjaEnum.gtaAutentykacjaWindows : AutentykacjaEnum.gtaAutentykacjaMieszana;
+			AutentykacjaEnum autentykacja = Options.Settings.autentykacja ? AutentykacjaEnum.gtaAutentykacjaWindows : AutentykacjaEnum.gtaAutentykacjaMieszana;
 			string serverSQL = Options.Settings.serwerSQL;
 			string userSQL = Options.Settings.userSQL;
 
@@ -92,7 +92,7 @@ namespace SyteTor
 					Logout();
 				SqlConnectionStringBuilder connectionString = new SqlConnectionStringBuilder();
 				connectionString.DataSource = serverSQL;
-				if (Autentykacja == AutentykacjaEnum.gtaAutentykacjaWindows)
+				if (autentykacja == AutentykacjaEnum.gtaAutentykacjaWindows)
 					connectionString.IntegratedSecurity = true;
 				else
 				{
@@ -105,7 +105,7 @@ namespace SyteTor
 
 				// Stays null when no address row with the given full name and type 15 matches.
 				// Zaloguj then receives no operator id.
-				int? upoIdOperatora = null;
+				int? idOperatora = null;
 				using (SqlConnection conn = new SqlConnection(connectionString.ConnectionString))
 				{
 					conn.Open();
@@ -123,7 +123,7 @@ namespace SyteTor
 						{
 							if (reader.Read())
 							{
-								upoIdOperatora = Convert.ToInt32(reader["uz_Id"]);
+								idOperatora = Convert.ToInt32(reader["uz_Id"]);
 							}
 						}
 					}
@@ -133,14 +133,14 @@ namespace SyteTor
 
 				subNV = new Navireo();
 				subNV.Zaloguj(serverSQL,
-										  Autentykacja,
+										  autentykacja,
 										  userSQL,
 										  Options.Settings.hasloSQL,
 										  login.podmiot,
 										  null,
 										  null,
-										  Autentykacja,
-										  upoIdOperatora,
+										  autentykacja,
+										  idOperatora,
 										  login.uzytkownikHaslo);
 
 				// Reading the version touches the COM object after login, so a broken session
