@@ -55,7 +55,7 @@ namespace SyteTor
 		/// Only Navireo objects are released here. Setting o to null clears only the local
 		/// parameter, not the caller's reference.
 		/// </summary>
-		public void Finally(object o)
+		public void Zwolnij(object o)
 		{
 			if (LogStart.navireo && o != null)
 			{
@@ -150,7 +150,7 @@ namespace SyteTor
 			catch (Exception ex)
 			{
 				// The instance of a failed login is released, so no logged-out session is kept.
-				Finally(subNV);
+				Zwolnij(subNV);
 				subNV = null;
 				return new threadServer.Err(ex.Message, 1);
 			}

@@ -45,7 +45,7 @@ namespace SyteTor
                 if (dok != null)
                 {
                     try { dok.Zamknij(); } catch { }
-                    su.insert.Finally((object)dok);
+                    su.insert.Zwolnij((object)dok);
                 }
             }
         }

@@ -202,7 +202,7 @@ namespace SyteTor
                     if (nT != null)
                     {
                         try { nT.Zamknij(); } catch { }
-                        insert.Finally(nT);
+                        insert.Zwolnij(nT);
                     }
                 }
                 errs.Add(err);
