@@ -305,12 +305,12 @@ namespace SyteTor
         /// Writes the base, purchase and sales unit together for every product with this symbol. An
         /// empty unit is skipped, and database errors are swallowed.
         /// </summary>
-        public void NadajJMPodstawowa(string symbol, string jm, insert SubGT, ADODB.Recordset rRs)
+        public void NadajJMPodstawowa(string symbol, string jm, insert SubGT, ADODB.Recordset rs)
         {
             if (String.IsNullOrEmpty(jm)) return;
             try
             {
-                rRs.Open("UPDATE tw__Towar SET tw_JednMiary = '" + Esc(jm) + "', tw_JednMiaryZak = '" + Esc(jm) + "', " +
+                rs.Open("UPDATE tw__Towar SET tw_JednMiary = '" + Esc(jm) + "', tw_JednMiaryZak = '" + Esc(jm) + "', " +
                     "tw_JednMiarySprz = '" + Esc(jm) + "' WHERE tw_Symbol = '" + Esc(symbol) + "'", SubGT.Polaczenie,
                     ADODB.CursorTypeEnum.adOpenStatic, ADODB.LockTypeEnum.adLockReadOnly, (int)ADODB.CommandTypeEnum.adCmdText);
             }
@@ -560,7 +560,7 @@ namespace SyteTor
         /// </summary>
         public Dictionary<int, string> DajAtrybutyTowaru(subiekt su)
         {
-            Dictionary<int, string> L = new Dictionary<int, string>();
+            Dictionary<int, string> atrybuty = new Dictionary<int, string>();
 
             ADODB.Recordset rs = new ADODB.Recordset();
 
@@ -571,7 +571,7 @@ namespace SyteTor
 
                 for (int i = 1; i <= 8; i++)
                 {
-                    L.Add(i, rs.Fields[String.Format("twp_Nazwa{0}", i)].Value.ToString());
+                    atrybuty.Add(i, rs.Fields[String.Format("twp_Nazwa{0}", i)].Value.ToString());
                 }
 
                 rs.Close();
@@ -581,7 +581,7 @@ namespace SyteTor
 
             }
 
-            return L;
+            return atrybuty;
         }
 
         /// <summary>
