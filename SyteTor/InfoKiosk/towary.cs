@@ -43,8 +43,8 @@ namespace SyteTor.InfoKiosk
                     return new json2().Serialize<Towary>(new Towary { errMsg = string.Format("Błąd otwarcia bazy SQL: Serwer: {0}, podmiot: {1}", Options.Settings.serwerSQL, tp.podmiot) });
                 }
             }
-            int jeszcze = 0;
-            if (LogStart.jakiGM == LogStart.JakiGM.Optima) jeszcze = 1;
+            int minIdCeny = 0;
+            if (LogStart.jakiGM == LogStart.JakiGM.Optima) minIdCeny = 1;
             if (dt != null)
             {
                 foreach (DataRow r in dt.Rows)
@@ -57,9 +57,9 @@ namespace SyteTor.InfoKiosk
                     towar.stan = ZrobStan(r["stan"].ToString());
                     towar.rezerwacja = ZrobStan(r["rezerwacja"].ToString());
                     if (r["fotka"].ToString() != "") towar.fotka = string.Format("data:image/{0};base64,{1}", GetImageFormat((byte[])r["fotka"]) , Convert.ToBase64String((byte[])r["fotka"]));
-                    if (szablony.TemplateValues.id_cena1 >= jeszcze) towar.cena1 = ZrobCene(r["cena" + szablony.TemplateValues.id_cena1].ToString());
-                    if (szablony.TemplateValues.id_cena2 >= jeszcze) towar.cena2 = ZrobCene(r["cena" + szablony.TemplateValues.id_cena2].ToString());
-                    if (szablony.TemplateValues.id_cena3 >= jeszcze) towar.cena3 = ZrobCene(r["cena" + szablony.TemplateValues.id_cena3].ToString());
+                    if (szablony.TemplateValues.id_cena1 >= minIdCeny) towar.cena1 = ZrobCene(r["cena" + szablony.TemplateValues.id_cena1].ToString());
+                    if (szablony.TemplateValues.id_cena2 >= minIdCeny) towar.cena2 = ZrobCene(r["cena" + szablony.TemplateValues.id_cena2].ToString());
+                    if (szablony.TemplateValues.id_cena3 >= minIdCeny) towar.cena3 = ZrobCene(r["cena" + szablony.TemplateValues.id_cena3].ToString());
                     if (szablony.TemplateValues.id_pole1 >= 0) towar.pole1 = ZrobCene(r["p1"].ToString());
                     if (szablony.TemplateValues.id_pole2 >= 0) towar.pole2 = ZrobCene(r["p2"].ToString());
                     if (szablony.TemplateValues.id_pole3 >= 0) towar.pole3 = ZrobCene(r["p3"].ToString());
@@ -143,11 +143,11 @@ namespace SyteTor.InfoKiosk
         private string[] DajZapytanieSQL(TowarPar tp, PoCzymSzukac poCzym) 
         {
             string[] sql = Backend.DajTowarySQL(tp.wzorzec, poCzym);
-            sql[0] += ZrobLimitOfssetSQL(tp);
+            sql[0] += ZrobLimitOffsetSQL(tp);
             return sql; 
         }
 
-        private string ZrobLimitOfssetSQL(TowarPar tp) 
+        private string ZrobLimitOffsetSQL(TowarPar tp) 
         {
             int offset = (tp.page - 1) * tp.limit;
             return string.Format(" ORDER BY {0} OFFSET {1} ROWS FETCH NEXT {2} ROWS ONLY ",  Backend.DajPoleDoOrderBy(), offset, tp.limit);
