@@ -16,7 +16,7 @@ namespace SyteTor.InfoKiosk
             string pola =  "";
             string join =  "";
             string joinStan =  "";
-            string joinCeny =  "";
+            string joinKody =  "";
             string where =  "";
             DajPola(ref pola, ref join);
 
@@ -31,10 +31,10 @@ namespace SyteTor.InfoKiosk
             if (poCzym == towary.PoCzymSzukac.poWielokodzie)
             {
                 where = string.Format("kk_Kod = '{0}'", wzorzec);
-                joinCeny = "INNER JOIN tw_KodKreskowy ON tw_Id = kk_IdTowar ";
-                join += joinCeny;
+                joinKody = "INNER JOIN tw_KodKreskowy ON tw_Id = kk_IdTowar ";
+                join += joinKody;
             }
-            zapytanieSQL[1] = string.Format("SELECT COUNT(tw_Id) FROM tw__Towar {0} WHERE {1} ", joinCeny, where);
+            zapytanieSQL[1] = string.Format("SELECT COUNT(tw_Id) FROM tw__Towar {0} WHERE {1} ", joinKody, where);
 
             joinStan = $"LEFT JOIN ({new suTowary().SqlStany()}) S ON tw__Towar.tw_Id = S.st_TowId ";
             zapytanieSQL[0] =

@@ -17,7 +17,7 @@ namespace SyteTor.InfoKiosk
             string pola = "";
             string join = "";
             string joinStan = "";
-            string joinCeny = "";
+            string joinKody = "";
             string where = "";
             DajPola(ref pola, ref join);
 
@@ -32,10 +32,10 @@ namespace SyteTor.InfoKiosk
             if (poCzym == towary.PoCzymSzukac.poWielokodzie)
             {
                 where = string.Format("TwE_EAN = '{0}'", wzorzec);
-                joinCeny = "INNER JOIN CALREBEX.TwrEAN ON Twr_TwrId = TwE_TwrID ";
-                join += joinCeny;
+                joinKody = "INNER JOIN CALREBEX.TwrEAN ON Twr_TwrId = TwE_TwrID ";
+                join += joinKody;
             }
-            zapytanieSQL[1] = string.Format("SELECT COUNT(Twr_TwrId) FROM CALREBEX.Towary {0}{1} WHERE {2} ", DajJoinyCeny(), joinCeny, where);
+            zapytanieSQL[1] = string.Format("SELECT COUNT(Twr_TwrId) FROM CALREBEX.Towary {0}{1} WHERE {2} ", DajJoinyCeny(), joinKody, where);
 
             joinStan =  " LEFT JOIN (SELECT SUM(TwI_Ilosc-TwI_Braki) AS stan, SUM(TwI_Rezerwacje) AS rezerwacja, TwI_TwrId FROM CALREBEX.TwrIlosci X ";
             joinStan += "            WHERE  TwI_MagId IS NOT NULL ";
