@@ -266,7 +266,7 @@ namespace SyteTor.InfoKiosk
         {
             Schemat s = new Schemat();
             kiosk.id = id;
-            sql.Kiosk plik = kiosk.FillByID();
+            kiosk.FillByID();
             s.id = kiosk.id;
             s.nazwa = kiosk.sciezka;
             try
