@@ -44,15 +44,15 @@ namespace SyteTor
 				DataTable dataTable = new sql.Terminale().Fill();
 				if (dataTable != null)
 				{
-					IEnumerable<string> enumerable = from q in (from p in dataTable.Rows.Cast<DataRow>()
+					IEnumerable<string> nipy = from q in (from p in dataTable.Rows.Cast<DataRow>()
 					group p by p["nip"].ToString())
 					select q.Key.ToString();
-					foreach (string text in enumerable)
+					foreach (string nip in nipy)
 					{
-						if (!(string.IsNullOrEmpty(text) ? true : false))
+						if (!string.IsNullOrEmpty(nip))
 						{
 							http = new http();
-							http.Get<http.Info>("GetInfo/" + text, true);
+							http.Get<http.Info>("GetInfo/" + nip, true);
 							this.GetInfo(http);
 						}
 					}
@@ -251,16 +251,16 @@ namespace SyteTor
 				Options.Load();
 				mssql.UstawParamSQL();
 				TcpClient tcpClient = (TcpClient)socket;
-				SyteTor.socket socket2 = new SyteTor.socket(tcpClient);
-				threadServer threadServer = new threadServer();
+				SyteTor.socket sc = new SyteTor.socket(tcpClient);
+				threadServer ts = new threadServer();
 				Interlocked.Increment(ref this.numberOfProcess);
 				Application.DoEvents();
-				if (!this.OneOrder(socket2, threadServer, true) || threadServer.loginTask != 1)
+				if (!this.OneOrder(sc, ts, true) || ts.loginTask != 1)
 				{
 					try
 					{
-						socket2.Close();
-						DB.db.SQLCmd(string.Format("UPDATE terminale SET zalogowany = 0 WHERE device_id = '{0}'", threadServer.ErpGateway.login.device_id));
+						sc.Close();
+						DB.db.SQLCmd(string.Format("UPDATE terminale SET zalogowany = 0 WHERE device_id = '{0}'", ts.ErpGateway.login.device_id));
 					}
 					catch
 					{
@@ -269,7 +269,7 @@ namespace SyteTor
 				}
 				else
 				{
-					this.DodajWatek(threadServer);
+					this.DodajWatek(ts);
 					while (true)
 					{
 						try
@@ -282,17 +282,17 @@ namespace SyteTor
 							Thread.Sleep(10);
 							Application.DoEvents();
 							// Readable with no bytes waiting (0) means the terminal has closed the connection.
-							int available = socket2.Connection.Client.Poll(1000000, SelectMode.SelectRead) ? socket2.Connection.Available : -1;
+							int available = sc.Connection.Client.Poll(1000000, SelectMode.SelectRead) ? sc.Connection.Available : -1;
 							if (available > 0)
 							{
-								if (!this.OneOrder(socket2, threadServer, false))
+								if (!this.OneOrder(sc, ts, false))
 								{
 									break;
 								}
 							}
-							if (available == 0 || !socket2.Connection.Connected || threadServer.stop)
+							if (available == 0 || !sc.Connection.Connected || ts.stop)
 							{
-								LogStart.WriteLogGT(threadServer.ErpGateway.login.nazwa_terminala, string.Format("Wątek zatrzymany przez: {0}", threadServer.stop ? "Nowe logowanie po rozłączeniu WiFi" : "Przerwanie aplikacji"), null);
+								LogStart.WriteLogGT(ts.ErpGateway.login.nazwa_terminala, string.Format("Wątek zatrzymany przez: {0}", ts.stop ? "Nowe logowanie po rozłączeniu WiFi" : "Przerwanie aplikacji"), null);
 								break;
 							}
 						}
@@ -303,17 +303,17 @@ namespace SyteTor
 					}
 					try
 					{
-						threadServer.ErpGateway.Logout();
-						socket2.Close();
+						ts.ErpGateway.Logout();
+						sc.Close();
 					}
 					catch
 					{
 					}
 					Interlocked.Decrement(ref this.numberOfProcess);
-					threadServer.stop = true;
+					ts.stop = true;
 					try
 					{
-						DB.db.SQLCmd(string.Format("UPDATE terminale SET zalogowany = 0 WHERE device_id = '{0}'", threadServer.ErpGateway.login.device_id));
+						DB.db.SQLCmd(string.Format("UPDATE terminale SET zalogowany = 0 WHERE device_id = '{0}'", ts.ErpGateway.login.device_id));
 					}
 					catch
 					{
@@ -322,10 +322,10 @@ namespace SyteTor
 					{
 						Console.WriteLine(string.Format("END: id:{0},ile:{1},{2},{3},{4}", new object[]
 						{
-							threadServer.idTask,
+							ts.idTask,
 							this.lastID,
-							threadServer.loginTask,
-							threadServer.ErpGateway.login.order,
+							ts.loginTask,
+							ts.ErpGateway.login.order,
 							this.numberOfProcess
 						}));
 					}
@@ -334,39 +334,38 @@ namespace SyteTor
 					}
 				}
 			}
-			catch (Exception ex2)
+			catch (Exception ex)
 			{
-				LogStart.WriteLogGT(null, "Main error1. GARRENIX exit", ex2.Message);
+				LogStart.WriteLogGT(null, "Main error1. GARRENIX exit", ex.Message);
 			}
 		}
 
 		private bool OneOrder(SyteTor.socket sc, threadServer ts, bool loguj)
 		{
 			threadServer.Err err = new threadServer.Err();
-			orders.Login login = new orders.Login();
-			login = sc.Receive<orders.Login>();
-			bool flag;
+			orders.Login login = sc.Receive<orders.Login>();
+			bool dalej;
 			if (login == null)
 			{
-				flag = true;
+				dalej = true;
 			}
 			else if (login.order == null)
 			{
-				flag = true;
+				dalej = true;
 			}
 			else
 			{
 				if (login.order == "ServerAlive")
 				{
 					sc.SendAndClose<threadServer.Err>(err);
-					flag = false;
+					dalej = false;
 				}
 				else
 				{
 					if (string.IsNullOrEmpty(login.order))
 					{
 						LogStart.WriteLogGT(login.nazwa_terminala, "Brak rozkazu", null);
-						flag = true;
+						dalej = true;
 					}
 					else
 					{
@@ -384,7 +383,7 @@ namespace SyteTor
 								err.err = 19;
 								sc.Send<threadServer.Err>(err);
 							}
-							flag = false;
+							dalej = false;
 						}
 						else
 						{
@@ -446,23 +445,23 @@ namespace SyteTor
 							{
 								new sql.Terminale().SetLoginStatus(0, login.device_id, ts.DajNipTerminala(login));
 								LogStart.WriteLogGT(login.nazwa_terminala, "Wylogowany", null);
-								flag = false;
+								dalej = false;
 							}
 							else
 							{
 								if (!ts.Rozkaz(sc))
 								{
-									flag = true;
+									dalej = true;
 								}
 								else
 								{
 									if (login.order == "WyslijPodmioty" || login.order == "WyslijUzytkownikow")
 									{
-										flag = false;
+										dalej = false;
 									}
 									else if (login.order == "WyslijInstalator" && loguj)
 									{
-										flag = false;
+										dalej = false;
 									}
 									else
 									{
@@ -475,7 +474,7 @@ namespace SyteTor
 											ts.ErpGateway.login.order,
 											this.numberOfProcess
 										}));
-										flag = true;
+										dalej = true;
 									}
 								}
 							}
@@ -483,7 +482,7 @@ namespace SyteTor
 					}
 				}
 			}
-			return flag;
+			return dalej;
 		}
 
 		private void GetInfo(http h)
@@ -499,7 +498,7 @@ namespace SyteTor
 			{
 				return;
 			}
-			bool flag = false;
+			bool dodano = false;
 			for (int i = 0; i < h.info.response.@return.Count; i++)
 			{
 				sql.Info info = new sql.Info();
@@ -520,11 +519,11 @@ namespace SyteTor
 					info.lp = -102;
 					if (info.Insert() == 1)
 					{
-						flag = true;
+						dodano = true;
 					}
 				}
 			}
-			if (flag && h.info.response.@return.Count > 0)
+			if (dodano && h.info.response.@return.Count > 0)
 			{
 				Options.ZapiszAllert(true);
 			}
