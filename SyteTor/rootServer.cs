@@ -532,118 +532,118 @@ namespace SyteTor
 		private void Ftp()
 		{
 			ftp ftp = null;
-			string text = "";
-			string[] array = null;
+			string wersja = "";
+			string[] pliki = null;
 			switch (LogStart.jakiGM)
 			{
 			case LogStart.JakiGM.Subiekt:
 				ftp = new ftp("SerwerGARRENIX", "exe", "garrenix2");
-				text = FileVersionInfo.GetVersionInfo(Application.StartupPath + "\\konfig.exe").FileVersion;
-				array = Directory.GetFiles(ftp.GetDir(), "SerwerGARRENIX*.exe");
+				wersja = FileVersionInfo.GetVersionInfo(Application.StartupPath + "\\konfig.exe").FileVersion;
+				pliki = Directory.GetFiles(ftp.GetDir(), "SerwerGARRENIX*.exe");
 				break;
 			case LogStart.JakiGM.Optima:
 				ftp = new ftp("SerwerGARRENIX_OPT", "exe", "garrenix_opt");
-				text = FileVersionInfo.GetVersionInfo(Application.StartupPath + "\\konfig_opt.exe").FileVersion;
-				array = Directory.GetFiles(ftp.GetDir(), "SerwerGARRENIX_OPT*.exe");
+				wersja = FileVersionInfo.GetVersionInfo(Application.StartupPath + "\\konfig_opt.exe").FileVersion;
+				pliki = Directory.GetFiles(ftp.GetDir(), "SerwerGARRENIX_OPT*.exe");
 				break;
 			case LogStart.JakiGM.Nexo:
 				ftp = new ftp("SerwerGARRENIX_NEXO", "exe", "garrenix_nexo");
-				text = FileVersionInfo.GetVersionInfo(Application.StartupPath + "\\konfig_nexo.exe").FileVersion;
-				array = Directory.GetFiles(ftp.GetDir(), "SerwerGARRENIX_NEXO*.exe");
+				wersja = FileVersionInfo.GetVersionInfo(Application.StartupPath + "\\konfig_nexo.exe").FileVersion;
+				pliki = Directory.GetFiles(ftp.GetDir(), "SerwerGARRENIX_NEXO*.exe");
 				break;
 			}
-			if (array.Length != 0)
+			if (pliki.Length != 0)
 			{
-				string versionFromFile = ftp.GetVersionFromFile(Path.GetFileName(array[0]));
-				if (ftp.CompareStr(text, versionFromFile))
+				string versionFromFile = ftp.GetVersionFromFile(Path.GetFileName(pliki[0]));
+				if (ftp.CompareStr(wersja, versionFromFile))
 				{
-					text = versionFromFile;
+					wersja = versionFromFile;
 				}
 			}
-			string text2 = ftp.CheckVersion(text);
-			if (!string.IsNullOrEmpty(text2))
+			string nowaWersja = ftp.CheckVersion(wersja);
+			if (!string.IsNullOrEmpty(nowaWersja))
 			{
 				try
 				{
-					foreach (string text3 in array)
+					foreach (string plik in pliki)
 					{
-						File.Delete(text3);
+						File.Delete(plik);
 					}
 				}
 				catch
 				{
 				}
-				if (ftp.Dowload(text2))
+				if (ftp.Dowload(nowaWersja))
 				{
-					LogStart.WriteLogGT("", "Pobrano instalator SerwerGARRENIX.exe wer. " + text2, null);
+					LogStart.WriteLogGT("", "Pobrano instalator SerwerGARRENIX.exe wer. " + nowaWersja, null);
 					new sql.Info
 					{
 						t1 = "Aktualizacja",
 						t3 = "x",
-						info2 = string.Format("Dostępna jest nowa wersja Serwera Terminali wer. " + text2 + ". Kliknij tutaj aby ropocząć aktualizację.", Array.Empty<object>()),
+						info2 = string.Format("Dostępna jest nowa wersja Serwera Terminali wer. " + nowaWersja + ". Kliknij tutaj aby ropocząć aktualizację."),
 						t4 = "Kliknij tutaj",
 						lp = -102
 					}.Insert();
 					Options.ZapiszAllert(true);
 				}
 			}
-			ftp ftp2 = null;
-			text = "0.0.0";
-			array = null;
+			ftp ftpApk = null;
+			wersja = "0.0.0";
+			pliki = null;
 			switch (LogStart.jakiGM)
 			{
 			case LogStart.JakiGM.Subiekt:
-				ftp2 = new ftp("garrenix", "apk", "garrenix2");
-				array = Directory.GetFiles(ftp2.GetDir(), "garrenix*.apk");
+				ftpApk = new ftp("garrenix", "apk", "garrenix2");
+				pliki = Directory.GetFiles(ftpApk.GetDir(), "garrenix*.apk");
 				break;
 			case LogStart.JakiGM.Optima:
-				ftp2 = new ftp("garrenix_optima", "apk", "garrenix_opt");
-				array = Directory.GetFiles(ftp2.GetDir(), "garrenix_optima*.apk");
+				ftpApk = new ftp("garrenix_optima", "apk", "garrenix_opt");
+				pliki = Directory.GetFiles(ftpApk.GetDir(), "garrenix_optima*.apk");
 				break;
 			case LogStart.JakiGM.Nexo:
-				ftp2 = new ftp("garrenix_nexo", "apk", "garrenix_nexo");
-				array = Directory.GetFiles(ftp2.GetDir(), "garrenix_nexo*.apk");
+				ftpApk = new ftp("garrenix_nexo", "apk", "garrenix_nexo");
+				pliki = Directory.GetFiles(ftpApk.GetDir(), "garrenix_nexo*.apk");
 				break;
 			}
-			if (array.Length != 0)
+			if (pliki.Length != 0)
 			{
-				string versionFromFile2 = ftp.GetVersionFromFile(Path.GetFileName(array[0]));
-				if (ftp.CompareStr(text, versionFromFile2))
+				string versionFromFile2 = ftp.GetVersionFromFile(Path.GetFileName(pliki[0]));
+				if (ftp.CompareStr(wersja, versionFromFile2))
 				{
-					text = versionFromFile2;
+					wersja = versionFromFile2;
 				}
 			}
-			text2 = ftp2.CheckVersion(text);
-			if (!string.IsNullOrEmpty(text2))
+			nowaWersja = ftpApk.CheckVersion(wersja);
+			if (!string.IsNullOrEmpty(nowaWersja))
 			{
 				try
 				{
-					foreach (string text4 in array)
+					foreach (string plik in pliki)
 					{
-						File.Delete(text4);
+						File.Delete(plik);
 					}
 				}
 				catch
 				{
 				}
-				if (ftp2.Dowload(text2))
+				if (ftpApk.Dowload(nowaWersja))
 				{
-					LogStart.WriteLogGT("", "Pobrano instalator GARRENIX.apk wer. " + text2, null);
+					LogStart.WriteLogGT("", "Pobrano instalator GARRENIX.apk wer. " + nowaWersja, null);
 					sql.Info info = new sql.Info();
 					info.t1 = "Aktualizacja";
 					info.t3 = "x";
 					switch (LogStart.jakiGM)
 					{
 					case LogStart.JakiGM.Subiekt:
-						info.info2 = string.Format("Dostępna jest nowa wersja GARRENIX wer. " + text2 + ". Wykonaj aktualizację na terminalu. https://updates.example/ftp/garrenix2/historia-zmian.txt", Array.Empty<object>());
+						info.info2 = string.Format("Dostępna jest nowa wersja GARRENIX wer. " + nowaWersja + ". Wykonaj aktualizację na terminalu. https://updates.example/ftp/garrenix2/historia-zmian.txt");
 						info.t4 = "https://updates.example/ftp/garrenix2/historia-zmian.txt";
 						break;
 					case LogStart.JakiGM.Optima:
-						info.info2 = string.Format("Dostępna jest nowa wersja GARRENIX wer. " + text2 + ". Wykonaj aktualizację na terminalu. https://updates.example/ftp/garrenix_opt/historia-zmian.txt", Array.Empty<object>());
+						info.info2 = string.Format("Dostępna jest nowa wersja GARRENIX wer. " + nowaWersja + ". Wykonaj aktualizację na terminalu. https://updates.example/ftp/garrenix_opt/historia-zmian.txt");
 						info.t4 = "https://updates.example/ftp/garrenix_opt/historia-zmian.txt";
 						break;
 					case LogStart.JakiGM.Nexo:
-						info.info2 = string.Format("Dostępna jest nowa wersja GARRENIX wer. " + text2 + ". Wykonaj aktualizację na terminalu. https://updates.example/ftp/garrenix_nexo/historia-zmian.txt", Array.Empty<object>());
+						info.info2 = string.Format("Dostępna jest nowa wersja GARRENIX wer. " + nowaWersja + ". Wykonaj aktualizację na terminalu. https://updates.example/ftp/garrenix_nexo/historia-zmian.txt");
 						info.t4 = "https://updates.example/ftp/garrenix_nexo/historia-zmian.txt";
 						break;
 					}
