@@ -15,7 +15,7 @@ namespace SyteTor
 
         SQLiteDataAdapter SQA = new SQLiteDataAdapter();
 
-        private DateTime LastTimeErr = DateTime.Now;
+        private DateTime LastTimeOk = DateTime.Now;
 
         public DB()
         {
@@ -53,12 +53,10 @@ namespace SyteTor
             try
             {
                 using var cmd = new SQLiteCommand(Command, ConnectionToDB);
-                int ret = 0;
-
-                ret = cmd.ExecuteNonQuery();
-                // LastTimeErr is refreshed after every successful call, so it holds the time of
+                int ret = cmd.ExecuteNonQuery();
+                // LastTimeOk is refreshed after every successful call, so it holds the time of
                 // the last success.
-                LastTimeErr = DateTime.Now;
+                LastTimeOk = DateTime.Now;
                 return ret;
 
             }
@@ -85,7 +83,7 @@ namespace SyteTor
                 cmd.Parameters.AddRange(parameters);
 
                 int ret = cmd.ExecuteNonQuery();
-                LastTimeErr = DateTime.Now;
+                LastTimeOk = DateTime.Now;
                 return ret;
             }
             catch (Exception e)
@@ -106,9 +104,9 @@ namespace SyteTor
             using SQLiteCommand cmd = new SQLiteCommand(Command, ConnectionToDB);
             try
             {
-                var obj = cmd.ExecuteScalar();
-                LastTimeErr = DateTime.Now;
-                return obj;
+                var value = cmd.ExecuteScalar();
+                LastTimeOk = DateTime.Now;
+                return value;
             }
             catch
             {
@@ -127,7 +125,7 @@ namespace SyteTor
             {
                 SQA.SelectCommand = new SQLiteCommand(SQLCommand, ConnectionToDB);
                 SQA.Fill(dtbl);
-                LastTimeErr = DateTime.Now;
+                LastTimeOk = DateTime.Now;
                 return dtbl;
             }
             catch(Exception e)
@@ -148,7 +146,7 @@ namespace SyteTor
                 SQA.SelectCommand = new SQLiteCommand(SQLCommand, ConnectionToDB);
                 SQA.SelectCommand.Parameters.AddRange(parameters);
                 SQA.Fill(dtbl);
-                LastTimeErr = DateTime.Now;
+                LastTimeOk = DateTime.Now;
                 return dtbl;
             }
             catch (Exception e)
@@ -216,10 +214,8 @@ namespace SyteTor
                 SQLiteParameter par = cmd.Parameters.Add("@blob", DbType.Binary);
                 par.Value = blob;
 
-                int ret = 0;
-
-                ret = cmd.ExecuteNonQuery();
-                LastTimeErr = DateTime.Now;
+                int ret = cmd.ExecuteNonQuery();
+                LastTimeOk = DateTime.Now;
                 return ret;
 
             }
