@@ -88,7 +88,7 @@ namespace SyteTor
 		void ExportDoTXT()
 		{
 			new DB().OpenDBNieUzywac("e_Nexo_BRILAVIA.db");
-			var xx = DB.db.GetDTFromDB(@"SELECT * FROM pozycje INNER JOIN towary ON tow_id=dokpoz_towar_id WHERE dokpoz_dokument_id=-7 AND dokpoz_dokument_typ=-5");
+			var pozycje = DB.db.GetDTFromDB(@"SELECT * FROM pozycje INNER JOIN towary ON tow_id=dokpoz_towar_id WHERE dokpoz_dokument_id=-7 AND dokpoz_dokument_typ=-5");
 
 			List<string> ls = new List<string>();
 			ls.Add("<?xml version=\"1.0\" encoding=\"utf-8\"?>");
@@ -100,7 +100,7 @@ namespace SyteTor
 			ls.Add("  </Naglowek>");
 			ls.Add("  <Pozycje>");
 
-			foreach (System.Data.DataRow r in xx.Rows)
+			foreach (System.Data.DataRow r in pozycje.Rows)
 			{
 				ls.Add("    <Pozycja>");
 				ls.Add($"      <KodKreskowy>{System.Security.SecurityElement.Escape(r["tow_ean"].ToString())}</KodKreskowy>");
