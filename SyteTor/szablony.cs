@@ -78,13 +78,13 @@ namespace SyteTor
                 {
                     // First throws when no row exists; the catch then keeps the field's current
                     // value.
-                    var r = dt.Select("nazwa = '" + field.Name + "'").First()["wartosc"];
+                    var value = dt.Select("nazwa = '" + field.Name + "'").First()["wartosc"];
 
-                    if (field.FieldType.Name == "DateTime") field.SetValue(null, Convert.ToDateTime(r));
-                    if (field.FieldType.Name == "String") field.SetValue(null, r.ToString());
-                    if (field.FieldType.Name == "Boolean") field.SetValue(null, Convert.ToBoolean(r));
-                    if (field.FieldType.Name == "Int32") field.SetValue(null, Convert.ToInt32(r));
-                    if (field.FieldType.Name == "Decimal") field.SetValue(null, Convert.ToDecimal(r));
+                    if (field.FieldType.Name == "DateTime") field.SetValue(null, Convert.ToDateTime(value));
+                    if (field.FieldType.Name == "String") field.SetValue(null, value.ToString());
+                    if (field.FieldType.Name == "Boolean") field.SetValue(null, Convert.ToBoolean(value));
+                    if (field.FieldType.Name == "Int32") field.SetValue(null, Convert.ToInt32(value));
+                    if (field.FieldType.Name == "Decimal") field.SetValue(null, Convert.ToDecimal(value));
                 }
                 catch
                 {
@@ -104,8 +104,8 @@ namespace SyteTor
             try
             {
                 string name = typeof(T).GetProperties()[0].Name;
-                var t2 = typeof(TemplateValues);
-                string value = t2.GetField(name).GetValue(null).ToString().Replace("'", "''");
+                var type = typeof(TemplateValues);
+                string value = type.GetField(name).GetValue(null).ToString().Replace("'", "''");
                 string bezpiecznyPodmiot = (podmiot ?? "").Replace("'", "''");
                 // Insert is done only when the update touched no row, giving one row per name,
                 // template and podmiot.
@@ -122,8 +122,8 @@ namespace SyteTor
         public static void SaveToMemory<T>(T v, string podmiot)
         {
             string name = typeof(T).GetProperties()[0].Name;
-            var t2 = typeof(MemoryState);
-            string value = t2.GetField(name).GetValue(null).ToString();
+            var type = typeof(MemoryState);
+            string value = type.GetField(name).GetValue(null).ToString();
 
             try
             {
