@@ -40,10 +40,10 @@ namespace SyteTor
                     DataTable dataSources = instance.GetDataSources();
 
                     // The filter text is built from a fixed instance name. If no instance matches,
-                    // rowds[0] throws and nameSerwer stays empty.
-                    DataRow[] rowds=dataSources.Select(string.Format("InstanceName='{0}'", nameInstance));
+                    // rows[0] throws and nameSerwer stays empty.
+                    DataRow[] rows=dataSources.Select(string.Format("InstanceName='{0}'", nameInstance));
 
-                    nameSerwer = string.Format(@"{0}\{1}", rowds[0]["ServerName"].ToString(), rowds[0]["InstanceName"].ToString());
+                    nameSerwer = string.Format(@"{0}\{1}", rows[0]["ServerName"].ToString(), rows[0]["InstanceName"].ToString());
 
                 }
                 catch
@@ -252,21 +252,21 @@ namespace SyteTor
            // checked before the per-user one; if neither file exists, nothing is saved.
            if (LogStart.jakiGM==LogStart.JakiGM.Optima && string.IsNullOrEmpty(Settings.pathXML) && !LogStart.navireo)
            {
-                string COMMON = Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData);
-                COMMON += @"\Insert\Insert GT\subiekt.xml";
+                string sciezka = Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData);
+                sciezka += @"\Insert\Insert GT\subiekt.xml";
 
-                if (!File.Exists(COMMON))
+                if (!File.Exists(sciezka))
                 {
-                    COMMON = Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData);
-                    COMMON += @"\Insert\Insert GT\subiekt.xml";
+                    sciezka = Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData);
+                    sciezka += @"\Insert\Insert GT\subiekt.xml";
 
-                    if (!File.Exists(COMMON))
+                    if (!File.Exists(sciezka))
                     {
                          return;
                     }
                 }
 
-                Settings.pathXML = COMMON;
+                Settings.pathXML = sciezka;
                 Save(new { Settings.pathXML });
             }
         }
