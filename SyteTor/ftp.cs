@@ -157,8 +157,7 @@ namespace SyteTor
 
         private String[] GetFilesFtp()
         {
-            string[] probaHTTP = GetFilesHttp();
-            return probaHTTP;
+            return GetFilesHttp();
         }
 
         private String[] GetFilesHttp()
