@@ -222,9 +222,8 @@ namespace SyteTor
             // Acknowledges the order before the terminal sends its object. The same Err, possibly
             // filled in by the handler, is then sent again as the result.
             sc.Send(e);
-            T t1 = new T();
             sc.delay = 300;
-            t1 = sc.Receive<T>();
+            T t1 = sc.Receive<T>();
             if (t1 == null) return;
             t(t1, e);
             sc.Send(e);
@@ -253,8 +252,7 @@ namespace SyteTor
         {
             Err e1 = new Err();
             sc.Send(e1);
-            T t1 = new T();     
-            t1 = sc.Receive<T>();
+            T t1 = sc.Receive<T>();
 
             // When nothing arrives, the terminal gets only the first acknowledgement and no result
             // header.
@@ -282,8 +280,7 @@ namespace SyteTor
         {
             Err e1 = new Err();
             sc.Send(e1);
-            T t1 = new T();
-            t1 = sc.Receive<T>();
+            T t1 = sc.Receive<T>();
 
             if (t1 == null) return;
             List<Y> t2 = y(t1);
@@ -298,7 +295,7 @@ namespace SyteTor
                 // objects to read after this header; each item is then sent as its own message.
                 e1.id = t2.Count();
                 sc.Send(e1);
-                int x = sc.Connection.SendBufferSize;
+                int poprzedniRozmiar = sc.Connection.SendBufferSize;
                 // The send buffer is enlarged only while streaming the list, and the previous size
                 // is restored after the loop.
                 sc.Connection.SendBufferSize = 100000000;
@@ -314,7 +311,7 @@ namespace SyteTor
                     }
                     i++;
                 }
-                sc.Connection.SendBufferSize = x;
+                sc.Connection.SendBufferSize = poprzedniRozmiar;
             }
         }
 
