@@ -168,14 +168,14 @@ namespace SyteTor
             var wersja = new Wersja();
             wersja.verProtocol = DajWersjeProtokolu();
 
-            ftp fTP = new ftp("garrenix", "apk", null);
+            ftp ftp = new ftp("garrenix", "apk", null);
             // Directory.GetFiles gives no order guarantee, so with several matching files the one
             // chosen is not fixed.
-            string[] files = Directory.GetFiles(fTP.GetDir(), "garrenix*.apk");
+            string[] files = Directory.GetFiles(ftp.GetDir(), "garrenix*.apk");
 
             if (files.Length != 0)
             {
-                wersja.wersja = fTP.GetVersionFromFile(Path.GetFileName(files[0]));
+                wersja.wersja = ftp.GetVersionFromFile(Path.GetFileName(files[0]));
             }
 
             return (T)Convert.ChangeType(wersja, typeof(T));
@@ -188,12 +188,12 @@ namespace SyteTor
         {
             var instal = new Instalator();
 
-            ftp fTP = new ftp("garrenix", "apk", null);
-            string[] files = Directory.GetFiles(fTP.GetDir(), "garrenix*.apk");
+            ftp ftp = new ftp("garrenix", "apk", null);
+            string[] files = Directory.GetFiles(ftp.GetDir(), "garrenix*.apk");
 
             if (files.Length != 0)
             {
-                instal.ver = fTP.GetVersionFromFile(Path.GetFileName(files[0]));
+                instal.ver = ftp.GetVersionFromFile(Path.GetFileName(files[0]));
 
                 using (FileStream fs = File.OpenRead(files[0]))
                 {
