@@ -270,7 +270,7 @@ namespace SyteTor
                     // Grouping by text and default comment turns flags repeated across groups into
                     // one row, keeping the highest group id.
                     rs.Open(string.Format("SELECT flg_Text, flg_DomyslnyKomentarz, MAX(flg_IdGrupy) " +
-                    "FROM fl__Flagi GROUP BY flg_Text, flg_DomyslnyKomentarz"), gm.insert.Polaczenie, CursorTypeEnum.adOpenStatic, ADODB.LockTypeEnum.adLockReadOnly, 1);
+                    "FROM fl__Flagi GROUP BY flg_Text, flg_DomyslnyKomentarz"), gm.insert.Polaczenie, CursorTypeEnum.adOpenStatic, ADODB.LockTypeEnum.adLockReadOnly, (int)CommandTypeEnum.adCmdText);
 
 
                     while (!rs.EOF)
@@ -374,7 +374,7 @@ namespace SyteTor
                     // failed query leaves them deleted.
                     fpw.Delete(login.podmiot, sql.FlagiPolaWlasne.Typ.PoleWlasne);
 
-                    rs.Open(string.Format("SELECT DISTINCT(pwp_Nazwa), pwp_typ FROM pw_Pole"), gm.insert.Polaczenie, CursorTypeEnum.adOpenStatic, ADODB.LockTypeEnum.adLockReadOnly, 1);
+                    rs.Open(string.Format("SELECT DISTINCT(pwp_Nazwa), pwp_typ FROM pw_Pole"), gm.insert.Polaczenie, CursorTypeEnum.adOpenStatic, ADODB.LockTypeEnum.adLockReadOnly, (int)CommandTypeEnum.adCmdText);
 
                     while (!rs.EOF)
                     {
