@@ -388,9 +388,9 @@ namespace SyteTor
         /// </summary>
         public void PrzepiszUprawnienia(string uzytkownik)
         {
-            sql.Uprawnienia sql1 = new sql.Uprawnienia(podmiot, uzytkownik);
-            sql1.Fill();
-            sql.prawa = sql1.prawa;
+            sql.Uprawnienia zrodlo = new sql.Uprawnienia(podmiot, uzytkownik);
+            zrodlo.Fill();
+            sql.prawa = zrodlo.prawa;
             sql.InsertOrUpdate();
         }
         List<string> DajElementy(string sekcja, string prawa)
@@ -412,26 +412,26 @@ namespace SyteTor
                 return lista;
             }
             int len = sekcja.Length;
-            int ii = prawa.IndexOf(sekcja); ;
-            if (ii == -1)
+            int pozycja = prawa.IndexOf(sekcja);
+            if (pozycja == -1)
             {
                 wszystkie = true;
                 return lista;
             }
             // A missing section or an empty rights text counts as full access, so a user with no
             // stored rights gets everything.
-            if (prawa[ii + len] == '1')
+            if (prawa[pozycja + len] == '1')
                 wszystkie = true;
             else
                 wszystkie = false;
             // An empty section such as "MAG1:;" ends here with an empty list; the loop below
             // assumes at least one item before ';'.
-            if (prawa[ii + len + 2] == ';')
+            if (prawa[pozycja + len + 2] == ';')
                 return lista;
             int start = 0, stop = 0;
             // The loop has no end condition and only returns on ';', so a section without a
             // closing ';' runs past the end and throws.
-            for (int i = ii + len + 2; ; i++)
+            for (int i = pozycja + len + 2; ; i++)
             {
                 if (start == 0)
                     start = i;
@@ -460,10 +460,10 @@ namespace SyteTor
                 new SQLiteParameter("@podmiot", podmiot), new SQLiteParameter("@uzytkownik", uzytkownik));
             if (dt == null)
                 return null;
-            string t = sql.prawa = dt.Rows.Count > 0 ? dt.Rows[0]["prawa"].ToString() : "";
+            string prawa = sql.prawa = dt.Rows.Count > 0 ? dt.Rows[0]["prawa"].ToString() : "";
 
             bool wszystkie;
-            List<string> mm = DajElementy("MAG", t, out wszystkie);
+            List<string> mm = DajElementy("MAG", prawa, out wszystkie);
             // With restricted access but no listed warehouse, -1 is sent so the client gets a
             // non-empty list instead of one that would read as no restriction.
             if (!wszystkie)
