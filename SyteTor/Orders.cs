@@ -19,7 +19,7 @@ namespace SyteTor
 					return suOrders.verProtocol;
 				case LogStart.JakiGM.Optima:
 					return opOrders.verProtocol;
-				case (LogStart.JakiGM.Nexo):
+				case LogStart.JakiGM.Nexo:
 					return nxOrders.verProtocol;
 				// Any value not listed above gives 0, so a caller sees 0 whenever no known system
 				// is selected.
