@@ -7,10 +7,10 @@ namespace SyteTor
 {
 	public class socket
 	{
-		public socket(TcpClient socket)
+		public socket(TcpClient client)
 		{
-			this.Connection = socket;
-			socket.ReceiveTimeout = 30000;
+			this.Connection = client;
+			client.ReceiveTimeout = 30000;
 		}
 
 		public T Receive<T>() where T : class, new()
