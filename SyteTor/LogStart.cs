@@ -33,11 +33,11 @@ namespace SyteTor
         /// Writes to the service log opened by Start. Every failure is swallowed, including a null
         /// writer when Start could not open the file, so logging never throws.
         /// </summary>
-        public static void WriteLog(string Err)
+        public static void WriteLog(string text)
         {
             try
             {   
-                sw.WriteLine(DateTime.Now + ":  " + Err.Trim());
+                sw.WriteLine(DateTime.Now + ":  " + text.Trim());
                 sw.Flush();
             }
             catch { }
@@ -188,15 +188,15 @@ namespace SyteTor
             if (gm == "nexo") LogStart.jakiGM = JakiGM.Nexo;
             if (gm == "optima") LogStart.jakiGM = JakiGM.Optima;
 
-            string zmienna = "";
-            // For systems other than Nexo, zmienna stays empty, so garrenix_serwer.txt is opened
+            string folderLogu = "";
+            // For systems other than Nexo, folderLogu stays empty, so garrenix_serwer.txt is opened
             // relative to the working directory.
-            if (jakiGM == JakiGM.Nexo) zmienna = string.Format(@"{0}\elzab_soft\garrenix\LOG\", Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData));   
+            if (jakiGM == JakiGM.Nexo) folderLogu = string.Format(@"{0}\elzab_soft\garrenix\LOG\", Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData));   
 
             try
             {
                 // Opened with append false, so the service log is overwritten on every start.
-                sw = new StreamWriter(zmienna + "garrenix_serwer.txt", false);
+                sw = new StreamWriter(folderLogu + "garrenix_serwer.txt", false);
             }
             catch {}
 
