@@ -110,15 +110,15 @@ namespace SyteTor
 
         public bool CompareStr(string p1, string p2)
         {
-            string[] str1 = p1.Split('.');
-            string[] str2 = p2.Split('.');
-            string _p1 = str1[0].PadLeft(5, '0') + "." + str1[1].PadLeft(5, '0') + "." + str1[2].PadLeft(5, '0');
-            string _p2 = str2[0].PadLeft(5, '0') + "." + str2[1].PadLeft(5, '0') + "." + str2[2].PadLeft(5, '0');
+            string[] czesci1 = p1.Split('.');
+            string[] czesci2 = p2.Split('.');
+            string wersja1 = czesci1[0].PadLeft(5, '0') + "." + czesci1[1].PadLeft(5, '0') + "." + czesci1[2].PadLeft(5, '0');
+            string wersja2 = czesci2[0].PadLeft(5, '0') + "." + czesci2[1].PadLeft(5, '0') + "." + czesci2[2].PadLeft(5, '0');
             var wart = new string[]
             {
-                _p1,_p2
+                wersja1,wersja2
             };
-            if (wart.OrderBy(p => p).ElementAt(1) == _p2)
+            if (wart.OrderBy(p => p).ElementAt(1) == wersja2)
             {
                 return true;
             }
