@@ -168,14 +168,14 @@ namespace SyteTor
             var wersja = new Wersja();
             wersja.verProtocol = DajWersjeProtokolu();
 
-            ftp fTP = new ftp("garrenix", "apk", null);
+            ftp ftp = new ftp("garrenix", "apk", null);
             // Directory.GetFiles gives no order guarantee, so with several matching files the one
             // chosen is not fixed.
-            string[] files = Directory.GetFiles(fTP.GetDir(), "garrenix*.apk");
+            string[] files = Directory.GetFiles(ftp.GetDir(), "garrenix*.apk");
 
             if (files.Length != 0)
             {
-                wersja.wersja = fTP.GetVersionFromFile(Path.GetFileName(files[0]));
+                wersja.wersja = ftp.GetVersionFromFile(Path.GetFileName(files[0]));
             }
 
             return (T)Convert.ChangeType(wersja, typeof(T));
@@ -188,12 +188,12 @@ namespace SyteTor
         {
             var instal = new Instalator();
 
-            ftp fTP = new ftp("garrenix", "apk", null);
-            string[] files = Directory.GetFiles(fTP.GetDir(), "garrenix*.apk");
+            ftp ftp = new ftp("garrenix", "apk", null);
+            string[] files = Directory.GetFiles(ftp.GetDir(), "garrenix*.apk");
 
             if (files.Length != 0)
             {
-                instal.ver = fTP.GetVersionFromFile(Path.GetFileName(files[0]));
+                instal.ver = ftp.GetVersionFromFile(Path.GetFileName(files[0]));
 
                 using (FileStream fs = File.OpenRead(files[0]))
                 {
@@ -270,7 +270,7 @@ namespace SyteTor
                     // Grouping by text and default comment turns flags repeated across groups into
                     // one row, keeping the highest group id.
                     rs.Open(string.Format("SELECT flg_Text, flg_DomyslnyKomentarz, MAX(flg_IdGrupy) " +
-                    "FROM fl__Flagi GROUP BY flg_Text, flg_DomyslnyKomentarz"), gm.insert.Polaczenie, CursorTypeEnum.adOpenStatic, ADODB.LockTypeEnum.adLockReadOnly, 1);
+                    "FROM fl__Flagi GROUP BY flg_Text, flg_DomyslnyKomentarz"), gm.insert.Polaczenie, CursorTypeEnum.adOpenStatic, ADODB.LockTypeEnum.adLockReadOnly, (int)CommandTypeEnum.adCmdText);
 
 
                     while (!rs.EOF)
@@ -374,7 +374,7 @@ namespace SyteTor
                     // failed query leaves them deleted.
                     fpw.Delete(login.podmiot, sql.FlagiPolaWlasne.Typ.PoleWlasne);
 
-                    rs.Open(string.Format("SELECT DISTINCT(pwp_Nazwa), pwp_typ FROM pw_Pole"), gm.insert.Polaczenie, CursorTypeEnum.adOpenStatic, ADODB.LockTypeEnum.adLockReadOnly, 1);
+                    rs.Open(string.Format("SELECT DISTINCT(pwp_Nazwa), pwp_typ FROM pw_Pole"), gm.insert.Polaczenie, CursorTypeEnum.adOpenStatic, ADODB.LockTypeEnum.adLockReadOnly, (int)CommandTypeEnum.adCmdText);
 
                     while (!rs.EOF)
                     {
