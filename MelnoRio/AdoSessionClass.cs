@@ -23,28 +23,8 @@ namespace MelnoRio
         {
             System.Runtime.InteropServices.ComTypes.IConnectionPoint connectionPoint;
             Guid uuid;
-            // These 16 bytes form the interface id that is passed to FindConnectionPoint to select
-            // the event interface; they must not be reordered or edited.
-            byte[] b = new byte[16]
-            {
-                    73,
-                    93,
-                    51,
-                    188,
-                    108,
-                    133,
-                    108,
-                    77,
-                    135,
-                    72,
-                    108,
-                    224,
-                    98,
-                    246,
-                    184,
-                    33
-            };
-            uuid = new Guid(b);
+            // The event interface's id selects its connection point in FindConnectionPoint.
+            uuid = typeof(_ICollectionEvents).GUID;
             ((System.Runtime.InteropServices.ComTypes.IConnectionPointContainer)m_wkConnectionPointContainer.Target).FindConnectionPoint(ref uuid, out connectionPoint);
             m_ConnectionPoint = connectionPoint;
             // Created here rather than in the constructor, so a null list means nothing is

@@ -153,7 +153,7 @@ namespace MelnoRio
             System.Runtime.InteropServices.ComTypes.IConnectionPoint connectionPoint = null;
             // Interface id of the outgoing progress interface. The container must expose a
             // connection point for it, or the lookup fails.
-            System.Guid tmpUuid = new System.Guid(new byte[16] { 145, 102, 173, 173, 53, 73, 143, 65, 181, 53, 205, 94, 198, 105, 24, 107 });
+            System.Guid tmpUuid = typeof(RensaTo._IProgressEvents).GUID;
             ((System.Runtime.InteropServices.ComTypes.IConnectionPointContainer)(this.m_wkConnectionPointContainer.Target)).FindConnectionPoint(ref tmpUuid, out connectionPoint);
             this.m_ConnectionPoint = connectionPoint;
             this.m_aEventSinkHelpers = new System.Collections.ArrayList();
